@@ -1,0 +1,7 @@
+namespace Director
+{
+    public class ConfigRequest
+    {
+        public string pk { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Director
+{
+    public struct ContextItemKeys
+    {
+        public static string AuthError = "autherror";
+
+    }
+}

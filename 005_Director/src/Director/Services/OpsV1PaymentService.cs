@@ -1,0 +1,94 @@
+using System;
+using System.Net.NetworkInformation;
+
+using Grpc.Core;
+
+namespace Director.Services
+{        
+    public class OpsV1PaymentService : IOnsitePaymentService
+    {
+        public OPS.AuthorizationResponse MakeSaleRequest(string serverAddress, string serverPort, OPS.SaleRequest saleRequest, ref string errorString)
+        {
+            OPS.AuthorizationResponse authorizationResponse = null;
+            try
+            {
+                var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
+                var client = new OPS.GlobalPaymentSolution.GlobalPaymentSolutionClient(channel);
+                authorizationResponse = client.MakeSaleRequest(saleRequest);
+            }
+            catch (Exception ex)
+            {
+                authorizationResponse.HasErrors = true;
+                authorizationResponse.Errors.Insert(authorizationResponse.Errors.Length - 1, ex.Message);
+            }
+
+            return authorizationResponse;
+        }
+        public OPS.RefundResponse MakeRefundRequest(string serverAddress, string serverPort, OPS.RefundRequest refundRequest, ref string errorString)
+        {
+            OPS.RefundResponse refundResponse = null;
+            try
+            {
+                var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
+                var client = new OPS.GlobalPaymentSolution.GlobalPaymentSolutionClient(channel);
+                refundResponse = client.MakeRefundRequest(refundRequest);
+            }
+            catch (Exception ex)
+            {
+                refundResponse.HasErrors = true;
+                refundResponse.Errors.Insert(refundResponse.Errors.Length - 1, ex.Message);
+            }
+
+            return refundResponse;
+        }
+        public OPS.ReversalResponse MakeReversalRequest(string serverAddress, string serverPort, OPS.ReversalRequest reversalRequest, ref string errorString)
+        {
+            OPS.ReversalResponse reversalResponse = null;
+            try
+            {
+                var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
+                var client = new OPS.GlobalPaymentSolution.GlobalPaymentSolutionClient(channel);
+                reversalResponse = client.MakeReversalRequest(reversalRequest);
+            }
+            catch (Exception ex)
+            {
+                reversalResponse.HasErrors = true;
+                reversalResponse.Errors.Insert(reversalResponse.Errors.Length - 1, ex.Message);
+            }
+
+            return reversalResponse;
+        }
+        public OPS.AuthorizationResponse MakeAuthorizationRequest(string serverAddress, string serverPort, OPS.AuthorizationRequest authRequest, ref string errorString)
+        {
+            OPS.AuthorizationResponse authorizationResponse = null;
+            try
+            {
+                var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
+                var client = new OPS.GlobalPaymentSolution.GlobalPaymentSolutionClient(channel);
+                authorizationResponse = client.MakeAuthorizationRequest(authRequest);
+            }
+            catch (Exception ex)
+            {
+                authorizationResponse.HasErrors = true;
+                authorizationResponse.Errors.Insert(authorizationResponse.Errors.Length - 1, ex.Message);
+            }
+
+            return authorizationResponse;
+        }
+
+        public bool IsPinPadAvailable(string pinPadIp)
+        {
+            Ping pinger = new Ping();
+            PingReply reply = pinger.Send(pinPadIp, 1000);
+            return reply.Status == IPStatus.Success;
+        }
+
+        public string[] GetAndClearStatusMessages()
+        {
+            // OPS V1 does not support status messages
+            return new string[0];
+        }
+
+    }
+
+}

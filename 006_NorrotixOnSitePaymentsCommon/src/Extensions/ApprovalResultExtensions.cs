@@ -1,0 +1,17 @@
+using Norrotix.OnSitePayments.Contracts.Constants;
+using Norrotix.OnSitePayments.Contracts.Payment;
+
+namespace Norrotix.OnSitePayments.Common.Extensions;
+
+public static class ApprovalResultExtensions
+{
+    /// <summary>
+    /// Both Approved and Authorized count as approved; every other result does not.
+    /// </summary>
+    public static bool IsApproved(this ApprovalResult approvalResult)
+    {
+        return
+            (ApprovalResult.Approved == approvalResult) ||
+            (ApprovalResult.Authorized == approvalResult);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Norrotix.OnSitePayments.Service.Exceptions;
+
+public class GpsOfflineException : Exception
+{
+    public GpsOfflineException() { }
+}

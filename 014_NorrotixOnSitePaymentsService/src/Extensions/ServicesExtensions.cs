@@ -1,0 +1,26 @@
+using System.Reflection;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Routing;
+
+namespace Norrotix.OnSitePayments.Service.Extensions
+{
+    public static class ServicesExtensions
+    {
+        /// <summary>
+        /// Provides ability to register all gRPC services declared in the current assembly using reflection 
+        /// </summary>
+        /// <param name="builder"></param>
+        public static void AddGrpcServices(this IEndpointRouteBuilder builder)
+        {
+            var grpcServiceTypes = Assembly.GetExecutingAssembly().GetTypes()
+                .Where(p => p.CustomAttributes.Any(a => a.AttributeType.Name == "GrpcServiceAttribute"));
+
+            foreach (var grpcServiceType in grpcServiceTypes)
+            {
+                var method = typeof(GrpcEndpointRouteBuilderExtensions).GetMethod("MapGrpcService")?.MakeGenericMethod(grpcServiceType);
+                method?.Invoke(null, new object[] { builder });
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+
+namespace Valrirex.Library.Classes
+{
+	[Serializable]
+	public class SocketException: Exception
+	{
+		public SocketException(string s)
+			: base(s)
+		{
+		}
+	}
+}
