@@ -1,4 +1,3 @@
-using Norrotix.OnSitePayments.Contracts.Constants;
 using Norrotix.OnSitePayments.Contracts.Payment;
 
 namespace Norrotix.OnSitePayments.Common.Extensions;
@@ -6,12 +5,12 @@ namespace Norrotix.OnSitePayments.Common.Extensions;
 public static class ApprovalResultExtensions
 {
     /// <summary>
-    /// Both Approved and Authorized count as approved; every other result does not.
+    /// Both Approved and Partial count as approved; every other result does not.
     /// </summary>
     public static bool IsApproved(this ApprovalResult approvalResult)
     {
         return
             (ApprovalResult.Approved == approvalResult) ||
-            (ApprovalResult.Authorized == approvalResult);
+            (ApprovalResult.Partial == approvalResult);
     }
 }

@@ -1,5 +1,4 @@
 using Norrotix.OnSitePayments.Common.ErrorMessages;
-using Norrotix.OnSitePayments.Contracts.Constants;
 using Norrotix.OnSitePayments.Contracts.CustomTypes;
 using System;
 using System.Collections.Generic;

@@ -80,7 +80,7 @@ public static class GrpcLoggingHelper
             // A field is masked only when its options carry the IsSensitive extension set to true;
             // options without the extension count as not sensitive.
             var masked = options?.GetExtension(MaskExtensions.IsSensitive) == true;
-            var fieldValue = field.Norrotixr.GetValue(message);
+            var fieldValue = field.Accessor.GetValue(message);
 
             string valueString;
             if (fieldValue == null)

@@ -46,7 +46,7 @@ public static class ServicesHelper
 
             return true;
         }
-        catch (TimeoutException)
+        catch (System.ServiceProcess.TimeoutException)
         {
             _log.Error($"Timeout starting {service.DisplayName} service after {TimeoutSeconds} seconds.");
             return false;
@@ -83,7 +83,7 @@ public static class ServicesHelper
 
             return true;
         }
-        catch (TimeoutException)
+        catch (System.ServiceProcess.TimeoutException)
         {
             _log.Error($"Timeout stopping {service.DisplayName} service after {TimeoutSeconds} seconds.");
             return false;

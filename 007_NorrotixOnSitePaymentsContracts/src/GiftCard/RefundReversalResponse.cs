@@ -21,10 +21,10 @@ namespace Norrotix.OnSitePayments.Contracts.GiftCard
         public const int ResultFieldNumber = 1;
 
         /// <summary>
-        /// Undefined is the unset state. It is never written, it is skipped by the hash, and
+        /// Declined (0) is the unset state. It is never written, it is skipped by the hash, and
         /// MergeFrom never copies it over a set value.
         /// </summary>
-        ApprovalResult result_ = ApprovalResult.Undefined;
+        ApprovalResult result_ = ApprovalResult.Declined;
 
         /// <summary>Field number for the "balance" field.</summary>
         public const int BalanceFieldNumber = 2;
@@ -167,9 +167,9 @@ namespace Norrotix.OnSitePayments.Contracts.GiftCard
         public override int GetHashCode()
         {
             int hash = 1;
-            // Skipping Undefined keeps the hash consistent with writing and merging, which treat
-            // Undefined as not set.
-            if (Result != ApprovalResult.Undefined)
+            // Skipping Declined (0) keeps the hash consistent with writing and merging, which treat
+            // Declined (0) as not set.
+            if (Result != ApprovalResult.Declined)
             {
                 hash ^= Result.GetHashCode();
             }
@@ -202,7 +202,7 @@ namespace Norrotix.OnSitePayments.Contracts.GiftCard
 
         [DebuggerNonUserCode]
         void IBufferMessage.InternalWriteTo(ref WriteContext output) {
-            if (Result != ApprovalResult.Undefined)
+            if (Result != ApprovalResult.Declined)
             {
                 // Tag 8 is field 1 with the varint wire type ((1 << 3) | 0 = 8).
                 output.WriteRawTag(8);
@@ -227,7 +227,7 @@ namespace Norrotix.OnSitePayments.Contracts.GiftCard
         public int CalculateSize()
         {
             int size = 0;
-            if (Result != ApprovalResult.Undefined)
+            if (Result != ApprovalResult.Declined)
             {
                 size += 1 + CodedOutputStream.ComputeEnumSize((int)Result);
             }
@@ -254,8 +254,8 @@ namespace Norrotix.OnSitePayments.Contracts.GiftCard
                 return;
             }
 
-            // Undefined on the other side means not set, so it cannot clear a result already here.
-            if (other.Result != ApprovalResult.Undefined)
+            // Declined (0) on the other side means not set, so it cannot clear a result already here.
+            if (other.Result != ApprovalResult.Declined)
             {
                 Result = other.Result;
             }
@@ -302,7 +302,7 @@ namespace Norrotix.OnSitePayments.Contracts.GiftCard
                     case 8:
                         {
                             // The cast keeps numbers that ApprovalResult does not name. Unlike
-                            // MergeFrom(RefundReversalResponse), an explicit Undefined on the wire
+                            // MergeFrom(RefundReversalResponse), an explicit Declined (0) on the wire
                             // does overwrite an earlier result.
                             Result = (ApprovalResult)input.ReadEnum();
                             break;

@@ -14,7 +14,7 @@ public class TimestampConverter : JsonConverter<Timestamp>
     private static readonly JsonConverter<DateTime> _dateTimeConverter =
         (JsonSerializerOptions.Default.GetConverter(typeof(DateTime)) as JsonConverter<DateTime>)!;
 
-    public override Timestamp Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+    public override Timestamp Read(ref Utf8JsonReader reader, System.Type typeToConvert, JsonSerializerOptions options)
     {
         // Unordinary JSON format is allowed on timestamp fields.
         // This method supports both the custom type and object syntax.

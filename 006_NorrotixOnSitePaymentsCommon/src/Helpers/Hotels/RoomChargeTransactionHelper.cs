@@ -103,7 +103,7 @@ namespace Norrotix.OnSitePayments.Common.Helpers.Hotels
       var itemGroupsByTransactionCode = 
         nonRefundItems
           .GroupBy(x => string.IsNullOrWhiteSpace(x.TransactionCode) ? hotelDefaultTransactionCode  : x.TransactionCode)
-          .Select(g => new TransactionCodeGroupingDetail(transactionCode: g.Key, amounts: g.Select(x => (decimal)x.TotalAmount).ToList()))
+          .Select(g => new TransactionCodeGroupingDetail(TransactionCode: g.Key, Amounts: g.Select(x => (decimal)x.TotalAmount).ToList()))
           .ToList();
 
       var modifierGroupsByTransactionCode =
@@ -111,7 +111,7 @@ namespace Norrotix.OnSitePayments.Common.Helpers.Hotels
          .SelectMany(x => x.Modifiers)
          .ToList()
          .GroupBy(x => x.TransactionCode)
-         .Select(g => new TransactionCodeGroupingDetail(transactionCode: g.Key, amounts: g.Select(x => (decimal)x.TotalAmount).ToList()))
+         .Select(g => new TransactionCodeGroupingDetail(TransactionCode: g.Key, Amounts: g.Select(x => (decimal)x.TotalAmount).ToList()))
          .ToList();
 
       var refundItems = 
@@ -122,8 +122,8 @@ namespace Norrotix.OnSitePayments.Common.Helpers.Hotels
       var refundItemGroupsByTransactionCode =
         refundItems
           .GroupBy(x => string.IsNullOrWhiteSpace(x.TransactionCode) ? hotelDefaultTransactionCode : x.TransactionCode)
-          .Select(g => new TransactionCodeGroupingDetail(transactionCode: g.Key, 
-                                                         amounts: g.Select(x => (decimal)x.TotalAmount * -1).ToList()))
+          .Select(g => new TransactionCodeGroupingDetail(TransactionCode: g.Key, 
+                                                         Amounts: g.Select(x => (decimal)x.TotalAmount * -1).ToList()))
           .ToList();
 
       var refundModifierGroupsByTransactionCode =
@@ -131,8 +131,8 @@ namespace Norrotix.OnSitePayments.Common.Helpers.Hotels
          .SelectMany(x => x.Modifiers)
          .ToList()
          .GroupBy(x => x.TransactionCode)
-         .Select(g => new TransactionCodeGroupingDetail(transactionCode: g.Key, 
-                                                        amounts: g.Select(x => (decimal)x.TotalAmount * -1).ToList()))
+         .Select(g => new TransactionCodeGroupingDetail(TransactionCode: g.Key, 
+                                                        Amounts: g.Select(x => (decimal)x.TotalAmount * -1).ToList()))
          .ToList();
 
       // Refund and non-refund groups are merged again by code, so each code ends up with a single

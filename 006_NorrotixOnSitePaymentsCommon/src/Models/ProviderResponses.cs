@@ -1,0 +1,56 @@
+using Norrotix.OnSitePayments.Contracts.Payment;
+
+namespace Norrotix.OnSitePayments.Common.Models;
+
+/// <summary>
+/// A provider's sale result: the contract response and the card details kept for GPS.
+/// </summary>
+public class ProviderSaleResponse
+{
+    public SaleResponse SaleResponse { get; set; } = new();
+    public string? EntryMode { get; set; }
+    public bool DccUsed { get; set; }
+    public string? ProcessorResponseMessage { get; set; }
+    public string? TransactionDateTime { get; set; }
+    public string? TransactionReference { get; set; }
+    public string? ProviderPaymentToken { get; set; }
+    public string? PaymentType { get; set; }
+    public string? CardSchemeName { get; set; }
+}
+
+/// <summary>
+/// A provider's authorization result, with the same card details as a sale.
+/// </summary>
+public class ProviderAuthorizationResponse
+{
+    public AuthorizationResponse AuthorizationResponse { get; set; } = new();
+    public string? EntryMode { get; set; }
+    public bool DccUsed { get; set; }
+    public string? ProcessorResponseMessage { get; set; }
+    public string? TransactionDateTime { get; set; }
+    public string? TransactionReference { get; set; }
+    public string? ProviderPaymentToken { get; set; }
+    public string? PaymentType { get; set; }
+    public string? CardSchemeName { get; set; }
+    public string? AuthorizationData { get; set; }
+}
+
+/// <summary>
+/// A provider's transaction inquiry result, with the card details GPS needs.
+/// </summary>
+public class ProviderTransactionInquiryResponse
+{
+    public TransactionInquiryResponse TransactionInquiryResponse { get; set; } = new();
+    public string? CardExpiryMonth { get; set; }
+    public string? CardExpiryYear { get; set; }
+    public string? AccountNumber { get; set; }
+    public string? EntryMode { get; set; }
+    public bool DccUsed { get; set; }
+    public string? ProcessorResponseMessage { get; set; }
+    public string? TransactionDateTime { get; set; }
+    public string? TransactionReference { get; set; }
+    public string? ProviderPaymentToken { get; set; }
+    public string? PaymentType { get; set; }
+    public string? CardSchemeName { get; set; }
+    public string? AuthorizationData { get; set; }
+}
