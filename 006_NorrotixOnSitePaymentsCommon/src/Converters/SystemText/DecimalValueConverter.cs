@@ -13,9 +13,9 @@ public class DecimalValueConverter : JsonConverter<DecimalValue>
         // This method supports both the custom type and object syntax.
         if (reader.TokenType == JsonTokenType.StartObject)
         {
-            // The reader is passed by value and read ahead on a copy, so the caller's reader is
-            // not moved to the closing brace.
-            return GetDecimalValueFromJsonObject(reader);
+            // The reader is passed by reference, so it ends on the closing brace as the
+            // serializer requires.
+            return GetDecimalValueFromJsonObject(ref reader);
         }
 
         // Plain JSON numbers are read as decimal; strings and other tokens throw.
@@ -28,7 +28,7 @@ public class DecimalValueConverter : JsonConverter<DecimalValue>
     /// Reads Units and Nanos from a flat object, accepting numbers or numeric strings; missing
     /// fields stay zero.
     /// </summary>
-    private static DecimalValue GetDecimalValueFromJsonObject(Utf8JsonReader reader)
+    private static DecimalValue GetDecimalValueFromJsonObject(ref Utf8JsonReader reader)
     {
         var tokenName = string.Empty;
         long units = 0;
