@@ -42,13 +42,13 @@ namespace Valrirex.Library
 
         private static string GetXmlRequestFileName()
         {
-            string xmlRequestFileName = Valrirex.Library.Directory.GetLocalDirectory(true) + @"\Xmlrequest.xml";
+            string xmlRequestFileName = AppDomain.CurrentDomain.BaseDirectory + @"\Xmlrequest.xml";
             return xmlRequestFileName;
         }
 
         private static string GetXmlResponseFileName()
         {
-            string xmlResponseFileName = Valrirex.Library.Directory.GetLocalDirectory(true) + @"\XmlResponse.xml";
+            string xmlResponseFileName = AppDomain.CurrentDomain.BaseDirectory + @"\XmlResponse.xml";
             return xmlResponseFileName;
         }
 
@@ -138,7 +138,7 @@ namespace Valrirex.Library
                             case ("AE17"): csResult = "Sub Premise Not Required. A sub premise (suite) number was entered but the address does not have secondaries."; break;
 
                         }
-                        if (!Functions.IsNullOrWhiteSpace(csResult))
+                        if (!string.IsNullOrWhiteSpace(csResult))
                         {
                             if (sbResult.Length > 0) sbResult.Append(", ");
                             sbResult.Append(csResult);

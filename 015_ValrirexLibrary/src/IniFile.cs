@@ -56,9 +56,9 @@ namespace Valrirex.Library
         public IniFile(string sName)
         {
             m_sName = sName;
-            // Runs before any read or write, so the folder that holds the file is checked up
+            // Runs before any read or write, so the folder that holds the file is created up
             // front.
-            Directory.CheckDirectory(Path());
+            Directory.CreateDirectory(Path());
         }
 
         /// <summary>
@@ -211,9 +211,9 @@ namespace Valrirex.Library
         public T GetValue<T>(string sSection, string sKey, T defaultValue = default(T), bool bWriteDefaultIfNotPresent = false)
         {
             // defaultValue.ToString() throws for a null reference-type default. The text is
-            // converted to T by Functions.ToTypedValue.
+            // converted to T by Convert.ChangeType.
             string sVal = GetString(sSection, sKey, defaultValue.ToString(), false);
-            return Functions.ToTypedValue<T>(sVal);
+            return (T)Convert.ChangeType(sVal, typeof(T));
         }
 
         public int GetInt(string sSection, string sKey, int iDefault = 0, bool bWriteDefaultIfNotPresent = false)
@@ -754,15 +754,15 @@ namespace Valrirex.Library
     {
         /// <summary>
         /// The file name comes from AppInfo.IniName plus "_system.ini", inside
-        /// Directory.GetSystemDirectory(true).
+        /// the program's folder.
         /// </summary>
         public SystemIni()
-            : base(System.IO.Path.Combine(Directory.GetSystemDirectory(true), AppInfo.IniName + "_system.ini")) { }
+            : base(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppInfo.IniName + "_system.ini")) { }
     }
 
     public class LocalIni : IniFile
     {
         public LocalIni()
-            : base(System.IO.Path.Combine(Directory.GetLocalDirectory(true), AppInfo.IniName + ".ini")) { }
+            : base(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppInfo.IniName + ".ini")) { }
     }
 }

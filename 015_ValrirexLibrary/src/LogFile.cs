@@ -159,9 +159,9 @@ namespace Valrirex.Library
 
             string sLogDir = Logging.iniVars.LogDir;//Might be defined in the .ini
             if (sLogDir.Length < 1)
-                sLogDir = Directory.GetLocalDirectory(false);
+                sLogDir = AppDomain.CurrentDomain.BaseDirectory;
             else
-                Directory.CheckDirectory(sLogDir);
+                Directory.CreateDirectory(sLogDir);
 
             m_sFilename = Path.Combine(sLogDir, AppInfo.LogName + "_log" + sFnameAux + ".txt");
 
@@ -349,7 +349,7 @@ namespace Valrirex.Library
             }
             else
             {
-                Log(sbBits.ToString() + Functions.Left(sMessage, sMessage.Length - 1), iSeverity);
+                Log(sbBits.ToString() + sMessage.Substring(0, sMessage.Length - 1), iSeverity);
                 sbBits.Clear();
             }
         }

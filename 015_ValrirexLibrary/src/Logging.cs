@@ -10,6 +10,9 @@ namespace Valrirex.Library
 
     public static LoggingIniVars iniVars;
 
+    // Severities as the library logs them: 1 for errors, 2 for warnings.
+    public enum LogLevel { Error = 1, Warning = 2 }
+
     private static int m_iDate = 0;
 
     public static bool UseMutex { get; set; } = false;

@@ -68,7 +68,7 @@ namespace Valrirex.Library
 
     static string WordToProperCase(string word)
     {
-      if (Functions.IsNullOrWhiteSpace(word))
+      if (string.IsNullOrWhiteSpace(word))
         return string.Empty;
 
       var properWord = CapitalizeFirstLetter(word);

@@ -9,7 +9,7 @@ namespace Valrirex.Library
     public static bool CheckSecurityFile(int iRandomKey, string sLoc = "")
     {
       if (sLoc == "")
-        sLoc = Directory.GetSystemDirectory(false);
+        sLoc = AppDomain.CurrentDomain.BaseDirectory;
 
       string sMorkedFile = System.IO.Path.Combine(sLoc, "MORK.BIN");
       bool bFound = false;
