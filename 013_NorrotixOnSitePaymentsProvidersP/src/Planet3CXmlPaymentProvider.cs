@@ -3,7 +3,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Norrotix.OnSitePayments.Common.Broadcasters;
-using Norrotix.OnSitePayments.Common.Exceptions;
 using Norrotix.OnSitePayments.Common.Helpers;
 using Norrotix.OnSitePayments.Common.Interfaces;
 using Norrotix.OnSitePayments.Common.Models;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Norrotix.OnSitePayments.Common.Exceptions;
 using Norrotix.OnSitePayments.Common.Helpers;
 using Norrotix.OnSitePayments.Common.Interfaces;
 using Norrotix.OnSitePayments.Contracts.Configuration;
@@ -49,7 +48,7 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml
             // a device-only ping tried.
             var pingResponse = await PingDeviceAsync(isPedOnlineToHostCheck: true);
 
-            if (pingResponse.Result == PingResult.Success)
+            if (pingResponse.Result == PingResult.Ok)
             {
                 pingResponse.OnlineStatusCheckResult = PingResponse.Types.OnlineStatus.Online;
                 return pingResponse;
@@ -63,7 +62,7 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml
             // unchanged.
             pingResponse = await PingDeviceAsync(isPedOnlineToHostCheck: false);
 
-            if (pingResponse.Result == PingResult.Success)
+            if (pingResponse.Result == PingResult.Ok)
             {
                 _log.Warn("Ping to Planet3CXml with isPedOnlineToHostCheck set to false succeeded after initial failure. " +
                     "This may indicate that the PED is online but not connected to the host.");

@@ -23,22 +23,22 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml.Extensions
             var result = response.Result ?? string.Empty;
             var status = response.Status ?? string.Empty;
 
-            // Only a Result of "A" together with Status "1" counts as active. A null on either
-            // side is treated as empty and gives Inactive.
+            // Only a Result of "A" together with Status "1" counts as Ok. A null on either
+            // side is treated as empty and gives Failure.
             if (result.Equals("A")
                 && status.Equals("1"))
             {
                 return new PingResponse
                 {
                     Provider = "Planet3CXml",
-                    Result = PingResult.Active
+                    Result = PingResult.Ok
                 };
             }
 
             return new PingResponse
             {
                 Provider = "Planet3CXml",
-                Result = PingResult.Inactive
+                Result = PingResult.Failure
             };
         }
 
@@ -259,7 +259,7 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml.Extensions
 
         /// <summary>
         /// A present card number is a successful read whatever Result says. With no card number,
-        /// any Result at all means Declined, and no Result means Unknown.
+        /// the read is Failed, with or without a Result.
         /// </summary>
         internal static ReadResult GetCardReadResult(this Planet3CXmlResponse planetResponse)
         {
@@ -268,7 +268,7 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml.Extensions
                 return ReadResult.Success;
             }
 
-            return !string.IsNullOrWhiteSpace(planetResponse.Result) ? ReadResult.Declined : ReadResult.Unknown;
+            return ReadResult.Failed;
         }
 
         internal static ApprovalResult GetApprovalResult(this Planet3CXmlResponse planetResponse, decimal totalRequestAmount, Planet3CXmlTransactionData? transactionData = null)
@@ -326,7 +326,7 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml.Extensions
 
         internal static string[] GetCardReadErrors(this Planet3CXmlResponse planetResponse, LanguageResourceContainer languageResourceContainer)
         {
-            return planetResponse.GetCardReadResult() != ReadResult.Declined ? Array.Empty<string>() : planetResponse.GetErrorMessages(languageResourceContainer);
+            return planetResponse.GetCardReadResult() != ReadResult.Failed ? Array.Empty<string>() : planetResponse.GetErrorMessages(languageResourceContainer);
         }
 
         /// <summary>
@@ -512,11 +512,11 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml.Extensions
         {
             return planetResponse.CardInputMethod switch
             {
-                "P" => InputMethod.EmvContact,
+                "P" => InputMethod.Insert,
                 "S" => InputMethod.Contactless,
-                "M" => InputMethod.Magstripe,
-                "E" => InputMethod.Keyed,
-                _ => InputMethod.Unknown
+                "M" => InputMethod.Swipe,
+                "E" => InputMethod.ManualEntry,
+                _ => InputMethod.None
             };
         }
 

@@ -8,12 +8,12 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml.Helpers;
 public static class ReversePartialApprovalHelper
 {
     /// <summary>
-    /// A reversal is needed only when the result is Validated and the configuration forbids partial
+    /// A reversal is needed only when the result is Partial and the configuration forbids partial
     /// approvals.
     /// </summary>
     public static bool IsReversalRequired(ApprovalResult approvalResult, PaymentConfiguration paymentConfig)
     {
-        return approvalResult == ApprovalResult.Validated && !paymentConfig.AllowPartialApprovals;
+        return approvalResult == ApprovalResult.Partial && !paymentConfig.AllowPartialApprovals;
     }
 
     public static SaleReversalRequest BuildSaleReversalRequestForPartialApproval(SaleRequest request, ProviderSaleResponse providerSaleResponse)

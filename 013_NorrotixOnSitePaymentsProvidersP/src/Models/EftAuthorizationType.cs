@@ -18,5 +18,7 @@ public enum EftAuthorizationType
     [XmlEnum("PreAuth-Reversal")]
     PreAuthReversal,
     [XmlEnum("TopUp-Reversal")]
-    TopUpReversal
+    TopUpReversal,
+    [XmlEnum("PreAuth-BankReversal")]
+    PreAuthBankReversal
 }
