@@ -532,7 +532,7 @@ namespace norrotix.OnsitePaymentClient
                     ClientSecret = clientSecret,
                     TokenBaseUrl = tokenBaseUrl,
                     BaseUrl = baseUrl,
-                    NorrotixPassportClient = norrotixPassportClient,
+                    AccessoPassportClient = norrotixPassportClient,
                     EncryptAndSave = encryptAndSave,
                     EnableSVC = enableSVC,
                     EnableGpsCheck = enableGpsCheck,
@@ -548,7 +548,7 @@ namespace norrotix.OnsitePaymentClient
                     ClientSecret = svcClientSecret,
                     TokenBaseUrl = svcTokenBaseUrl,
                     BaseUrl = svcBaseUrl,
-                    NorrotixPassportClient = svcNorrotixPassportClient,
+                    AccessoPassportClient = svcNorrotixPassportClient,
                     MerchantId = svcMerchantId,
                     EncryptAndSave = svcEncryptAndSave,
                     SVCenabled = sVCenabled

@@ -1,7 +1,6 @@
 using Grpc.Core;
 using Newtonsoft.Json.Linq;
 using OnsitePaymentInterface;
-using OPS = norrotix.OnsitePaymentSolution;
 using Bugsnag;
 using Serilog;
 using System;

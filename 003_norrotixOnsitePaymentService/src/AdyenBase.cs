@@ -6,7 +6,6 @@ using Adyen.Security;
 using Adyen.Service;
 using Adyen.Util;
 using Newtonsoft.Json.Linq;
-using OPS = norrotix.OnsitePaymentSolution;
 using System;
 using static norrotix.OnsitePaymentService.Program;
 using System.Text;

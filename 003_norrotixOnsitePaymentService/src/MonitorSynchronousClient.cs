@@ -11,7 +11,7 @@ using System.Security.Cryptography.X509Certificates;
 using Serilog;
 using System.Web;
 using System.Threading;
-using norrotix.OnsitePaymentSolution;
+using OPS;
 using System.Net.Http.Headers;
 
 namespace norrotix.OnsitePaymentService

@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Text.Json;
 using System.Threading;
 using Serilog;
-using static norrotix.OnsitePaymentService.OPS;
+using OPS;
 
 namespace norrotix.OnsitePaymentService
 {

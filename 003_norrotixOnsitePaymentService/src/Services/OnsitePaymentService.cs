@@ -2,7 +2,7 @@ using norrotix.OnsitePaymentCommon;
 using norrotix.OnsitePaymentCommon.Models;
 using norrotix.OnsitePaymentCommon.Utilities;
 using norrotix.OnsitePaymentService.Responses;
-using norrotix.OnsitePaymentSolution;
+using OPS;
 using Grpc.Core;
 using Newtonsoft.Json;
 using Serilog;
@@ -14,7 +14,6 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using static norrotix.OnsitePaymentCommon.SalesChain.Models;
-using OPS = norrotix.OnsitePaymentSolution;
 
 
 namespace norrotix.OnsitePaymentService.Services
