@@ -194,7 +194,7 @@ public class OracleHotelProvider : IHotelProvider
         // client has sent a request throws InvalidOperationException, and that error surfaces as
         // Unavailable from the caller's catch.
         httpClient.BaseAddress = new Uri(configuration.BaseUrl);
-        httpClient.SetTimeout(10);
+        httpClient.SetTimeout(10, null);
 
         // Get the access token from the cache or Oracle
         var accessToken = await OracleAuthHelper.GetAccessTokenAsync(cache, httpClient, configuration);
@@ -365,7 +365,7 @@ public class OracleHotelProvider : IHotelProvider
         string uri = UriHelper.GetPostBillingChargesUri(configuration.BaseUrl, hotel.ProviderHotelId, reservationId);
 
         BillingChargesRequest postBillingChargesRequest = GetBillingChargesRequest(configuration, chargeAmount, tipAmount, transaction, hotel, isRefund);
-        _log.Info($"Oracle post billing charges URI: {uri}. Body: {SerializationHelper.Serialize(postBillingChargesRequest, writeIndented: false)}, For Refund: {isRefund}");
+        _log.Info($"Oracle post billing charges URI: {uri}. Body: {SerializationHelper.Serialize(postBillingChargesRequest, format: false)}, For Refund: {isRefund}");
 
         return CreateHttpRequestMessage(postBillingChargesRequest, hotel, configuration, uri, HttpMethod.Post);
     }
@@ -531,16 +531,16 @@ public class OracleHotelProvider : IHotelProvider
         DecimalValue? tipAmount = request.GetType().GetProperty("TipAmount")?.GetValue(request) as DecimalValue;
 
         // An empty or missing postings list is reported as a failure result, not thrown. The
-        // caller gets a normal response with a failure code and a null reference, so nothing
+        // caller gets a normal response with a failure code and an empty reference, so nothing
         // reaches the catch blocks in the public methods.
         if (billingChargesPostResponse.Postings == null || billingChargesPostResponse.Postings.Count == 0)
         {
             _log.Error($"No postings were returned for request, {reservationId}, at hotel, {hotel.Name}. We will interpret this as a failure to charge the room.");
-            return responseFactory(RoomChargeResponseCodes.RoomChargeResponseCodeFailure, null);
+            return responseFactory(RoomChargeResponseCodes.Declined, string.Empty);
         }
 
         _log.Info($"Successfully charged room. Reservation Id, {reservationId}, at hotel, {hotel.Name}, for amount, {chargeAmount?.ToDecimalString()}, and tip amount, {tipAmount?.ToDecimalString()}. Posting reference: {GetSuccessfulPostingReference(billingChargesPostResponse)}");
-        return responseFactory(RoomChargeResponseCodes.RoomChargeResponseCodeSuccess, GetSuccessfulPostingReference(billingChargesPostResponse));
+        return responseFactory(RoomChargeResponseCodes.Approved, GetSuccessfulPostingReference(billingChargesPostResponse));
     }
 
     private static string? GetSuccessfulPostingReference(BillingChargesPostResponse billingChargesPostResponse)

@@ -21,7 +21,7 @@ public static class RequestHelper
       tipAmount,
       transaction,
       hotel,
-      CodesType.Oracle,
+      decimalPlaces: 2,
       isRefund,
       true);
 
@@ -35,7 +35,7 @@ public static class RequestHelper
         return new BillingCharge(
           roomChargeLineItem.TransactionCode ?? string.Empty,
           price,
-          quantity: 1,
+          PostingQuantity: 1,
           reference,
           string.Empty,
           checkNumber);

@@ -60,8 +60,8 @@ public static class ReservationMappingHelper
     var noPostIndicator = reservationIndicators?.FirstOrDefault(indicator => indicator.IndicatorName == "NOPOST");
 
     return noPostIndicator == null
-      ? ChargeStatus.CanPost
-      : ChargeStatus.Blocked;
+      ? ChargeStatus.CanCharge
+      : ChargeStatus.CannotCharge;
   }
 
   private static string? GetReservationId(List<IdType>? srcReservationIdList)
