@@ -35,13 +35,13 @@ public class AdyenMediaProvider : IMediaProvider
     public async Task<ReadResponse> ReadAsync(ReadRequest request)
     {
         // create the POI request
-        var cardReadRequest = RequestHelper.BuildCardReadRequest(SequenceIdHelper.GenerateOpsSequenceId(), _paymentConfig);
+        var cardReadRequest = RequestHelper.BuildCardReadRequest(Common.Helpers.SequenceIdHelper.GenerateOpsSequenceId(), _paymentConfig);
 
         // send and receive data with terminal
         var adyenResponse = await _adyenClient.SendAndReceiveAsync(cardReadRequest);
 
         // end card reader
-        var cardReadCompletionRequest = RequestHelper.BuildCardReadCompletionRequest(SequenceIdHelper.GenerateOpsSequenceId(), _paymentConfig);
+        var cardReadCompletionRequest = RequestHelper.BuildCardReadCompletionRequest(Common.Helpers.SequenceIdHelper.GenerateOpsSequenceId(), _paymentConfig);
         // send and receive data with terminal
         await _adyenClient.SendAndReceiveAsync(cardReadCompletionRequest);
 

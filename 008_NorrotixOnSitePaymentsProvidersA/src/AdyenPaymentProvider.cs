@@ -1,4 +1,3 @@
-using Norrotix.OnSitePayments.Common.Exceptions;
 using Norrotix.OnSitePayments.Common.Extensions;
 using Norrotix.OnSitePayments.Common.Grpc;
 using Norrotix.OnSitePayments.Common.Helpers;

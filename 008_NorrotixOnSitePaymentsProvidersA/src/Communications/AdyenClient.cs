@@ -249,7 +249,7 @@ public class AdyenClient
             _log.Info("Sending transaction inquiry to get status of the timed out transaction.");
 
             var transactionInquiryRequest = RequestHelper.BuildTransactionInquiryRequest(
-                SequenceIdHelper.GetSequenceIdForRetry(request.MessageHeader.ServiceID, retryCount),
+                Helpers.SequenceIdHelper.GetSequenceIdForRetry(request.MessageHeader.ServiceID, retryCount),
                 request.MessageHeader.SaleID,
                 request.MessageHeader.ServiceID,
                 paymentConfiguration);

@@ -102,10 +102,10 @@ public static class AdyenConfigurationExtensions
         var encryptionKey = SecureStringHelper.ConvertToUnsecureString(_encryptionKey);
         keyIdentifier = string.IsNullOrWhiteSpace(config.AdyenCredentials.KeyIdentifier)
             ? config.AdyenCredentials.KeyIdentifier
-            : EncryptionHelper.Decrypt(config.AdyenCredentials.KeyIdentifier, encryptionKey, encodeInBase64: true);
+            : EncryptionHelper.Decrypt(config.AdyenCredentials.KeyIdentifier, encryptionKey, useDeterministicEncryption: true);
         password = string.IsNullOrWhiteSpace(config.AdyenCredentials.Password)
             ? config.AdyenCredentials.Password
-            : EncryptionHelper.Decrypt(config.AdyenCredentials.Password, encryptionKey, encodeInBase64: true);
+            : EncryptionHelper.Decrypt(config.AdyenCredentials.Password, encryptionKey, useDeterministicEncryption: true);
     }
 
     private static string EncryptAdyenValue(string value, string encryptionKey, string currentValue)
@@ -117,8 +117,8 @@ public static class AdyenConfigurationExtensions
 
         return string.IsNullOrWhiteSpace(value)
         ? value
-        : EncryptionHelper.Encrypt(value, encryptionKey, encodeInBase64: true);
+        : EncryptionHelper.Encrypt(value, encryptionKey, useDeterministicEncryption: true);
     }
 
-    private static readonly System.Security.SecureString _encryptionKey = SecureStringHelper.CreateSecureString("ENCRYPTION_KEY_PLACEHOLDER");
+    private static readonly System.Security.SecureString _encryptionKey = SecureStringHelper.CreateSecureString("OnSitePaymentsAdyenCredentialKey");
 }

@@ -63,7 +63,7 @@ public static class RequestHelper
                 MessageClass = MessageClassType.Service,
                 MessageCategory = MessageCategoryType.Diagnosis,
                 MessageType = MessageType.Request,
-                ServiceID = SequenceIdHelper.GenerateOpsSequenceId(),
+                ServiceID = Common.Helpers.SequenceIdHelper.GenerateOpsSequenceId(),
                 SaleID = DefaultSaleId,
                 POIID = paymentConfig.TerminalId
             },

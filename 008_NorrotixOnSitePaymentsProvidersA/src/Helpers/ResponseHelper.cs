@@ -30,17 +30,17 @@ public static class ResponseHelper
         SaleToPOIResponse adyenResponse)
     {
         // Any payload other than a diagnosis reply is a failed ping. Reachability is read only
-        // from the first host status, and a missing flag counts as disconnected.
+        // from the first host status, and a missing flag counts as offline.
         return adyenResponse.MessagePayload is DiagnosisResponse diagnosisResponse
             ? new PingResponse
             {
                 Provider = "Adyen",
                 Result = diagnosisResponse.Response.Result == ResultType.Success
-                    ? PingResult.Success
+                    ? PingResult.Ok
                     : PingResult.Failure,
                 OnlineStatusCheckResult = diagnosisResponse.HostStatus?.FirstOrDefault()?.IsReachableFlag == true
-                    ? PingResponse.Types.OnlineStatus.Connected
-                    : PingResponse.Types.OnlineStatus.Disconnected,
+                    ? PingResponse.Types.OnlineStatus.Online
+                    : PingResponse.Types.OnlineStatus.Offline,
             }
             : new PingResponse
             {
@@ -238,7 +238,7 @@ public static class ResponseHelper
             Errors = { GetCardReadErrors(cardAcquisitionResponse, adyenAdditionalResponse, languageResourceContainer) },
             InputMethod = adyenAdditionalResponse != null
                 ? GetInputMethod(adyenAdditionalResponse)
-                : InputMethod.Unspecified,
+                : InputMethod.None,
         };
     }
 
@@ -250,7 +250,7 @@ public static class ResponseHelper
             : adyenResponse.Result switch
             {
                 ResultType.Success => ApprovalResult.Approved,
-                ResultType.Partial => ApprovalResult.PartiallyApproved,
+                ResultType.Partial => ApprovalResult.Partial,
                 _ => ApprovalResult.Declined,
             };
     }
@@ -259,20 +259,20 @@ public static class ResponseHelper
         Response adyenResponse)
     {
         return adyenResponse == null
-            ? TransactionInquiryResponse.Types.TransactionInquiryResult.NotAuthorized
+            ? TransactionInquiryResponse.Types.TransactionInquiryResult.Declined
             : adyenResponse.Result switch
             {
-                ResultType.Success => TransactionInquiryResponse.Types.TransactionInquiryResult.Authorized,
+                ResultType.Success => TransactionInquiryResponse.Types.TransactionInquiryResult.Approved,
                 ResultType.Failure => adyenResponse.ErrorCondition switch
                 {
-                    ErrorConditionType.InProgress => TransactionInquiryResponse.Types.TransactionInquiryResult.Pending,
+                    ErrorConditionType.InProgress => TransactionInquiryResponse.Types.TransactionInquiryResult.InProgress,
                     ErrorConditionType.NotFound => throw new RpcException(new Status(
                         StatusCode.NotFound,
                         "Transaction not found.")),
-                    _ => TransactionInquiryResponse.Types.TransactionInquiryResult.NotAuthorized,
+                    _ => TransactionInquiryResponse.Types.TransactionInquiryResult.Declined,
                 },
-                ResultType.Partial => TransactionInquiryResponse.Types.TransactionInquiryResult.PartiallyAuthorized,
-                _ => TransactionInquiryResponse.Types.TransactionInquiryResult.NotAuthorized,
+                ResultType.Partial => TransactionInquiryResponse.Types.TransactionInquiryResult.Partial,
+                _ => TransactionInquiryResponse.Types.TransactionInquiryResult.Declined,
             };
     }
 
@@ -723,11 +723,11 @@ public static class ResponseHelper
         // Cancel and Aborted are told apart from other failures so a customer cancelling is not
         // reported as an error.
         return cardAcquisitionResponse.Response?.Result == ResultType.Success
-            ? ReadResult.Read
+            ? ReadResult.Success
             : cardAcquisitionResponse.Response?.ErrorCondition switch
             {
-                ErrorConditionType.Cancel or ErrorConditionType.Aborted => ReadResult.Cancelled,
-                _ => ReadResult.Error,
+                ErrorConditionType.Cancel or ErrorConditionType.Aborted => ReadResult.Canceled,
+                _ => ReadResult.Failed,
             };
     }
 
@@ -735,24 +735,24 @@ public static class ResponseHelper
         this CardAcquisitionResponse cardAcquisitionResponse, AdyenAdditionalResponse adyenAdditionalResponse,
         LanguageResourceContainer languageResourceContainer)
     {
-        // Error texts are produced only for ReadResult.Error. A cancelled read returns an empty
+        // Error texts are produced only for ReadResult.Failed. A cancelled read returns an empty
         // list.
-        return cardAcquisitionResponse.GetCardReadResult() != ReadResult.Error
+        return cardAcquisitionResponse.GetCardReadResult() != ReadResult.Failed
             ? []
             : GetErrorMessage(adyenAdditionalResponse, languageResourceContainer);
     }
 
     internal static InputMethod GetInputMethod(this AdyenAdditionalResponse adyenAdditionalResponse)
     {
-        // The comparison ignores letter case. Unknown or missing modes map to Unspecified and are
+        // The comparison ignores letter case. Unknown or missing modes map to None and are
         // not rejected.
         return adyenAdditionalResponse.AdditionalData?.CardEntryMode?.ToUpperInvariant() switch
         {
-            "CONTACTLESS" or "TAPPED" or "CLESS" or "CLESS_CHIP" => InputMethod.ContactlessChip,
-            "ICC" or "SYNCHRONOUSICC" or "CHIP" => InputMethod.Chip,
+            "CONTACTLESS" or "TAPPED" or "CLESS" or "CLESS_CHIP" => InputMethod.Contactless,
+            "ICC" or "SYNCHRONOUSICC" or "CHIP" => InputMethod.Insert,
             "SWIPE" or "MSR" or "MAGSTRIPE" => InputMethod.Swipe,
-            "MANUAL" or "KEYED" or "FILE" => InputMethod.Manual,
-            _ => InputMethod.Unspecified,
+            "MANUAL" or "KEYED" or "FILE" => InputMethod.ManualEntry,
+            _ => InputMethod.None,
         };
     }
 
