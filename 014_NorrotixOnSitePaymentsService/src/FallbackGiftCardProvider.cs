@@ -1,7 +1,5 @@
-using Norrotix.OnSitePayments.Common.Exceptions;
 using Norrotix.OnSitePayments.Common.Interfaces;
 using Norrotix.OnSitePayments.Contracts.GiftCard;
-using Norrotix.OnSitePayments.Contracts.Payment;
 using Grpc.AspNetCore.Server;
 using Grpc.Core;
 using NLog;

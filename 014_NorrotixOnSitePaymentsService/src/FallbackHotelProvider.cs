@@ -1,4 +1,3 @@
-using Norrotix.OnSitePayments.Common.Exceptions;
 using Norrotix.OnSitePayments.Common.Interfaces;
 using Norrotix.OnSitePayments.Contracts.Configuration;
 using Norrotix.OnSitePayments.Contracts.Hotel;

@@ -1,4 +1,3 @@
-using Norrotix.OnSitePayments.Common.Exceptions;
 using Norrotix.OnSitePayments.Common.Interfaces;
 using Norrotix.OnSitePayments.Common.Models;
 using Norrotix.OnSitePayments.Contracts.Payment;

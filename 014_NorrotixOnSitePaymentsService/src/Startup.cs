@@ -3,7 +3,6 @@ namespace Norrotix.OnSitePayments.Service;
 using Common.Grpc;
 using Common.Helpers;
 using Extensions;
-using Grpc.AspNetCore.Server.Reflection;
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.DataProtection;
@@ -41,10 +40,10 @@ public class Startup(IConfiguration configuration)
 			_ = services.AddGrpcReflection();
 			_ = services.AddHttpClient();
 
-			_ = services.AddPaymentProviderServices(_configuration);
-			_ = services.AddGpsServices(_configuration);
-			_ = services.AddGiftCardProviderServices(_configuration);
-			_ = services.AddLanguageResources(_configuration);
+			services.AddPaymentProviderServices(_configuration);
+			services.AddGpsServices(_configuration);
+			services.AddGiftCardProviderServices(_configuration);
+			services.AddLanguageResources(_configuration);
 
 		}
 		catch (Exception ex)
@@ -76,7 +75,7 @@ public class Startup(IConfiguration configuration)
 				// services.
 				_ = endpoints.MapGrpcReflectionService();
 			}
-			_ = endpoints.AddGrpcServices();
+			endpoints.AddGrpcServices();
 		});
 	}
 }

@@ -19,7 +19,7 @@ namespace Norrotix.OnSitePayments.Service.Extensions
     {
         private static readonly NLog.Logger _log = LogManager.GetCurrentClassLogger();
 
-        public static void AddProviderServices(IServiceCollection services, IConfiguration configuration)
+        public static void AddProviderServices(this IServiceCollection services, IConfiguration configuration)
         {
             // Bound before validation so HotelConfiguration can be injected even when the fallback
             // is used.

@@ -18,7 +18,7 @@ namespace Norrotix.OnSitePayments.Service.Extensions
 
             foreach (var grpcServiceType in grpcServiceTypes)
             {
-                var method = typeof(GrpcEndpointRouteBuilderExtensions).GetMethod("MapGrpcService")?.MakeGenericMethod(grpcServiceType);
+                var method = typeof(GrpcEndpointRouteBuilderExtensions).GetMethod("MapGrpcService", 1, [typeof(IEndpointRouteBuilder)])?.MakeGenericMethod(grpcServiceType);
                 method?.Invoke(null, new object[] { builder });
             }
         }

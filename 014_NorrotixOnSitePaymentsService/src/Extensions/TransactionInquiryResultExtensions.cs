@@ -6,5 +6,5 @@ public static class TransactionInquiryResultExtensions
 {
     public static bool IsApproved(this TransactionInquiryResponse.Types.TransactionInquiryResult approvalResult) => approvalResult is 
         TransactionInquiryResponse.Types.TransactionInquiryResult.Approved or 
-        TransactionInquiryResponse.Types.TransactionInquiryResult.Settled;
+        TransactionInquiryResponse.Types.TransactionInquiryResult.Partial;
 }

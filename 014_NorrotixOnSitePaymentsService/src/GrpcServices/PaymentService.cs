@@ -257,13 +257,13 @@ namespace Norrotix.OnSitePayments.Service.GrpcServices
                         if (saveToQueueResult)
                         {
                             // Once the refund is queued it is reported to the caller as approved,
-                            // with OkPendingSend marking it as not yet sent. All earlier errors
+                            // with the gateway result set to Approved too. All earlier errors
                             // are cleared so the response does not contradict itself.
                             _log.Info("GPS refund saved to queue - Returning approved response to the caller.");
 
                             refundResponse.Result = ApprovalResult.Approved;
                             refundResponse.Errors.Clear();
-                            refundResponse.GpsTransactionResponse.Result = GpsTransactionResponse.Types.GpsApprovalResult.OkPendingSend;
+                            refundResponse.GpsTransactionResponse.Result = GpsTransactionResponse.Types.GpsApprovalResult.Approved;
                             refundResponse.GpsTransactionResponse.ErrorCode = null;
                             refundResponse.GpsTransactionResponse.ErrorMessage = null;
                         }

@@ -308,7 +308,7 @@ namespace Norrotix.OnSitePayments.Service.TransactionSync
 				throw;
 			}
 
-			if (pingResponse.Result == PingResult.Success)
+			if (pingResponse.Result == PingResult.Ok)
 				_log.Debug("GPS is online");
 			else
 			{
