@@ -19,14 +19,19 @@ namespace NorrotixOnSitePayments.Tests.Service;
 /// The built service (Program.Main) run from a copy of its output folder, with the development
 /// certificate on a free loopback port.
 /// </summary>
-public sealed class RunningService : IDisposable
+public class RunningService : IDisposable
 {
     public readonly string Folder = Directory.CreateTempSubdirectory("ops-service").FullName;
     public GrpcChannel Channel;
     public HttpClient Http;
     private Process _process;
 
-    public RunningService()
+    public RunningService() : this(null)
+    {
+    }
+
+    /// <summary>Starts the service with the given appsettings.json text in place of the shipped one.</summary>
+    protected RunningService(string appSettings)
     {
         var built = AppContext.BaseDirectory.Replace(Path.Combine("tests", "NorrotixOnSitePayments.Tests"), "014_NorrotixOnSitePaymentsService");
         foreach (var file in Directory.GetFiles(built, "*", SearchOption.AllDirectories))
@@ -34,6 +39,10 @@ public sealed class RunningService : IDisposable
             var copy = Path.Combine(Folder, Path.GetRelativePath(built, file));
             Directory.CreateDirectory(Path.GetDirectoryName(copy));
             File.Copy(file, copy);
+        }
+        if (appSettings != null)
+        {
+            File.WriteAllText(Path.Combine(Folder, "appsettings.json"), appSettings);
         }
         Start();
     }
