@@ -57,10 +57,10 @@ namespace Norrotix.OnSitePayments.Providers.FreedomPay
         /// </summary>
         public static void UpdateExternalProviderConfigurationIfRequired(OpsConfiguration opsConfiguration, bool isTestRun)
         {
-            if (ConfigurationHelper.IsConfigurationUpdateRequired(opsConfiguration))
+            if (Helpers.ConfigurationHelper.IsConfigurationUpdateRequired(opsConfiguration))
             {
                 _log.Info("Updating external configuration for FreedomPay provider.");
-                ConfigurationHelper.UpdateConfigurationAndRestartFccServices(opsConfiguration, isTestRun);
+                Helpers.ConfigurationHelper.UpdateConfigurationAndRestartFccServices(opsConfiguration, isTestRun);
             }
         }
 

@@ -47,12 +47,12 @@ namespace Norrotix.OnSitePayments.Providers.FreedomPay
                 return await Task.FromResult(new PingResponse
                 {
                     Provider = "FreedomPay",
-                    Result = PingResult.Good
+                    Result = PingResult.Ok
                 });
             }
             
             // A failure in either the ping or the online check is caught below and reported as a
-            // Bad ping.
+            // Failure ping.
             var providerRequest = new FreedomPayPingRequest(_providerConfig);
             
             // Besides the ping itself, check the online status against the health-check URI on the Freeway server.
@@ -70,7 +70,7 @@ namespace Norrotix.OnSitePayments.Providers.FreedomPay
                 return new PingResponse
                 {
                     Provider = "FreedomPay",
-                    Result = PingResult.Bad
+                    Result = PingResult.Failure
                 };
             }
         }

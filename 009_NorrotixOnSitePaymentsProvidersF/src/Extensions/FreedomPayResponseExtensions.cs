@@ -26,8 +26,8 @@ public static class FreedomPayResponseExtensions
         // Any reply whose Decision is not "A" counts as the controller being down, including a
         // reply built locally after a timeout or connection failure.
         var responseAsApprovalResult = IsDeclined(response)
-            ? PingResult.Down
-            : PingResult.Up;
+            ? PingResult.Failure
+            : PingResult.Ok;
 
         return new() { Provider = "FreedomPay", Result = responseAsApprovalResult };
     }
@@ -350,12 +350,12 @@ public static class FreedomPayResponseExtensions
     {
         // Partial needs a non-null approved amount strictly below the requested total. For
         // example, 40 approved of 50 requested is Partial. A null total makes the comparison
-        // false, which gives Approve.
+        // false, which gives Approved.
         return response.IsDeclined()
-            ? ApprovalResult.Decline
+            ? ApprovalResult.Declined
             : response.ApprovedAmount < totalRequestAmount && response.ApprovedAmount != null
                 ? ApprovalResult.Partial
-                : ApprovalResult.Approve;
+                : ApprovalResult.Approved;
     }
 
     internal static TransactionInquiryResponse.Types.TransactionInquiryResult
@@ -365,11 +365,11 @@ public static class FreedomPayResponseExtensions
 
         return approvalResult switch
         {
-            ApprovalResult.Approve => TransactionInquiryResponse.Types.TransactionInquiryResult
-                .Completed,
+            ApprovalResult.Approved => TransactionInquiryResponse.Types.TransactionInquiryResult
+                .Approved,
             ApprovalResult.Partial => TransactionInquiryResponse.Types.TransactionInquiryResult
                 .Partial,
-            _ => TransactionInquiryResponse.Types.TransactionInquiryResult.Failed
+            _ => TransactionInquiryResponse.Types.TransactionInquiryResult.Declined
         };
     }
 
@@ -392,7 +392,7 @@ public static class FreedomPayResponseExtensions
         (this FreedomPayResponse response)
     {
         // Null is returned only when both codes are blank. If just one is present, the other maps
-        // to Undefined.
+        // to NotChecked.
         if (string.IsNullOrWhiteSpace(response.AvsCode) &&
             string.IsNullOrWhiteSpace(response.CvCode))
         {
@@ -410,16 +410,16 @@ public static class FreedomPayResponseExtensions
     }
 
     /// <summary>
-    /// Only an exact, case-sensitive match with AvsMatched counts as Match. Every other non-blank
-    /// code, the CVV code included, becomes NoMatch.
+    /// Only an exact, case-sensitive match with AvsMatched counts as Matched. Every other non-blank
+    /// code, the CVV code included, becomes NotMatched.
     /// </summary>
     private static CustomerVerificationResults.Types.CustomerVerificationResult
         MapResult(string avsCode) =>
         string.IsNullOrWhiteSpace(avsCode)
-            ? CustomerVerificationResults.Types.CustomerVerificationResult.Undefined
+            ? CustomerVerificationResults.Types.CustomerVerificationResult.NotChecked
             : avsCode == AvsConstants.AvsMatched
-                ? CustomerVerificationResults.Types.CustomerVerificationResult.Match
-                : CustomerVerificationResults.Types.CustomerVerificationResult.NoMatch;
+                ? CustomerVerificationResults.Types.CustomerVerificationResult.Matched
+                : CustomerVerificationResults.Types.CustomerVerificationResult.NotMatched;
 
     internal static decimal GetTotalRequestAmount
         (this FreedomPayResponse response, SaleRequest saleRequest) =>
@@ -490,19 +490,19 @@ public static class FreedomPayResponseExtensions
         return !string.IsNullOrWhiteSpace(response.Track2)
             ? ReadResult.Success
             : (response.ErrorCode ?? string.Empty) == "3033"
-                ? ReadResult.Cancelled
-                : ReadResult.Failure;
+                ? ReadResult.Canceled
+                : ReadResult.Failed;
     }
 
     internal static InputMethod GetInputMethod(this FreedomPayResponse response)
     {
         // The match is case-sensitive. Only these two exact strings map; anything else becomes
-        // Undefined.
+        // None.
         return response.EntryMode switch
         {
-            "swiped" => InputMethod.Swiped,
-            "keyed" => InputMethod.Manual,
-            _ => InputMethod.Undefined
+            "swiped" => InputMethod.Swipe,
+            "keyed" => InputMethod.ManualEntry,
+            _ => InputMethod.None
         };
     }
 }

@@ -383,13 +383,13 @@ namespace Norrotix.OnSitePayments.Providers.FreedomPay.Helpers
         {
             var isNetworkDevice = false;
             var isMultipleLaneMode = false;
-            // Only Serial and MultipleNetwork are accepted. Any other type throws an
+            // Only Usb and Network are accepted. Any other type throws an
             // InvalidArgument RpcException, even during a read-only drift check.
             switch (clientConfiguration.DeviceCommunicationType)
             {
-                case FreewayCommerceConnectClientConfiguration.Types.DeviceCommunicationType.Serial:
+                case FreewayCommerceConnectClientConfiguration.Types.DeviceCommunicationType.Usb:
                     break;
-                case FreewayCommerceConnectClientConfiguration.Types.DeviceCommunicationType.MultipleNetwork:
+                case FreewayCommerceConnectClientConfiguration.Types.DeviceCommunicationType.Network:
                     isNetworkDevice = true;
                     isMultipleLaneMode = true;
                     break;

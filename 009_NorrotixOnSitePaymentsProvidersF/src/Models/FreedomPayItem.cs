@@ -23,8 +23,8 @@ namespace Norrotix.OnSitePayments.Providers.FreedomPay.Models
         public FreedomPayItem(TransactionBasketItem transactionBasketItem)
         {
             SaleCode = transactionBasketItem.IsRefund
-                ? Level3SaleCode.Refund
-                : Level3SaleCode.Payment;
+                ? Level3SaleCode.R
+                : Level3SaleCode.S;
             // Truncates to at most 15 characters; a null ProductCode throws here, because it has
             // no null check unlike name and description.
             ProductCode = transactionBasketItem.ProductCode.Substring(0, Math.Min(15, transactionBasketItem.ProductCode.Length));

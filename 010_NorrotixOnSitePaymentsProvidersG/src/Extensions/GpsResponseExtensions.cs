@@ -134,7 +134,7 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Extensions
             };
 
             // Here the gateway result has only two states that follow the platform Result.
-            // Exception and the other states are not derived for this reply.
+            // Failed and the other states are not derived for this reply.
             result.GpsTransactionResponse = new GpsTransactionResponse
             {
                 Result = result.Result == ApprovalResult.Approved ? GpsTransactionResponse.Types.GpsApprovalResult.Approved : GpsTransactionResponse.Types.GpsApprovalResult.Declined,
@@ -203,16 +203,16 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Extensions
         internal static GpsTransactionResponse.Types.GpsApprovalResult GetAuthorizationAdjustmentResult(this GpsAuthorizationAdjustmentResponse gpsResponse)
         {
             // The order of checks decides the outcome. "ERROR_EXCEPTION" is tested first, then
-            // "OK". Only a non-OK status is then refined by ErrorName into Invalid or
-            // NotFoundReference. A null ErrorName, or an unknown one, ends as Declined.
+            // "OK". Only a non-OK status is then refined by ErrorName into ResourceStateInvalid or
+            // ReferenceNotFound. A null ErrorName, or an unknown one, ends as Declined.
             return gpsResponse.Status.Equals("ERROR_EXCEPTION", StringComparison.OrdinalIgnoreCase)
-                ? GpsTransactionResponse.Types.GpsApprovalResult.Exception
+                ? GpsTransactionResponse.Types.GpsApprovalResult.Failed
                 : gpsResponse.Status.Equals("OK", StringComparison.OrdinalIgnoreCase)
                     ? GpsTransactionResponse.Types.GpsApprovalResult.Approved
                     : (gpsResponse.ErrorName?.Equals("RESOURCE_STATE_INVALID", StringComparison.OrdinalIgnoreCase) ?? false)
-                    ? GpsTransactionResponse.Types.GpsApprovalResult.Invalid
+                    ? GpsTransactionResponse.Types.GpsApprovalResult.ResourceStateInvalid
                         : (gpsResponse.ErrorName?.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase) ?? false)
-                            ? GpsTransactionResponse.Types.GpsApprovalResult.NotFoundReference
+                            ? GpsTransactionResponse.Types.GpsApprovalResult.ReferenceNotFound
                             : GpsTransactionResponse.Types.GpsApprovalResult.Declined;
         }
 
@@ -303,15 +303,15 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Extensions
         internal static GpsTransactionResponse.Types.GpsApprovalResult GetCaptureResult(this GpsCaptureResponse gpsResponse)
         {
             // Uses the same order as the adjustment mapping: exception, then OK, then ErrorName
-            // refinement into Invalid or NotFoundReference, and otherwise Declined.
+            // refinement into ResourceStateInvalid or ReferenceNotFound, and otherwise Declined.
             return gpsResponse.Status.Equals("ERROR_EXCEPTION", StringComparison.OrdinalIgnoreCase)
-                ? GpsTransactionResponse.Types.GpsApprovalResult.Exception
+                ? GpsTransactionResponse.Types.GpsApprovalResult.Failed
                 : gpsResponse.Status.Equals("OK", StringComparison.OrdinalIgnoreCase)
                     ? GpsTransactionResponse.Types.GpsApprovalResult.Approved
                     : gpsResponse.ErrorName.Equals("RESOURCE_STATE_INVALID", StringComparison.OrdinalIgnoreCase)
-                    ? GpsTransactionResponse.Types.GpsApprovalResult.Invalid
+                    ? GpsTransactionResponse.Types.GpsApprovalResult.ResourceStateInvalid
                         : gpsResponse.ErrorName.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase)
-                            ? GpsTransactionResponse.Types.GpsApprovalResult.NotFoundReference
+                            ? GpsTransactionResponse.Types.GpsApprovalResult.ReferenceNotFound
                             : GpsTransactionResponse.Types.GpsApprovalResult.Declined;
         }
 
@@ -404,14 +404,14 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Extensions
 
         internal static GpsTransactionResponse.Types.GpsApprovalResult GetRefundResult(this GpsRefundResponse gpsResponse)
         {
-            // For refunds, only RESOURCE_NOT_FOUND is refined. No ErrorName maps to Invalid here,
+            // For refunds, only RESOURCE_NOT_FOUND is refined. No ErrorName maps to ResourceStateInvalid here,
             // so any other failure is Declined.
             return gpsResponse.Status.Equals("ERROR_EXCEPTION", StringComparison.OrdinalIgnoreCase)
-                ? GpsTransactionResponse.Types.GpsApprovalResult.Exception
+                ? GpsTransactionResponse.Types.GpsApprovalResult.Failed
                 : gpsResponse.Status.Equals("OK", StringComparison.OrdinalIgnoreCase)
                     ? GpsTransactionResponse.Types.GpsApprovalResult.Approved
                     : gpsResponse.ErrorName.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase)
-                        ? GpsTransactionResponse.Types.GpsApprovalResult.NotFoundReference
+                        ? GpsTransactionResponse.Types.GpsApprovalResult.ReferenceNotFound
                         : GpsTransactionResponse.Types.GpsApprovalResult.Declined;
         }
 
@@ -489,16 +489,16 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Extensions
 
         internal static GpsTransactionResponse.Types.GpsApprovalResult GetReversalResult(this GpsReversalResponse gpsResponse)
         {
-            // For reversals, SYSTEM_INVALID_REVERSAL maps to Invalid, in place of the
+            // For reversals, SYSTEM_INVALID_REVERSAL maps to ResourceStateInvalid, in place of the
             // RESOURCE_STATE_INVALID used for captures and adjustments.
             return gpsResponse.Status.Equals("ERROR_EXCEPTION", StringComparison.OrdinalIgnoreCase)
-                ? GpsTransactionResponse.Types.GpsApprovalResult.Exception
+                ? GpsTransactionResponse.Types.GpsApprovalResult.Failed
                 : gpsResponse.Status.Equals("OK", StringComparison.OrdinalIgnoreCase)
                     ? GpsTransactionResponse.Types.GpsApprovalResult.Approved
                     : gpsResponse.ErrorName.Equals("SYSTEM_INVALID_REVERSAL", StringComparison.OrdinalIgnoreCase)
-                        ? GpsTransactionResponse.Types.GpsApprovalResult.Invalid
+                        ? GpsTransactionResponse.Types.GpsApprovalResult.ResourceStateInvalid
                         : gpsResponse.ErrorName.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase)
-                            ? GpsTransactionResponse.Types.GpsApprovalResult.NotFoundReference
+                            ? GpsTransactionResponse.Types.GpsApprovalResult.ReferenceNotFound
                             : GpsTransactionResponse.Types.GpsApprovalResult.Declined;
         }
 
@@ -612,10 +612,10 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Extensions
         internal static GpsTransactionResponse.Types.GpsApprovalResult GetReversalResult(this GpsSubsequentPaymentResponse gpsResponse)
         {
             // Both Status checks guard against null, so a missing status gives Declined. This
-            // mapping never yields Invalid or NotFoundReference, and it ignores the error code and
+            // mapping never yields ResourceStateInvalid or ReferenceNotFound, and it ignores the error code and
             // name.
             return gpsResponse.Status != null && gpsResponse.Status.Equals("ERROR_EXCEPTION", StringComparison.OrdinalIgnoreCase)
-                ? GpsTransactionResponse.Types.GpsApprovalResult.Exception
+                ? GpsTransactionResponse.Types.GpsApprovalResult.Failed
                 : gpsResponse.Status != null && gpsResponse.Status.Equals("OK", StringComparison.OrdinalIgnoreCase)
                     ? GpsTransactionResponse.Types.GpsApprovalResult.Approved
                     : GpsTransactionResponse.Types.GpsApprovalResult.Declined;

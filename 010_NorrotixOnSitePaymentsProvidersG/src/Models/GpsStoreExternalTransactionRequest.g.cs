@@ -5,7 +5,6 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Models
 	using Duende.IdentityModel.Client;
 	using Norrotix.OnSitePayments.Contracts.Payment;
 	using Norrotix.OnSitePayments.Contracts.Configuration;
-	using Norrotix.OnSitePayments.Common.Extension;
 	using Norrotix.OnSitePayments.Common.Models;
 	using Google.Protobuf;
 	using Grpc.Core;

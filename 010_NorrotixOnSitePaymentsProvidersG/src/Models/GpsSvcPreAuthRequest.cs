@@ -1,7 +1,6 @@
 using System.Text.Json.Serialization;
 using Norrotix.OnSitePayments.Contracts.Configuration;
 using Norrotix.OnSitePayments.Contracts.GiftCard;
-using Norrotix.OnSitePayments.Providers.Common;
 
 namespace Norrotix.OnSitePayments.Providers.Gps.Models
 {
