@@ -4,13 +4,14 @@ namespace Norrotix.OnSitePayments.Contracts.CustomTypes
 {
     /// <summary>
     /// The decimal conversions the callers use: Units holds the whole part and Nanos the
-    /// fraction in 10^-9 units, both with the sign of the amount.
+    /// fraction in 10^-9 units, both with the sign of the amount. An absent (null) amount is zero
+    /// as a decimal, and null as a decimal?.
     /// </summary>
     public sealed partial class DecimalValue
     {
         private const decimal NanoFactor = 1_000_000_000m;
 
-        public static implicit operator decimal(DecimalValue value) => value.Units + value.Nanos / NanoFactor;
+        public static implicit operator decimal(DecimalValue value) => value == null ? 0m : value.Units + value.Nanos / NanoFactor;
 
         public static implicit operator decimal?(DecimalValue value) => value == null ? (decimal?)null : (decimal)value;
 

@@ -1,7 +1,9 @@
 using System.Reflection;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Grpc.JsonTranscoding;
 using Microsoft.AspNetCore.Routing;
+using Microsoft.AspNetCore.Routing.Patterns;
 
 namespace Norrotix.OnSitePayments.Service.Extensions
 {
@@ -19,7 +21,15 @@ namespace Norrotix.OnSitePayments.Service.Extensions
             foreach (var grpcServiceType in grpcServiceTypes)
             {
                 var method = typeof(GrpcEndpointRouteBuilderExtensions).GetMethod("MapGrpcService", 1, [typeof(IEndpointRouteBuilder)])?.MakeGenericMethod(grpcServiceType);
-                method?.Invoke(null, new object[] { builder });
+                var conventions = (IEndpointConventionBuilder?)method?.Invoke(null, new object[] { builder });
+                // hotel.proto gives SendTransactionDetails ListHotels' JSON route (POST /hotel/listhotels); its transcoded endpoint gets a route of its own.
+                conventions?.Add(endpoint =>
+                {
+                    if (endpoint is RouteEndpointBuilder route && endpoint.Metadata.OfType<GrpcJsonTranscodingMetadata>().Any(m => m.MethodDescriptor.Name == "SendTransactionDetails"))
+                    {
+                        route.RoutePattern = RoutePatternFactory.Parse("/hotel/sendtransactiondetails");
+                    }
+                });
             }
         }
     }
