@@ -272,7 +272,8 @@ $@"{{
             int ipVersion = 2; // IPv4           
             IPAddress myAddess = IPAddress.Parse("127.0.0.1");
 
-            if (!GetTCPConnections(ipVersion, processId, ref myAddess, ref port))
+            // The port table comes from iphlpapi.dll, which only Windows has.
+            if (!OperatingSystem.IsWindows() || !GetTCPConnections(ipVersion, processId, ref myAddess, ref port))
                 return false;
 
             return true;

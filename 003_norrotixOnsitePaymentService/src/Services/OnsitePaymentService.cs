@@ -1,7 +1,6 @@
 using norrotix.OnsitePaymentCommon;
 using norrotix.OnsitePaymentCommon.Models;
 using norrotix.OnsitePaymentCommon.Utilities;
-using norrotix.OnsitePaymentService.Responses;
 using OPS;
 using Grpc.Core;
 using Newtonsoft.Json;
@@ -13,7 +12,6 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using static norrotix.OnsitePaymentCommon.SalesChain.Models;
 
 
 namespace norrotix.OnsitePaymentService.Services
@@ -615,7 +613,7 @@ namespace norrotix.OnsitePaymentService.Services
         /// their own values. Any unknown code, including null, falls through to the default
         /// message.
         /// </summary>
-        private static string GetErrorMessageFromErrorCode(string errorCode)
+        internal static string GetErrorMessageFromErrorCode(string errorCode)
         {
             switch (errorCode)
             {
