@@ -24,6 +24,12 @@ public static class ServicesHelper
     /// <returns>True if the service is running.</returns>
     public static bool Start(string serviceName)
     {
+        if (!OperatingSystem.IsWindows())
+        {
+            _log.Error($"Error starting {serviceName} service: Windows services are not supported on this platform.");
+            return false;
+        }
+
         // An unknown service name throws when DisplayName is first read, so that is reported by
         // the general catch and returns false.
         using var service = new ServiceController(serviceName);
@@ -65,6 +71,12 @@ public static class ServicesHelper
     /// <returns>True if the service is stopped.</returns>
     public static bool Stop(string serviceName)
     {
+        if (!OperatingSystem.IsWindows())
+        {
+            _log.Error($"Error stopping {serviceName} service: Windows services are not supported on this platform.");
+            return false;
+        }
+
         using var service = new ServiceController(serviceName);
 
         try
