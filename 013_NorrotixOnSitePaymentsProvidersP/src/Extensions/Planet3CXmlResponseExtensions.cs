@@ -512,10 +512,10 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml.Extensions
         {
             return planetResponse.CardInputMethod switch
             {
-                "P" => InputMethod.Insert,
-                "S" => InputMethod.Contactless,
-                "M" => InputMethod.Swipe,
-                "E" => InputMethod.ManualEntry,
+                "P" => InputMethod.Contactless,
+                "S" => InputMethod.Swipe,
+                "M" => InputMethod.ManualEntry,
+                "E" => InputMethod.Insert,
                 _ => InputMethod.None
             };
         }
