@@ -1,13 +1,15 @@
 // Stands in for the GPS web API (JSON; HTTPS in production, plain HTTP on loopback here) and its
 // OAuth2 token server (client credentials), as the older service (003) uses them; issue "Gps (010)"
 // calls the same gateway. It keeps the payments, stored-value references and gift cards it is given
-// and answers from them: "status":"OK", or "status":"ERROR" with error_code and error_msg.
+// and answers from them: "status":"OK", or "status":"ERROR" with error_code, cepay_error_name and error_msg.
+// A credit made at a terminal reaches the real gateway from the acquirer, which the stand-in cannot
+// see: /void-unreferenced-credit voids any tender reference once.
 // Add an endpoint with one more Map line.
 namespace Hosts
 {
     public static class GpsGateway
     {
-        private class Payment { public double Amount, Refunded; public bool Voided; public string MaskedPan, CardType; }
+        private class Payment { public double Amount, Refunded; public bool Voided, AuthOnly; public string MaskedPan, CardType, OfflineAuthId; }
         private class Card { public string Number, Pin; public double Balance; public bool Active; }
         /// <summary>A stored-value operation: its card, what it did to the balance and what it holds.</summary>
         private class Reference { public Card Card; public double Amount, Held; }
@@ -16,6 +18,7 @@ namespace Hosts
         private static readonly Dictionary<string, Payment> payments = new();
         private static readonly Dictionary<string, Card> cards = new();
         private static readonly Dictionary<string, Reference> references = new();
+        private static readonly HashSet<string> voidedCredits = new();
         private static int next = 1000;
 
         public static WebApplication Start(int port) => Program.Web(port, app =>
@@ -42,33 +45,49 @@ namespace Hosts
                 await Error(401, "UNAUTHORIZED", "Unknown bearer token").ExecuteAsync(context);
             });
 
+            app.MapGet("/health", () => Ok(new JsonObject()));
+            // An approval stored without a capture amount ("CONFIRMED") is an authorization still to capture.
             Map(app, "POST", "/external-payment-txn", (body, _) =>
             {
                 string reference = "PR" + ++next;
-                payments[reference] = new Payment { Amount = (double)body["captureAmount"], MaskedPan = (string)body["maskedPan"], CardType = (string)body["cardType"] };
+                payments[reference] = new Payment { Amount = (double)(body["captureAmount"] ?? body["authAmount"]), AuthOnly = body["captureAmount"] == null, MaskedPan = (string)body["maskedPan"], CardType = (string)body["cardType"], OfflineAuthId = (string)body["offlineAuthId"] };
                 return Results.Json(new JsonObject { ["paymentReference"] = reference, ["authId"] = next });
+            });
+            Map(app, "PATCH", "/external-payment-txn/payment-ref/{id}", (body, id) =>
+            {
+                if (!payments.TryGetValue(id, out Payment payment))
+                {
+                    return Error(404, "RESOURCE_NOT_FOUND", "No payment " + id);
+                }
+                (payment.Amount, payment.MaskedPan) = ((double)(body["captureAmount"] ?? body["authAmount"]), (string)body["maskedPan"]);
+                return Results.Json(new JsonObject { ["paymentReference"] = id, ["authId"] = ++next });
             });
             Map(app, "POST", "/subsequent-payment", (body, _) =>
             {
-                Payment earlier = payments.GetValueOrDefault((string)body["paymentReference"] ?? "");
+                Payment earlier = Find((string)body["paymentReference"], (string)body["offline_auth_id"]);
                 if (earlier == null || earlier.Voided)
                 {
-                    return Error(404, "RESOURCE_NOT_FOUND", "No payment " + body["paymentReference"]);
+                    return Error(404, "RESOURCE_NOT_FOUND", "No payment " + body["paymentReference"] + body["offline_auth_id"]);
                 }
                 string reference = "PR" + ++next;
-                payments[reference] = new Payment { Amount = (double)body["authTotal"], MaskedPan = earlier.MaskedPan, CardType = earlier.CardType };
+                payments[reference] = new Payment { Amount = (double)body["authTotal"], AuthOnly = (bool?)body["auth_only"] == true, MaskedPan = earlier.MaskedPan, CardType = earlier.CardType };
                 return Ok(new JsonObject { ["amount"] = payments[reference].Amount, ["approval_code"] = "A" + next, ["auth_id"] = next, ["masked_pan"] = earlier.MaskedPan, ["card_type_code"] = earlier.CardType, ["paymentReference"] = reference });
             });
-            Map(app, "POST", "/credit/payment-ref/{id}", (body, id) =>
+            Map(app, "PATCH", "/auth-adjustment/payment-ref/{id}", (body, id) => WithAuthorization(id, payment => true, payment =>
             {
-                Payment payment = payments.GetValueOrDefault(id);
-                if (payment == null || payment.Voided || payment.Refunded + (double)body["amount"] > payment.Amount)
-                {
-                    return Error(payment == null ? 404 : 400, payment == null ? "RESOURCE_NOT_FOUND" : "RESOURCE_STATE_INVALID", "Cannot refund " + id);
-                }
-                payment.Refunded += (double)body["amount"];
-                return Ok(new JsonObject { ["refundReference"] = "RF" + ++next, ["cardLastFour"] = payment.MaskedPan?[^4..], ["cardTypeCode"] = payment.CardType });
-            });
+                payment.Amount = (double)body["amount"];
+                return Ok(new JsonObject { ["paymentReference"] = id, ["amount"] = payment.Amount, ["approval_code"] = "A" + ++next, ["auth_id"] = next, ["masked_pan"] = payment.MaskedPan });
+            }));
+            Map(app, "POST", "/capture/payment-ref/{id}", (body, id) => WithAuthorization(id, payment => (double)body["amount"] <= payment.Amount, payment =>
+            {
+                (payment.Amount, payment.AuthOnly) = ((double)body["amount"], false);
+                return Ok(new JsonObject { ["gateway_txn_reference"] = "CP" + ++next });
+            }));
+            Map(app, "POST", "/void-unreferenced-credit", (body, _) => string.IsNullOrEmpty((string)body["tender_reference"]) || !voidedCredits.Add((string)body["tender_reference"])
+                ? Error(400, "SYSTEM_INVALID_REVERSAL", "Cannot void credit " + body["tender_reference"])
+                : Ok(new JsonObject { ["gateway_txn_reference"] = "VC" + ++next }));
+            Map(app, "POST", "/credit/payment-ref/{id}", (body, id) => Refund(payments.GetValueOrDefault(id), body, id));
+            Map(app, "POST", "/credit/offline-auth-id/{id}", (body, id) => Refund(Find(null, id), body, id));
             Map(app, "PATCH", "/reversal/payment-ref/{id}", (body, id) =>
             {
                 Payment payment = payments.GetValueOrDefault(id);
@@ -123,7 +142,7 @@ namespace Hosts
                 reference.Card.Balance += reference.Held - (double)body["amount"];
                 reference.Amount = -(double)body["amount"];
                 reference.Held = 0;
-                return CardReply(reference.Card, (string)body["paymentReference"]);
+                return CardReply(reference.Card, (string)body["paymentReference"], (double)body["amount"]);
             }));
             Map(app, "POST", "/svc-void", (body, _) => WithCard(body, card =>
             {
@@ -161,7 +180,39 @@ namespace Hosts
         }
 
         private static IResult Error(int statusCode, string code, string message) =>
-            Results.Json(new JsonObject { ["status"] = "ERROR", ["error_code"] = code, ["error_msg"] = message }, statusCode: statusCode);
+            Results.Json(new JsonObject { ["status"] = "ERROR", ["error_code"] = code, ["cepay_error_name"] = code, ["error_msg"] = message }, statusCode: statusCode);
+
+        /// <summary>
+        /// A payment by its reference, else by the offline auth id it was stored with.
+        /// </summary>
+        private static Payment Find(string reference, string offlineAuthId) =>
+            payments.GetValueOrDefault(reference ?? "") ?? payments.Values.FirstOrDefault(payment => !string.IsNullOrEmpty(offlineAuthId) && payment.OfflineAuthId == offlineAuthId);
+
+        /// <summary>
+        /// Refunds a captured payment, up to what it took.
+        /// </summary>
+        private static IResult Refund(Payment payment, JsonNode body, string id)
+        {
+            if (payment == null || payment.Voided || payment.AuthOnly || payment.Refunded + (double)body["amount"] > payment.Amount)
+            {
+                return Error(payment == null ? 404 : 400, payment == null ? "RESOURCE_NOT_FOUND" : "RESOURCE_STATE_INVALID", "Cannot refund " + id);
+            }
+            payment.Refunded += (double)body["amount"];
+            return Ok(new JsonObject { ["refundReference"] = "RF" + ++next, ["cardLastFour"] = payment.MaskedPan?[^4..], ["cardTypeCode"] = payment.CardType });
+        }
+
+        /// <summary>
+        /// Runs handle on an authorization not yet captured or voided for which usable holds.
+        /// </summary>
+        private static IResult WithAuthorization(string id, Func<Payment, bool> usable, Func<Payment, IResult> handle)
+        {
+            Payment payment = payments.GetValueOrDefault(id);
+            if (payment == null)
+            {
+                return Error(404, "RESOURCE_NOT_FOUND", "No payment " + id);
+            }
+            return payment.AuthOnly && !payment.Voided && usable(payment) ? handle(payment) : Error(400, "RESOURCE_STATE_INVALID", "Payment " + id + " is not an open authorization");
+        }
 
         private static string NewReference(Card card, double amount, double held)
         {
