@@ -1,10 +1,9 @@
 using Adyen.HttpClient;
-using Adyen.Model.Nexo;
-using Adyen.Model.Nexo.Message;
+using Adyen.Model.TerminalApi;
+using Adyen.Model.TerminalApi.Message;
 using Adyen.Model.Terminal;
 using Adyen.Security;
 using Adyen.Service;
-using Adyen.Util;
 using Newtonsoft.Json.Linq;
 using System;
 using static norrotix.OnsitePaymentService.Program;
@@ -549,9 +548,9 @@ namespace norrotix.OnsitePaymentService
         {
             var messageHeader = new MessageHeader
             {
-                MessageClass = Adyen.Model.Nexo.MessageClassType.Service,
+                MessageClass = Adyen.Model.TerminalApi.MessageClassType.Service,
                 MessageCategory = messageCategoryType,
-                MessageType = Adyen.Model.Nexo.MessageType.Request,
+                MessageType = Adyen.Model.TerminalApi.MessageType.Request,
                 ServiceID = ticketNumber,
                 SaleID = operatorName,
                 POIID = _adyenConfig.terminalId

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Adyen.Model.Checkout;
 using Adyen.Model.Terminal;
 using Adyen.Service;
 using Valrirex.Library;

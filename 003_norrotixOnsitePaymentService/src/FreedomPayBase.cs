@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Configuration;
 using Serilog;
-using Valrirex.OnsitePaymentService;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,6 +1,9 @@
 using System.Net.Http.Headers;
 using System.Reflection;
 using System.Text;
+using Adyen;
+using Adyen.Security;
+using Adyen.Service;
 using Grpc.Core;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -14,7 +17,8 @@ namespace norrotix.OnsitePaymentService
 {
     /// <summary>
     /// The OPS gRPC service. Card RPCs go to the gateway named by paymentCommonConfig:Gateway
-    /// ("3CxPayment" or "Windcave"; any other answers as the base class does). Sales and refunds
+    /// ("3CxPayment", "triPOS", "FreedomPay", "Adyen" or "Windcave"; an RPC the gateway has no call
+    /// for, or any other gateway, answers as the base class does). Sales and refunds
     /// that carry a GPS request, voids of a GPS payment reference and the stored-value RPCs go to
     /// the GPS web API of the globalPaymentService and globalPaymentServiceSVC settings.
     /// </summary>
@@ -35,35 +39,64 @@ namespace norrotix.OnsitePaymentService
             {
                 return new WindcaveBase().MakeSaleRequest(request);
             }
-            return ThreeCX(gateway => gateway.MakeSaleRequest(request)) ?? base.MakeSaleRequest(request, context);
+            return ThreeCX(gateway => gateway.MakeSaleRequest(request)) ?? TriPos(gateway => gateway.MakeSaleRequest(request)) ?? FreedomPay(gateway => gateway.MakeSaleRequest(request))
+                ?? Adyen(gateway => gateway.MakeSaleRequest(request)) ?? base.MakeSaleRequest(request, context);
         }
 
         public override Task<RefundResponse> MakeRefundRequest(RefundRequest request, ServerCallContext context) =>
-            request.GpRefundPaymentRequest != null ? Task.FromResult(GpsRefund(request.GpRefundPaymentRequest)) : ThreeCX(gateway => gateway.MakeRefundRequest(request)) ?? base.MakeRefundRequest(request, context);
+            request.GpRefundPaymentRequest != null ? Task.FromResult(GpsRefund(request.GpRefundPaymentRequest)) : ThreeCX(gateway => gateway.MakeRefundRequest(request)) ?? TriPos(gateway => gateway.MakeRefundRequest(request))
+                ?? FreedomPay(gateway => gateway.MakeRefundRequest(request)) ?? Adyen(gateway => gateway.MakeRefundRequest(request)) ?? base.MakeRefundRequest(request, context);
 
         public override Task<VoidResponse> MakeVoidRequest(VoidRequest request, ServerCallContext context) =>
-            request.PaymentReference != "" ? Task.FromResult(GpsVoid(request)) : base.MakeVoidRequest(request, context);
+            request.PaymentReference != "" ? Task.FromResult(GpsVoid(request)) : TriPos(gateway => gateway.MakeVoidRequest(request)) ?? FreedomPay(gateway => gateway.MakeVoidRequest(request)) ?? base.MakeVoidRequest(request, context);
 
         public override Task<ReversalResponse> MakeReversalRequest(ReversalRequest request, ServerCallContext context) =>
-            ThreeCX(gateway => gateway.MakeReversalRequest(request)) ?? base.MakeReversalRequest(request, context);
+            ThreeCX(gateway => gateway.MakeReversalRequest(request)) ?? TriPos(gateway => gateway.MakeReversalRequest(request)) ?? FreedomPay(gateway => gateway.MakeReversalRequest(request))
+                ?? Adyen(gateway => gateway.MakeReversalRequest(request)) ?? base.MakeReversalRequest(request, context);
 
         public override Task<AuthorizationResponse> MakeAuthorizationRequest(AuthorizationRequest request, ServerCallContext context) =>
-            ThreeCX(gateway => gateway.MakeAuthorizationRequest(request)) ?? base.MakeAuthorizationRequest(request, context);
+            ThreeCX(gateway => gateway.MakeAuthorizationRequest(request)) ?? TriPos(gateway => gateway.MakeAuthorizationRequest(request)) ?? FreedomPay(gateway => gateway.MakeAuthorizationRequest(request))
+                ?? base.MakeAuthorizationRequest(request, context);
 
         public override Task<AuthorizationResponse> MakeTransactionInquiry(TransactionRequest request, ServerCallContext context) =>
-            ThreeCX(gateway => gateway.MakeTransactionInquiry(request)) ?? base.MakeTransactionInquiry(request, context);
+            ThreeCX(gateway => gateway.MakeTransactionInquiry(request)) ?? TriPos(gateway => gateway.MakeTransactionInquiry(request)) ?? FreedomPay(gateway => gateway.MakeTransactionInquiry(request))
+                ?? Adyen(gateway => gateway.MakeTransactionInquiry(request)) ?? base.MakeTransactionInquiry(request, context);
 
         public override Task<TokenResponse> MakeTokenRequest(TokenRequest request, ServerCallContext context) =>
-            ThreeCX(gateway => gateway.MakeTokenRequest(request)) ?? base.MakeTokenRequest(request, context);
+            ThreeCX(gateway => gateway.MakeTokenRequest(request)) ?? TriPos(gateway => gateway.MakeTokenRequest(request)) ?? FreedomPay(gateway => gateway.MakeTokenRequest(request)) ?? base.MakeTokenRequest(request, context);
+
+        public override Task<TokenResponse> MakeTokenDeleteRequest(TokenDeleteRequest request, ServerCallContext context) =>
+            TriPos(gateway => gateway.MakeTokenDeleteRequest(request)) ?? FreedomPay(gateway => gateway.MakeTokenDeleteRequest(request)) ?? base.MakeTokenDeleteRequest(request, context);
+
+        public override Task<StoredTransactionsResponse> MakeDeleteStoredTransactionRequest(DeleteStoredTransaction request, ServerCallContext context) =>
+            TriPos(gateway => gateway.MakeDeleteStoredTransactionRequest(request)) ?? base.MakeDeleteStoredTransactionRequest(request, context);
 
         public override Task<PingResponse> MakePingRequest(PingRequest request, ServerCallContext context) =>
-            ThreeCX(gateway => gateway.MakePingRequest()) ?? base.MakePingRequest(request, context);
+            ThreeCX(gateway => gateway.MakePingRequest()) ?? FreedomPay(gateway => gateway.MakePingRequest()) ?? base.MakePingRequest(request, context);
 
         public override Task<AbortResponse> MakeAbortRequest(AbortRequest request, ServerCallContext context) =>
-            ThreeCX(gateway => gateway.MakeAbortRequest(request)) ?? base.MakeAbortRequest(request, context);
+            ThreeCX(gateway => gateway.MakeAbortRequest(request)) ?? FreedomPay(gateway => gateway.MakeAbortRequest(request)) ?? base.MakeAbortRequest(request, context);
 
         public override Task<CardReadResponse> MakeCardReadRequest(CardReadRequest request, ServerCallContext context) =>
-            ThreeCX(gateway => gateway.MakeCardReadRequest(request)) ?? base.MakeCardReadRequest(request, context);
+            ThreeCX(gateway => gateway.MakeCardReadRequest(request)) ?? FreedomPay(gateway => gateway.MakeCardReadRequest(request)) ?? base.MakeCardReadRequest(request, context);
+
+        public override Task<PATOpenCheckResponse> MakePATOpenCheckRequest(PATOpenCheckRequest request, ServerCallContext context) =>
+            FreedomPay(gateway => gateway.MakePATOpenCheckRequest(request)) ?? base.MakePATOpenCheckRequest(request, context);
+
+        public override Task<PATCloseCheckResponse> MakePATCloseCheckRequest(PATCloseCheckRequest request, ServerCallContext context) =>
+            FreedomPay(gateway => gateway.MakePATCloseCheckRequest(request)) ?? base.MakePATCloseCheckRequest(request, context);
+
+        public override Task<PATAddPaymentResponse> MakePATAddPaymentRequest(PATAddPaymentRequest request, ServerCallContext context) =>
+            FreedomPay(gateway => gateway.MakePATAddPaymentRequest(request)) ?? base.MakePATAddPaymentRequest(request, context);
+
+        public override Task<PATGetEscrowedPaymentsResponse> MakePATGetEscrowedPaymentsRequest(PATGetEscrowedPaymentsRequest request, ServerCallContext context) =>
+            FreedomPay(gateway => gateway.MakePATGetEscrowedPaymentsRequest(request)) ?? base.MakePATGetEscrowedPaymentsRequest(request, context);
+
+        public override Task<PATAcknowledgeEscrowedPaymentsResponse> MakePATAcknowledgeEscrowedPaymentsRequest(PATAcknowledgeEscrowedPaymentsRequest request, ServerCallContext context) =>
+            FreedomPay(gateway => gateway.MakePATAcknowledgeEscrowedPaymentsRequest(request)) ?? base.MakePATAcknowledgeEscrowedPaymentsRequest(request, context);
+
+        public override Task<PATGetPaymentsResponse> MakePATGetPaymentsRequest(PATGetPaymentsRequest request, ServerCallContext context) =>
+            FreedomPay(gateway => gateway.MakePATGetAndAcknowledgePaymentsRequest(request)) ?? base.MakePATGetPaymentsRequest(request, context);
 
         public override async Task<PinPadButtonResponse> MakePinPadButtonRequest(PinPadButtonRequest request, ServerCallContext context)
         {
@@ -161,6 +194,33 @@ namespace norrotix.OnsitePaymentService
         /// Runs a call on the 3CX gateway, or gives null when another gateway is configured.
         /// </summary>
         private static Task<T> ThreeCX<T>(Func<ThreeCXBase, T> call) => Gateway == "3CxPayment" ? Task.FromResult(call(new ThreeCXBase())) : null;
+
+        /// <summary>
+        /// Runs a call on the triPOS gateway (TriPos section), or gives null when another gateway is configured.
+        /// </summary>
+        private static Task<T> TriPos<T>(Func<TriPosBase, T> call) => Gateway == "triPOS"
+            ? Task.FromResult(call(new TriPosBase(Program.Configuration["TriPos:Address"], Program.Configuration["TriPos:Port"], Program.Configuration["TriPos:ConfigFile"], Program.Configuration["TriPos:ApplicationId"]))) : null;
+
+        /// <summary>
+        /// Runs a call on the FreedomPay gateway (FreedomPay section), or gives null when another gateway is configured.
+        /// </summary>
+        private static Task<T> FreedomPay<T>(Func<FreedomPayBase, T> call) => Gateway == "FreedomPay"
+            ? Task.FromResult(call(new FreedomPayBase(Program.Configuration["FreedomPay:Address"], Program.Configuration["FreedomPay:Port"], Program.Configuration["FreedomPay:ConfigFile"], ""))) : null;
+
+        /// <summary>
+        /// Runs a call on the Adyen terminal at Adyen:URL with the Adyen section's key, or gives null
+        /// when another gateway is configured.
+        /// </summary>
+        private static Task<T> Adyen<T>(Func<AdyenBase, T> call)
+        {
+            if (Gateway != "Adyen")
+            {
+                return null;
+            }
+            var config = new AdyenConfig();
+            var key = new EncryptionCredentialDetails { KeyIdentifier = config.encyptionKeyIdentifier, Password = config.encyptionKeyPassphrase, KeyVersion = config.encyptionKeyVersion, AdyenCryptoVersion = 1 };
+            return Task.FromResult(call(new AdyenBase(new PosPaymentLocalApi(new Client(new Config { LocalTerminalApiEndpoint = config.url })), key, config)));
+        }
 
         /// <summary>
         /// A card-not-present payment on GPS against an earlier payment's reference.

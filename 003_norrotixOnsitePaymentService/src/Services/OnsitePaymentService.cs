@@ -572,12 +572,12 @@ namespace norrotix.OnsitePaymentService.Services
                                  
                 authorizationResponse.EntryMode = "N/A";
 
-                authorizationResponse.Emv = new Emv
+                authorizationResponse.Emv = new OPS.Emv
                 {
                     ReceiptText = scrResponse.Rcpt ?? string.Empty
                 };
 
-                authorizationResponse.Processor = new Processor
+                authorizationResponse.Processor = new OPS.Processor
                 {
                     ProcessorResponseCode = authorizationResponse.ApprovalNumber,
                     ProcessorResponseMessage = authorizationResponse.StatusCode,

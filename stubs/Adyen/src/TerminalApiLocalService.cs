@@ -44,3 +44,22 @@ namespace Adyen.Service
         }
     }
 }
+
+namespace Adyen.Service
+{
+    /// <summary>The older synchronous call (003's caller): one encrypted request, as TerminalApiLocalService sends it.</summary>
+    public class PosPaymentLocalApi
+    {
+        private readonly TerminalApiLocalService _service;
+
+        public PosPaymentLocalApi(Client client)
+        {
+            _service = new TerminalApiLocalService(client, new SaleToPoiMessageSerializer(), new SaleToPoiMessageSecuredEncryptor(), new SaleToPoiMessageSecuredSerializer());
+        }
+
+        public SaleToPOIResponse TerminalApiLocal(SaleToPOIRequest saleToPoiRequest, EncryptionCredentialDetails encryptionCredentialDetails)
+        {
+            return _service.RequestEncryptedAsync(saleToPoiRequest, encryptionCredentialDetails).GetAwaiter().GetResult();
+        }
+    }
+}

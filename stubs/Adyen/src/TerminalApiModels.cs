@@ -30,6 +30,7 @@ namespace Adyen.Model.TerminalApi
     {
         public MessageCategoryType? MessageCategory;
         public string ServiceID;
+        public string SaleID;
     }
 
     public class Response
@@ -49,8 +50,9 @@ namespace Adyen.Model.TerminalApi
     {
         public TransactionIdentification SaleTransactionID;
         public TokenRequestedType? TokenRequestedType;
+        public string SaleReferenceID;
         [JsonConverter(typeof(SaleToAcquirerDataConverter))]
-        public SaleToAcquirerData SaleToAcquirerData;
+        public SaleToAcquirerData SaleToAcquirerData = new();
     }
 
     public class POIData
@@ -74,6 +76,7 @@ namespace Adyen.Model.TerminalApi
 
     public class AmountsResp
     {
+        public string Currency;
         public decimal? AuthorizedAmount;
         public decimal? TipAmount;
     }
@@ -81,6 +84,12 @@ namespace Adyen.Model.TerminalApi
     public class PaymentTransaction
     {
         public AmountsReq AmountsReq;
+        public TransactionConditions TransactionConditions;
+    }
+
+    public class TransactionConditions
+    {
+        public ForceEntryModeType[] ForceEntryMode;
     }
 
     public class PaymentData
@@ -109,10 +118,28 @@ namespace Adyen.Model.TerminalApi
         public AmountsResp AmountsResp;
         public PaymentInstrumentData PaymentInstrumentData;
         public PaymentAcquirerData PaymentAcquirerData;
+        public bool? OnlineFlag;
+        public AuthenticationMethodType[] AuthenticationMethod;
+        public CurrencyConversion[] CurrencyConversion;
+    }
+
+    public class CurrencyConversion
+    {
+        public bool? CustomerApprovedFlag;
+        public Amount ConvertedAmount;
+        public decimal? Rate;
+        public decimal? Markup;
+    }
+
+    public class Amount
+    {
+        public string Currency;
     }
 
     public class PaymentAcquirerData
     {
+        public string MerchantID;
+        public string AcquirerPOIID;
         public string ApprovalCode;
         public TransactionIdentification AcquirerTransactionID;
     }
@@ -259,7 +286,7 @@ namespace Adyen.Model.TerminalApi
     public enum MessageClassType { Device, Event, Service }
 
     [JsonConverter(typeof(StringEnumConverter))]
-    public enum MessageCategoryType { Abort, CardAcquisition, Diagnosis, Display, EnableService, Event, Payment, Reversal, TransactionStatus }
+    public enum MessageCategoryType { Abort, CardAcquisition, Diagnosis, Display, EnableService, Event, Payment, Reversal, StoredValue, TransactionStatus }
 
     [JsonConverter(typeof(StringEnumConverter))]
     public enum MessageType { Notification, Request, Response }
@@ -276,6 +303,12 @@ namespace Adyen.Model.TerminalApi
 
     [JsonConverter(typeof(StringEnumConverter))]
     public enum EntryModeType { Contactless, File, ICC, Keyed, MagStripe, Manual, Mobile, RFID, Scanned, SynchronousICC, Tapped }
+
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum ForceEntryModeType { Keyed }
+
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum AuthenticationMethodType { OfflinePIN, OnlinePIN }
 
     [JsonConverter(typeof(StringEnumConverter))]
     public enum DocumentQualifierType { CashierReceipt, CustomerReceipt, Document, Journal, SaleReceipt, Voucher }
@@ -321,6 +354,7 @@ namespace Adyen.Model.Terminal
         public string Currency;
         public string ShopperReference;
         public string RecurringProcessingModel;
+        public string RecurringContract;
         public Dictionary<string, string> AdditionalData;
     }
 }

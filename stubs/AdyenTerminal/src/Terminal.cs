@@ -137,6 +137,7 @@ public sealed class Terminal : IDisposable
                 AmountsResp = new AmountsResp { AuthorizedAmount = amounts.RequestedAmount + (amounts.TipAmount ?? 0), TipAmount = amounts.TipAmount },
                 PaymentInstrumentData = Card(result),
                 PaymentAcquirerData = new PaymentAcquirerData { ApprovalCode = $"{id:D6}", AcquirerTransactionID = now },
+                OnlineFlag = true,
             },
         };
     }
@@ -159,7 +160,7 @@ public sealed class Terminal : IDisposable
         var found = _payments.Values.Any(p => p.POIData.POITransactionID.TransactionID == original.TransactionID && p.Response.Result == ResultType.Success);
         return new ReversalResponse
         {
-            Response = found ? Success() : Failure(ErrorConditionType.NotFound, "Original transaction not found"),
+            Response = found ? Success("Reversed") : Failure(ErrorConditionType.NotFound, "Original transaction not found"),
             ReversedAmount = found ? request.ReversedAmount : null,
             POIData = new POIData { POITransactionID = original },
         };
@@ -186,7 +187,9 @@ public sealed class Terminal : IDisposable
         };
     }
 
-    private static Response Success() => new() { Result = ResultType.Success };
+    /// <summary>With a message, the additional response carries it, as a reversal's does.</summary>
+    private static Response Success(string message = null) =>
+        new() { Result = ResultType.Success, AdditionalResponse = message == null ? null : Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { message }))) };
 
     private static Response Failure(ErrorConditionType condition, string message) =>
         new() { Result = ResultType.Failure, ErrorCondition = condition, AdditionalResponse = Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { message }))) };

@@ -3,8 +3,9 @@ namespace Hosts
 {
     /// <summary>
     /// "3cx &lt;port&gt;" (3CX terminal), "salehost &lt;port&gt;" (Pay@Table sale host; the service
-    /// calls port 6000), "windcave &lt;port&gt;" (Windcave HIT API) or "gps &lt;port&gt;" (GPS web
-    /// API with its token server), on 127.0.0.1 until stopped.
+    /// calls port 6000), "windcave &lt;port&gt;" (Windcave HIT API), "gps &lt;port&gt;" (GPS web
+    /// API with its token server), "tripos &lt;port&gt; &lt;triPOS.config&gt;" (triPOS REST and Express
+    /// XML) or "pat &lt;port&gt;" (FreedomPay Pay-at-Table SOAP), on 127.0.0.1 until stopped.
     /// </summary>
     public static class Program
     {
@@ -18,7 +19,9 @@ namespace Hosts
                 case "salehost": SaleHost.Start(port); break;
                 case "windcave": web = WindcaveHost.Start(port); break;
                 case "gps": web = GpsGateway.Start(port); break;
-                default: throw new ArgumentException("mode: 3cx, salehost, windcave or gps");
+                case "tripos": web = TriPosHost.Start(port, args[2]); break;
+                case "pat": web = PatCheckMirror.Start(port); break;
+                default: throw new ArgumentException("mode: 3cx, salehost, windcave, gps, tripos or pat");
             }
             Console.WriteLine($"{args[0]} on 127.0.0.1:{port}");
             if (web != null)

@@ -54,7 +54,7 @@ public class OldServiceFixture
         }
     }
 
-    private static int FreePort()
+    internal static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -64,14 +64,15 @@ public class OldServiceFixture
     }
 }
 
-public class OldServiceTests(OldServiceFixture service) : IClassFixture<OldServiceFixture>
+[Collection("OldService")]
+public class OldServiceTests(OldServiceFixture service)
 {
     private readonly GlobalPaymentSolution.GlobalPaymentSolutionClient client = service.Client;
 
     /// <summary>
     /// Runs check with a setting changed, then puts the setting back.
     /// </summary>
-    private static void With(string key, string value, Action check)
+    internal static void With(string key, string value, Action check)
     {
         string old = OldProgram.Configuration[key];
         OldProgram.Configuration[key] = value;
@@ -113,7 +114,7 @@ public class OldServiceTests(OldServiceFixture service) : IClassFixture<OldServi
     public void Mistakes_are_answered_as_the_code_says()
     {
         With("3CxPayment:URL", "", () => Assert.Contains("URL has not been configured", client.MakePingRequest(new PingRequest()).Response));
-        With("paymentCommonConfig:Gateway", "triPOS", () => Assert.Equal(StatusCode.Unimplemented, Assert.Throws<RpcException>(() => client.MakeSaleRequest(new SaleRequest())).StatusCode));
+        With("paymentCommonConfig:Gateway", "triPOS", () => Assert.Equal(StatusCode.Unimplemented, Assert.Throws<RpcException>(() => client.MakePingRequest(new PingRequest())).StatusCode));
     }
 
     [Fact]
