@@ -225,7 +225,7 @@ namespace Director
             }
 
             var opsService = new OpsV2ConfigService();
-            var pingError = opsService.TryPingStatus(attempts: 3, delayMs: 1000, timeoutSeconds: 3);
+            var pingError = opsService.TryPingStatus(maxAttempts: 3, retryDelayMs: 1000, timeoutSeconds: 3);
             var logMessage = pingError ?? $"OPS V2 is running.";
             if (pingError == "OPS V2 is running but no payment provider is configured.")
                 Logger.Info(pingError);
@@ -258,7 +258,7 @@ namespace Director
                         break;
                     }
 
-                    var pingResult = service.TryPingStatus(attempts: 1, delayMs: 0, timeoutSeconds: 5);
+                    var pingResult = service.TryPingStatus(maxAttempts: 1, retryDelayMs: 0, timeoutSeconds: 5);
                     if (pingResult == null) // fully online
                     {
                         LogToUi($"[OPS V2] Service is running ✔ (confirmed after {attempt} check(s)).");

@@ -32,6 +32,11 @@ namespace Director
                 authConfig.LastLoggedInUser = userName;
             }
 
+            if (string.IsNullOrEmpty(userName))
+            {
+                authContext.Items[ContextItemKeys.AuthError] = "Not authenticated: the " + authConfig.DirectorUserHeader + " header is missing.";
+            }
+
             authContext.CurrentUser = new User(userName);
 
             return null;

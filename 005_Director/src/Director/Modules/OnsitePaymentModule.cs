@@ -1,4 +1,3 @@
-using Norrotix.OnSitePayments.Contracts.OnSitePayments;
 using log4net.Core;
 using Nancy;
 using Nancy.ModelBinding;
@@ -1492,7 +1491,7 @@ namespace Director.Modules
                     // the request.
                     var v2result = opsV2ConfigService.SetConfig(setRequest);
 
-                    if (v2result?.isRestarting == true)
+                    if (((dynamic)v2result)?.IsRestarting == true)
                     {
                         Bootstrapper.LogToUi("[OPS V2] Configuration saved — service is restarting.");
                         // Poll in a background thread so the HTTP response returns immediately

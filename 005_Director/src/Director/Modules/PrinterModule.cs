@@ -1,4 +1,3 @@
-using Microsoft.PointOfService;
 using Nancy;
 using Nancy.ModelBinding;
 using Nancy.Responses;
@@ -682,7 +681,8 @@ namespace Director.Modules
 
 					try
 					{
-						Type t = Marshal.GetTypeFromCLSID(new Guid("BF535BD4-74E1-4A30-9761-3406B2F38A2F"));
+						// No COM off Windows (Mono's GetTypeFromCLSID throws PlatformNotSupportedException): the control's own type is built.
+						Type t = Environment.OSVersion.Platform == PlatformID.Win32NT ? Marshal.GetTypeFromCLSID(new Guid("BF535BD4-74E1-4A30-9761-3406B2F38A2F")) : typeof(ShoWarePrinting);
 						Printing = (ShoWarePrinting)Activator.CreateInstance(t);
 
 						bool completed = Task.Run(() => 

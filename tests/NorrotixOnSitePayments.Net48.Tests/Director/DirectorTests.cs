@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Google.Protobuf;
+using Google.Protobuf.Reflection;
+using Grpc.Core;
+using Grpc.Core.Interceptors;
+using Xunit;
+
+// Director (005) run by Mono from a copy of its output; Mono reads its V1 appSettings.json path as one file name.
+public class RunningDirector : IDisposable
+{
+	public readonly string Folder = Path.Combine(Path.GetTempPath(), "director-" + Guid.NewGuid().ToString("N"));
+	public readonly string Url = "http://127.0.0.1:" + FreePort() + "/";
+	public string V1Settings => Path.Combine(Folder, @"C:\Program Files (x86)\ShoWare\OnsitePaymentService\appSettings.json");
+	readonly Process process;
+
+	public RunningDirector() : this("V1", null) { }
+
+	internal RunningDirector(string opsVersion, string caFile)
+	{
+		Copy(Built("005_Director"), Folder);
+		var config = Path.Combine(Folder, "Director.exe.config");
+		File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8888", Url.TrimEnd('/')).Replace("\"V1\"", "\"" + opsVersion + "\""));
+		var start = new ProcessStartInfo("mono", "Director.exe") { WorkingDirectory = Folder, UseShellExecute = false };
+		if (caFile != null)
+			start.EnvironmentVariables["GRPC_DEFAULT_SSL_ROOTS_FILE_PATH"] = caFile;
+		process = Process.Start(start);
+		for (var waited = 0; !Call("ping").StartsWith("200"); waited += 250)
+		{
+			Assert.True(waited < 60000 && !process.HasExited, "no Director");
+			Thread.Sleep(250);
+		}
+	}
+
+	public static string Built(string part) => AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "NorrotixOnSitePayments.Net48.Tests"), part);
+
+	public static int FreePort()
+	{
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	public static void Copy(string from, string to) => Process.Start("cp", "-r " + from + " " + to).WaitForExit();
+
+	// GET, or POST with a body (' for "); answers "status body" (" shown as ').
+	public string Call(string path, string json = null, string user = "tester")
+	{
+		var request = (HttpWebRequest)WebRequest.Create(Url + path);
+		if (user != null)
+			request.Headers["DirectorUserHeader"] = user;
+		if (json != null)
+		{
+			request.Method = "POST";
+			request.ContentType = "application/json";
+			var bytes = Encoding.UTF8.GetBytes(json.Replace('\'', '"'));
+			using (var body = request.GetRequestStream())
+				body.Write(bytes, 0, bytes.Length);
+		}
+		HttpWebResponse response;
+		try { response = (HttpWebResponse)request.GetResponse(); }
+		catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
+		catch (WebException e) { return e.Status + ""; }
+		using (response)
+			return (int)response.StatusCode + " " + new StreamReader(response.GetResponseStream()).ReadToEnd().Replace('"', '\'');
+	}
+
+	public void Dispose()
+	{
+		process.Kill();
+		process.WaitForExit(10000);
+		Directory.Delete(Folder, true);
+	}
+}
+
+// OpsVersion V1 against an in-test OPS service; posts to caller URLs go to an in-test site.
+public class DirectorTests : IClassFixture<RunningDirector>, IDisposable
+{
+	readonly RunningDirector director;
+	readonly Server ops = new Server { Services = { OPS.GlobalPaymentSolution.BindService(new Ops()).Intercept(new Echo()) }, Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) } };
+	readonly HttpListener site = new HttpListener();
+	readonly string siteUrl = "http://127.0.0.1:" + RunningDirector.FreePort() + "/";
+	readonly BlockingCollection<string> posted = new BlockingCollection<string>();
+
+	class Ops : OPS.GlobalPaymentSolution.GlobalPaymentSolutionBase { }
+
+	// Sets each string field of a response to "<method> <request as JSON>".
+	class Echo : Interceptor
+	{
+		public override Task<TResponse> UnaryServerHandler<TRequest, TResponse>(TRequest request, ServerCallContext context, UnaryServerMethod<TRequest, TResponse> continuation)
+		{
+			var response = (IMessage)Activator.CreateInstance(typeof(TResponse));
+			foreach (var field in response.Descriptor.Fields.InDeclarationOrder().Where(f => f.FieldType == FieldType.String && !f.IsRepeated))
+				field.Accessor.SetValue(response, context.Method + " " + request);
+			return Task.FromResult((TResponse)response);
+		}
+	}
+
+	public DirectorTests(RunningDirector director)
+	{
+		this.director = director;
+		ops.Start();
+		File.WriteAllText(director.V1Settings, ("{'paymentCommonConfig':{'Port':'" + ops.Ports.First().BoundPort + "','Gateway':'3CxPayment'},'3CxPayment':{'TID':'4','URL':'127.0.0.1:1234','MerchantId':'42'}}").Replace('\'', '"'));
+		site.Prefixes.Add(siteUrl);
+		site.Start();
+		Task.Run(() =>
+		{
+			while (site.IsListening)
+			{
+				var context = site.GetContext();
+				posted.Add(context.Request.Url.AbsolutePath + " " + new StreamReader(context.Request.InputStream).ReadToEnd());
+				var answer = Encoding.UTF8.GetBytes("<POSResponse>A</POSResponse>");
+				context.Response.OutputStream.Write(answer, 0, answer.Length);
+				context.Response.Close();
+			}
+		});
+	}
+
+	public void Dispose()
+	{
+		site.Close();
+		ops.KillAsync().Wait();
+	}
+
+	string Posted() => posted.TryTake(out var post, 30000) ? post : "nothing posted";
+
+	[Fact]
+	public void Diagnostics_AndNoUserHeaderIsRefused()
+	{
+		Assert.Contains("'message':'Director is listening on port " + director.Url.TrimEnd('/') + "'", director.Call("ping"));
+		Assert.Contains("'machine_name':'" + Environment.MachineName + "'", director.Call(""));
+		Assert.StartsWith("200 {'isSuccessful':true,'message':'1.0.0", director.Call("version"));
+		Assert.Contains("'data':{'isInitialized':", director.Call("configuration"));
+		Assert.Contains("'isSuccessful':true,'message':'Auth was successful'", director.Call("confirmAuth"));
+		Assert.Contains("'isSuccessful':false,'message':'Not authenticated: the DirectorUserHeader header is missing.'", director.Call("confirmAuth", user: null));
+	}
+
+	[Fact]
+	public void OpsV1_RoutesReachTheOldService()
+	{
+		Assert.Contains("'approvalNumber':'/OPS.GlobalPaymentSolution/MakeSaleRequest {", director.Call("ops/makeSaleRequest", "{'transactionAmount':12.5,'referenceNumber':'1001'}"));
+		Assert.Contains("MakeRefundRequest {", director.Call("ops/makeRefundRequest", "{'transactionAmount':3}"));
+		Assert.Contains("MakeReversalRequest {", director.Call("ops/makeReversalRequest", "{'transactionAmount':3}"));
+		Assert.Contains("MakeAuthorizationRequest { \\'referenceNumber\\': \\'R-4\\'", director.Call("ops/makeAuthorizationRequest", "{'referenceNumber':'R-4'}"));
+		Assert.Contains("'data':{'padAvailable':", director.Call("ops/pinPadAvailable"));
+		Assert.Contains("'data':{'statusMessages':[]}", director.Call("ops/paymentStatus"));
+		Assert.Contains("'isSuccessful':true", director.Call("ops/config", "{'3CxPayment':{'TID':'5'}}"));
+		Assert.Contains("'3CxPayment':{'TID':'5','URL':'127.0.0.1:1234'", director.Call("ops/config"));
+		Assert.Contains("INFO  OPS version: V1", director.Call("ops/logs/director"));
+	}
+
+	[Fact]
+	public void FreedomPay_PostsXmlToTheGivenUrl()
+	{
+		foreach (var type in new[] { "sale", "void", "cancel" })
+		{
+			Assert.Contains("A</POSResponse>','request':'<POSRequest><RequestType>" + type + "</RequestType><StoreId>**<",
+				director.Call("freedompay/emv/" + type, "{'requestType':'" + type + "','storeId':'S1','terminalId':'T1','amount':9.5,'freewayUrl':'" + siteUrl + "'}"));
+			Assert.StartsWith("/" + type + " <POSRequest><RequestType>" + type + "</RequestType><StoreId>S1</StoreId><TerminalId>T1</TerminalId><ChargeAmount>9.5</ChargeAmount>", Posted());
+		}
+	}
+
+	[Fact]
+	public void Printers_ReachTheControl_SpoolerRoutesFail()
+	{
+		Assert.Equal("204 ", director.Call("printers/selectprinter", "{'printerName':'P1'}"));
+		Assert.Equal("200 P1", director.Call("printers/getprintername", "{}"));
+		Assert.Equal("204 ", director.Call("printers/setcashdrawer", "{'sPort':'COM1','sOpenChar':'7'}"));
+		Assert.Equal("200 Cash drawer on COM1, open character 7", director.Call("printers/getcashdrawerstatusmsg"));
+		Assert.Equal("200 Print job added to queue.", director.Call("printers/webprint", "{'printJobName':'J1'}"));
+		Assert.Equal("204 ", director.Call("printers/sendtourl", "{'url':'" + siteUrl + "status','formData':'job=J1'}"));
+		Assert.Equal("/status job=J1", Posted());
+		Assert.StartsWith("500 <!DOCTYPE html>", director.Call("printers/checkprintqueue"));
+		Assert.StartsWith("500 <!DOCTYPE html>", director.Call("printers/restartprinting", "{}"));
+	}
+
+	[Fact]
+	public void UnknownOpsVersion_GetsItsErrorAnswer()
+	{
+		Assert.Contains("'isSuccessful':false,'message':'Invalid version. Must be V1 or V2.'", director.Call("ops/version", "{'version':'v3'}"));
+	}
+}
+
+// OpsVersion V2 against the built service (014) on localhost:5201, its certificate from a CA given to Director in
+// GRPC_DEFAULT_SSL_ROOTS_FILE_PATH.
+public class DirectorV2Tests
+{
+	[Fact]
+	public void OpsV2_RoutesReachTheNewService()
+	{
+		var folder = Path.Combine(Path.GetTempPath(), "director-v2-" + Guid.NewGuid().ToString("N"));
+		var service = Path.Combine(folder, "service");
+		Directory.CreateDirectory(folder);
+		RunningDirector.Copy(RunningDirector.Built("014_NorrotixOnSitePaymentsService").Replace("net48", "net10.0"), service);
+		Process.Start(new ProcessStartInfo("bash", "-c 'o=\"openssl req -nodes -newkey rsa:2048\"; $o -x509 -keyout ca.key -out ca.pem -subj /CN=CA && $o -keyout k -out csr -subj /CN=localhost"
+			+ " && openssl x509 -req -in csr -CA ca.pem -CAkey ca.key -CAcreateserial -out crt -extfile <(echo subjectAltName=DNS:localhost) && openssl pkcs12 -export -out service/tls.pfx -inkey k -in crt -passout pass:x'")
+			{ WorkingDirectory = folder, UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
+		var start = new ProcessStartInfo("dotnet", "Norrotix.OnSitePayments.Service.dll --localhost=true --Kestrel:Certificates:Default:Path=tls.pfx --Kestrel:Certificates:Default:Password=x") { WorkingDirectory = service, UseShellExecute = false, RedirectStandardOutput = true };
+		start.EnvironmentVariables["DOTNET_ENVIRONMENT"] = "Development";
+		var ops = Process.Start(start);
+		ops.BeginOutputReadLine();
+		try
+		{
+			for (var waited = 0; ; waited += 250)
+			{
+				try { new TcpClient("127.0.0.1", 5201).Close(); break; }
+				catch (SocketException) when (waited < 60000 && !ops.HasExited) { Thread.Sleep(250); }
+			}
+			using (var director = new RunningDirector("V2", Path.Combine(folder, "ca.pem")))
+			{
+				const string payment = "'referenceNumber':'1001','operatorName':'op','customerId':'100','invoice':'I-1','originalReference':'R-1'";
+				foreach (var route in new[] { "makeSaleRequest", "makeRefundRequest", "makeReversalRequest" })
+					Assert.Contains("Detail=\\'Provider not configured\\'", director.Call("ops/" + route, "{'transactionAmount':2," + payment + "}"));
+				Assert.Contains("TransactionAmount must be greater than zero.", director.Call("ops/makeSaleRequest", "{" + payment + "}"));
+				Assert.Contains("GpsStoreApprovalDetails missing or malformed.", director.Call("ops/makeAuthorizationRequest", "{'transactionAmount':2," + payment + "}"));
+				Assert.Contains("no payment provider is configured.','data':{'padAvailable':false", director.Call("ops/pinPadAvailable"));
+				Assert.Contains("'data':{'statusMessages':[]}", director.Call("ops/paymentStatus"));
+				Assert.Contains("'common':{'currency':'USD'", director.Call("ops/config"));
+				Assert.Contains("'data':{'isRestarting':true}", director.Call("ops/config", "{'common':{'currency':'EUR','posClientName':'POS','posClientVersion':'2','locale':'en-US'}}"));
+				Assert.Contains("\"Currency\": \"EUR\"", File.ReadAllText(Path.Combine(service, "appsettings.json")));
+			}
+		}
+		finally
+		{
+			if (!ops.HasExited)
+				ops.Kill();
+			ops.WaitForExit(10000);
+			Directory.Delete(folder, true);
+		}
+	}
+}
