@@ -7,14 +7,14 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using norrotix.OnsitePaymentCommon;
-using norrotix.OnsitePaymentGrpc.Protos;
+using static norrotix.OnsitePaymentCommon.PaymentServiceConfig;
+using Logging = norrotix.OnsitePaymentCommon.PaymentServiceConfig.Logging;
 using Newtonsoft.Json.Linq;
 using CefSharp;
 using CefSharp.WinForms;
 using norrotix.OnsitePaymentClient;
 using Valrirex.Library;
 using System.IO;
-using System.Threading.Channels;
 
 namespace norrotix.OnsitePaymentClient
 {
@@ -442,11 +442,12 @@ namespace norrotix.OnsitePaymentClient
         }
 
         /// <summary>
-        /// Rewrites the transaction, amount, reference and operator fields on every call. action is
-        /// compared with Equals, so it must not be null. A null or empty statusMsg leaves the
+        /// Rewrites the transaction, amount and reference fields on every call, and the operator
+        /// field unless operatorMsg is null (the default). action is compared with Equals, so it
+        /// must not be null. A null or empty statusMsg leaves the
         /// browser page as it was.
         /// </summary>
-        public void UpdateDisplayWindow(string transactionMsg, string statusMsg, double transactionAmount, string referenceNumber, string operatorMsg, string logString, string action, bool show = true)
+        public void UpdateDisplayWindow(string transactionMsg, string statusMsg, double transactionAmount, string referenceNumber, string operatorMsg = null, string logString = "", string action = "", bool show = true)
         {
             // "forward" in any case replaces whatever operator message was passed with "Please
             // Wait".
@@ -586,7 +587,7 @@ namespace norrotix.OnsitePaymentClient
             // The CppGenApi file generation runs only while a debugger is attached.
             if(System.Diagnostics.Debugger.IsAttached)
             {
-                norrotix.OnsitePaymentCommon.CppGenApi cppGenApi = new norrotix.OnsitePaymentCommon.CppGenApi();
+                CppGenApi cppGenApi = new CppGenApi();
                 cppGenApi.MakeFiles(new PaymentClientApi());
             }
 
@@ -1704,7 +1705,7 @@ namespace norrotix.OnsitePaymentClient
                         TriPos triPos = serviceConfigForm.serviceConfig.paymentServiceConfig.triPos;
                         FreedomPay freedomPay = serviceConfigForm.serviceConfig.paymentServiceConfig.freedomPay;
                         AdyenPayment adyenPayment = serviceConfigForm.serviceConfig.paymentServiceConfig.adyen;
-                        Windcave windcave = serviceConfigForm.serviceConfig.paymentServiceConfig.windcave;
+                        WindcavePayment windcave = serviceConfigForm.serviceConfig.paymentServiceConfig.windcave;
 
                         // Paths go through Replace so each backslash reaches the parser as an
                         // escaped pair. C:\Logs is written as C:\\Logs and parses back to C:\Logs.
@@ -1995,10 +1996,15 @@ namespace norrotix.OnsitePaymentClient
 
         /// <summary>
         /// CefSharp allows Cef.Initialize only once per process, so this form must be loaded only
-        /// once.
+        /// once. Mono raises Load again whenever the handle is re-created (as ShowInTaskbar does), and
+        /// those later calls return at once.
         /// </summary>
         private void DisplayWindow_Load(object sender, EventArgs e)
         {
+            if (chromeBrowser != null)
+            {
+                return;
+            }
             var settings = new CefSettings()
             {
                 LogSeverity = LogSeverity.Disable
@@ -2330,7 +2336,7 @@ namespace norrotix.OnsitePaymentClient
             Controls.Add(transactionTextBox);
             Controls.Add(transactionLabel);
             Controls.Add(browserFrame);
-            Icon = (Icon)resources.GetObject("$this.Icon");
+            Icon = Properties.Resources.norrotixPay;
             Margin = new Padding(2, 3, 2, 3);
             Name = "DisplayWindow";
             Text = "norrotix Onsite PaymentClient";

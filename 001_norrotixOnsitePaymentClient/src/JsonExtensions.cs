@@ -1,14 +1,14 @@
 using System;
 using Newtonsoft.Json.Linq;
 
-public class JsonExtensions
+public static class JsonExtensions
 {
     /// <summary>
     /// Tests a JToken for Null Objects as well as Empty Objects
     /// </summary>
     /// <param name="token">JToken</param>
     /// <returns>True if JToken is Null or Empty, otherwise False</returns>
-    public static bool IsNullOrEmpty(JToken token)
+    public static bool IsNullOrEmpty(this JToken token)
     {
         // Whitespace-only strings are not empty here; JSON null counts as empty.
         return ((token == null) ||
@@ -17,7 +17,7 @@ public class JsonExtensions
                 (token.Type == JTokenType.Null));
     }
 
-    public static JObject GetJsonObject(JObject joParams, string param)
+    public static JObject GetJsonObject(this JObject joParams, string param)
     {
         JObject retObj = null;
 
@@ -30,7 +30,7 @@ public class JsonExtensions
         return retObj;
     }
 
-    public static JArray GetJsonArray(JObject joParams, string param)
+    public static JArray GetJsonArray(this JObject joParams, string param)
     {
         JArray retObj = null;
 
@@ -49,7 +49,7 @@ public class JsonExtensions
         return retObj;
     }
 
-    public static string GetJsonString(JObject joParams, string param)
+    public static string GetJsonString(this JObject joParams, string param)
     {
         string retString = "";
 
@@ -72,7 +72,7 @@ public class JsonExtensions
         return retString;
     }
 
-    public static int GetJsonInt(JObject joParams, string param)
+    public static int GetJsonInt(this JObject joParams, string param)
     {
         int retInt = 0;
 
@@ -85,7 +85,7 @@ public class JsonExtensions
         return retInt;
     }
 
-    public static bool GetJsonBool(JObject joParams, string param)
+    public static bool GetJsonBool(this JObject joParams, string param)
     {
         bool retBool = false;
 
@@ -97,7 +97,7 @@ public class JsonExtensions
         return retBool;
     }
 
-    public static double GetJsonDouble(JObject joParams, string param)
+    public static double GetJsonDouble(this JObject joParams, string param)
     {
         double retDouble = 0.00;
 

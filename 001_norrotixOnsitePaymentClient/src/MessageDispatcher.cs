@@ -48,34 +48,9 @@ namespace norrotix.OnsitePaymentClient {
 			object[] parameters = { jObjectTillSettingsJSONObject };
 			var sRetVal = "";
 
-			// Functions listed here return Task<string> and are awaited; the others are called
-			// synchronously and must return string.
-			if (function == "SaleRequest" ||
-				function == "PingRequest" ||
-				function == "RefundRequest" ||
-				function == "AuthorizationRequest" ||
-				function == "TransactionInquiry" ||
-				function == "TokenRequest" ||
-				function == "TokenDeleteRequest" ||
-				function == "ReversalRequest" ||
-				function == "PATOpenCheckRequest" ||
-				function == "PATAddPaymentRequest" ||
-				function == "PATGetEscrowedPaymentsRequest" ||
-				function == "PATCloseCheckRequest" ||
-				function == "PATAcknowledgeEscrowedPaymentsRequest" ||
-				function == "PATGetPaymentsRequest" ||
-				function == "SaleSVC" ||
-				function == "ActivateSVC" ||
-				function == "BalanceInquirySVC" ||
-				function == "ReloadSVC" ||
-				function == "CashBackSVC" ||
-				function == "ReversalSVC" ||
-				function == "PreAuthSVC" ||
-				function == "CaptureSVC" ||
-				function == "OfflineTransactionCountRequest" ||
-				function == "CardReadRequest" ||
-				function == "GlobalPaymentStoreExternalTransaction" ||
-				function == "Create appsettings.json File")
+			// Functions that return Task<string> are awaited; the others are called synchronously
+			// and must return string.
+			if (fn.ReturnType == typeof(Task<string>))
 			{
 				//these functions need the values from the settings file to send the status
 				var sPinpadId = (string)jObjectTillSettingsJSONObject["pinPadId"];

@@ -9,11 +9,9 @@ using norrotix.OnsitePaymentCommon.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using OPS;
-using OPS.GlobalPaymentSolution;
-using ServiceControl = Valrirex.Library.ServiceControl;
+using static OPS.GlobalPaymentSolution;
 using norrotix.OnsitePaymentCommon.Utilities;
 using System.Globalization;
-using Kiosk_Payment_Service_API;
 
 namespace norrotix.OnsitePaymentClient
 {

@@ -369,11 +369,5 @@ namespace norrotix.OnsitePaymentClient
         }
 
         #endregion
-
-        /// <summary>
-        /// Handler signature that receives two version strings.
-        /// </summary>
-        public delegate void OnRegisterHandler(string sSalesVersion, string sInternalSalesVersion);
-
     }
 }

@@ -6,17 +6,12 @@ using Serilog;
 using OPS;
 using static OPS.GlobalPaymentSolution;
 using norrotix.OnsitePaymentClient;
-using Valrirex.Client.Library;
-using norrotix.Utilities;
-using ScripterRT = Valrirex.Client.Library.ScripterRT;
 using Newtonsoft.Json;
 using RpcException = Grpc.Core.RpcException;
 using Metadata = Grpc.Core.Metadata;
 using Microsoft.Extensions.Configuration;
-using System.Text.Json;
 using Grpc.Core.Interceptors;
 using System.Text.RegularExpressions;
-using System.Text.Json.Serialization;
 
 namespace norrotix.OnsitePaymentClient
 {

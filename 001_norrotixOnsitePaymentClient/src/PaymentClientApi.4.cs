@@ -1,6 +1,5 @@
 using Grpc.Core;
 using Newtonsoft.Json.Linq;
-using OnsitePaymentInterface;
 using Bugsnag;
 using Serilog;
 using System;

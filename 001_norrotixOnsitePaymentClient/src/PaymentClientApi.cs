@@ -1,7 +1,7 @@
 using Grpc.Core.Interceptors;
 using Grpc.Core;
 using Grpc.Net.Client;
-using OPS.GlobalPaymentSolution;
+using static OPS.GlobalPaymentSolution;
 
 using System.Net.NetworkInformation;
 using Microsoft.Extensions.Configuration;
@@ -9,7 +9,6 @@ using OPS;
 using Newtonsoft.Json;
 using Google.Protobuf.Collections;
 
-using OPS.NorrotixActivationSolution;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Globalization;

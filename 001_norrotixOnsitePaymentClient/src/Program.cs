@@ -294,7 +294,6 @@ namespace norrotix.OnsitePaymentClient
             // These must run before the first window is created, which is why DisplayWindow is
             // constructed only after them.
             Application.EnableVisualStyles();
-            Application.SetHighDpiMode(HighDpiMode.PerMonitorV2);
             Application.SetCompatibleTextRenderingDefault(false);
 
             logger.Information("Using Style Sheet: " + styleSheet);

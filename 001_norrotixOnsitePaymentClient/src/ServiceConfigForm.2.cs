@@ -320,9 +320,7 @@ namespace norrotix.OnsitePaymentClient
       serviceConfig.paymentServiceConfig.windcave.APIURL = WindcaveAPIURLTextbox.Text;
       serviceConfig.paymentServiceConfig.windcave.APIUser = WindcaveAPIUserTextbox.Text;
       serviceConfig.paymentServiceConfig.windcave.APIKey = WindcaveAPIKeyTextbox.Text;
-      // Uses the Valrirex.Library ToInt32 extension rather than Int32.Parse, so its handling of
-      // empty or invalid text follows that library, not the invariant parse used elsewhere.
-      serviceConfig.paymentServiceConfig.windcave.MaxStatusThreadSeconds = WindcaveMaxStatusThreadSecondsTextbox.Text.ToInt32();
+      serviceConfig.paymentServiceConfig.windcave.MaxStatusThreadSeconds = Int32.Parse(WindcaveMaxStatusThreadSecondsTextbox.Text, CultureInfo.InvariantCulture);
       serviceConfig.paymentServiceConfig.windcave.Station = WindcaveStationTextbox.Text;
       serviceConfig.paymentServiceConfig.windcave.Currency = WindcaveCurrencyTextbox.Text;
       serviceConfig.paymentServiceConfig.windcave.DeviceId = WindcaveDeviceIdTextbox.Text;

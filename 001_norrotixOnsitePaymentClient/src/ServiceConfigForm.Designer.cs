@@ -2345,7 +2345,7 @@ namespace norrotix.OnsitePaymentClient
             this.Controls.Add(this.GatewaySelectionComboBox);
             this.Controls.Add(this.label1);
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Icon = Properties.Resources.norrotixPay;
             this.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.Name = "ServiceConfigForm";
             this.Text = "Onsite PaymentService Configuration";

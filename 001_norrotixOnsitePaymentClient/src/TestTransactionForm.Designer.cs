@@ -1272,7 +1272,7 @@ namespace norrotix.OnsitePaymentClient
             this.Controls.Add(this.TransactionTypeComboBox);
             this.Controls.Add(this.label5);
             this.Font = new System.Drawing.Font("Segoe UI", 7F);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Icon = Properties.Resources.norrotixPay;
             this.Name = "TestTransactionForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Test Transaction";
