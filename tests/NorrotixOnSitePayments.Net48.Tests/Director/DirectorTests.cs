@@ -30,6 +30,7 @@ public class RunningDirector : IDisposable
 		var config = Path.Combine(Folder, "Director.exe.config");
 		File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8888", Url.TrimEnd('/')).Replace("\"V1\"", "\"" + opsVersion + "\""));
 		var start = new ProcessStartInfo("mono", "Director.exe") { WorkingDirectory = Folder, UseShellExecute = false };
+		start.EnvironmentVariables.Remove("MONO_IOMAP"); // its C:\ paths are file names in the working folder, as the README starts it
 		if (caFile != null)
 			start.EnvironmentVariables["GRPC_DEFAULT_SSL_ROOTS_FILE_PATH"] = caFile;
 		process = Process.Start(start);
@@ -110,7 +111,9 @@ public class DirectorTests : IClassFixture<RunningDirector>, IDisposable
 	{
 		this.director = director;
 		ops.Start();
-		File.WriteAllText(director.V1Settings, ("{'paymentCommonConfig':{'Port':'" + ops.Ports.First().BoundPort + "','Gateway':'3CxPayment'},'3CxPayment':{'TID':'4','URL':'127.0.0.1:1234','MerchantId':'42'}}").Replace('\'', '"'));
+		File.WriteAllText(Path.Combine(director.Folder, "v1.json"), ("{'paymentCommonConfig':{'Port':'" + ops.Ports.First().BoundPort + "','Gateway':'3CxPayment'},'3CxPayment':{'TID':'4','URL':'127.0.0.1:1234','MerchantId':'42'}}").Replace('\'', '"'));
+		// cp names the file as Director reads it, whether or not this runner maps backslashes (MONO_IOMAP)
+		Process.Start(new ProcessStartInfo("cp", "v1.json \"" + director.V1Settings.Substring(director.Folder.Length + 1) + "\"") { WorkingDirectory = director.Folder, UseShellExecute = false }).WaitForExit();
 		site.Prefixes.Add(siteUrl);
 		site.Start();
 		Task.Run(() =>
