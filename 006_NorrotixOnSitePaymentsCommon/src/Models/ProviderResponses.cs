@@ -3,11 +3,10 @@ using Norrotix.OnSitePayments.Contracts.Payment;
 namespace Norrotix.OnSitePayments.Common.Models;
 
 /// <summary>
-/// A provider's sale result: the contract response and the card details kept for GPS.
+/// The card and processor details a provider keeps from a terminal result for GPS.
 /// </summary>
-public class ProviderSaleResponse
+public abstract class ProviderResponseDetails
 {
-    public SaleResponse SaleResponse { get; set; } = new();
     public string? EntryMode { get; set; }
     public bool DccUsed { get; set; }
     public string? ProcessorResponseMessage { get; set; }
@@ -19,38 +18,30 @@ public class ProviderSaleResponse
 }
 
 /// <summary>
+/// A provider's sale result: the contract response and the card details kept for GPS.
+/// </summary>
+public class ProviderSaleResponse : ProviderResponseDetails
+{
+    public SaleResponse SaleResponse { get; set; } = new();
+}
+
+/// <summary>
 /// A provider's authorization result, with the same card details as a sale.
 /// </summary>
-public class ProviderAuthorizationResponse
+public class ProviderAuthorizationResponse : ProviderResponseDetails
 {
     public AuthorizationResponse AuthorizationResponse { get; set; } = new();
-    public string? EntryMode { get; set; }
-    public bool DccUsed { get; set; }
-    public string? ProcessorResponseMessage { get; set; }
-    public string? TransactionDateTime { get; set; }
-    public string? TransactionReference { get; set; }
-    public string? ProviderPaymentToken { get; set; }
-    public string? PaymentType { get; set; }
-    public string? CardSchemeName { get; set; }
     public string? AuthorizationData { get; set; }
 }
 
 /// <summary>
 /// A provider's transaction inquiry result, with the card details GPS needs.
 /// </summary>
-public class ProviderTransactionInquiryResponse
+public class ProviderTransactionInquiryResponse : ProviderResponseDetails
 {
     public TransactionInquiryResponse TransactionInquiryResponse { get; set; } = new();
     public string? CardExpiryMonth { get; set; }
     public string? CardExpiryYear { get; set; }
     public string? AccountNumber { get; set; }
-    public string? EntryMode { get; set; }
-    public bool DccUsed { get; set; }
-    public string? ProcessorResponseMessage { get; set; }
-    public string? TransactionDateTime { get; set; }
-    public string? TransactionReference { get; set; }
-    public string? ProviderPaymentToken { get; set; }
-    public string? PaymentType { get; set; }
-    public string? CardSchemeName { get; set; }
     public string? AuthorizationData { get; set; }
 }
