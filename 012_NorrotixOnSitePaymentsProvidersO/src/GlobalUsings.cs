@@ -11,4 +11,6 @@ global using Norrotix.OnSitePayments.Common.Extensions.Hotels;
 global using Norrotix.OnSitePayments.Providers.Oracle.Models;
 global using Norrotix.OnSitePayments.Providers.Oracle.Dto;
 global using Reservation = Norrotix.OnSitePayments.Contracts.Hotel.Reservation;
+// The web service's money fields ("amount", "currencyCode") have Price's shape.
+global using Amount = Norrotix.OnSitePayments.Providers.Oracle.Models.Price;
 global using TimeSpan = System.TimeSpan;
