@@ -50,13 +50,11 @@ namespace CefSharp.WinForms
 		{
 			Html = File.Exists(address) ? File.ReadAllText(address) : "";
 			string text = Regex.Replace(Regex.Replace(Html, "<head>.*?</head>", "", RegexOptions.Singleline), "<[^>]*>", "");
+			Action show = () => { Text = text; Invalidate(); };
 			if (InvokeRequired)
-				BeginInvoke((Action)(() => { Text = text; Invalidate(); }));
+				BeginInvoke(show);
 			else
-			{
-				Text = text;
-				Invalidate();
-			}
+				show();
 		}
 
 		protected override void OnPaint(PaintEventArgs e)

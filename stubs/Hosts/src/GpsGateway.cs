@@ -117,15 +117,15 @@ namespace Hosts
             Map(app, "POST", "/svc-register", (body, _) => WithReference(body, reference => reference.Card == null, reference =>
             {
                 reference.Card = cards[(6000000000000000 + next).ToString()] = new Card { Number = (6000000000000000 + next).ToString(), Pin = (next % 10000).ToString("D4"), Active = true };
-                return Credit(reference, (double)body["amount"], true);
+                return Credit(body, reference, true);
             }));
             Map(app, "POST", "/svc-activate", (body, _) => WithReference(body, reference => reference.Card?.Active == false, reference =>
             {
                 reference.Card.Active = true;
-                return Credit(reference, (double)body["amount"]);
+                return Credit(body, reference);
             }));
-            Map(app, "POST", "/svc-increment", (body, _) => WithReference(body, reference => reference.Card?.Active == true, reference => Credit(reference, (double)body["amount"])));
-            Map(app, "POST", "/svc-credit", (body, _) => WithReference(body, reference => reference.Card?.Active == true, reference => Credit(reference, (double)body["amount"])));
+            Map(app, "POST", "/svc-increment", (body, _) => WithReference(body, reference => reference.Card?.Active == true, reference => Credit(body, reference)));
+            Map(app, "POST", "/svc-credit", (body, _) => WithReference(body, reference => reference.Card?.Active == true, reference => Credit(body, reference)));
             Map(app, "POST", "/svc-getbalance", (body, _) => WithCard(body, card => CardReply(card, "")));
             Map(app, "POST", "/svc-preauth", (body, _) => WithCard(body, card =>
             {
@@ -233,11 +233,12 @@ namespace Hosts
             return reference != null && usable(reference) ? handle(reference) : Error(400, "RESOURCE_STATE_INVALID", "Reference " + body["paymentReference"] + " not usable");
         }
 
-        private static IResult Credit(Reference reference, double amount, bool showCard = false)
+        private static IResult Credit(JsonNode body, Reference reference, bool showCard = false)
         {
+            double amount = (double)body["amount"];
             reference.Card.Balance += amount;
             reference.Amount += amount;
-            return CardReply(reference.Card, references.First(pair => pair.Value == reference).Key, showCard: showCard);
+            return CardReply(reference.Card, (string)body["paymentReference"], showCard: showCard);
         }
 
         private static IResult CardReply(Card card, string reference, double preAuth = 0, double? balance = null, bool showCard = false) => Ok(new JsonObject
