@@ -8,10 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Google.Protobuf;
-using Google.Protobuf.Reflection;
 using Grpc.Core;
-using Grpc.Core.Interceptors;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -43,28 +40,9 @@ public class TillClientFixture : IDisposable
 		protected override IEnumerable<Task> GetScheduledTasks() => Enumerable.Empty<Task>();
 	}
 
-	// Answers each call with a response whose string fields hold "<method> <request as JSON>".
-	class Echo : Interceptor
-	{
-		public override Task<TResponse> UnaryServerHandler<TRequest, TResponse>(TRequest request, ServerCallContext context, UnaryServerMethod<TRequest, TResponse> continuation)
-		{
-			var response = (IMessage)Activator.CreateInstance(typeof(TResponse));
-			foreach (var field in response.Descriptor.Fields.InDeclarationOrder().Where(f => f.FieldType == FieldType.String && !f.IsRepeated))
-				field.Accessor.SetValue(response, context.Method + " " + request);
-			return Task.FromResult((TResponse)response);
-		}
-	}
-
-	class Service_ : OPS.GlobalPaymentSolution.GlobalPaymentSolutionBase { }
-
 	public TillClientFixture()
 	{
-		Service = new Server
-		{
-			Services = { OPS.GlobalPaymentSolution.BindService(new Service_()).Intercept(new Echo()) },
-			Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) }
-		};
-		Service.Start();
+		Service = TestServers.StartOpsEcho();
 		ServicePort = Service.Ports.First().BoundPort;
 
 		Program.logger = new LoggerConfiguration().CreateLogger();

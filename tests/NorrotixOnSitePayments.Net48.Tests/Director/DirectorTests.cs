@@ -8,17 +8,14 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Google.Protobuf;
-using Google.Protobuf.Reflection;
 using Grpc.Core;
-using Grpc.Core.Interceptors;
 using Xunit;
 
 // Director (005) run by Mono from a copy of its output; Mono reads its V1 appSettings.json path as one file name.
 public class RunningDirector : IDisposable
 {
 	public readonly string Folder = Path.Combine(Path.GetTempPath(), "director-" + Guid.NewGuid().ToString("N"));
-	public readonly string Url = "http://127.0.0.1:" + FreePort() + "/";
+	public readonly string Url = "http://127.0.0.1:" + TestServers.FreePort() + "/";
 	public string V1Settings => Path.Combine(Folder, @"C:\Program Files (x86)\ShoWare\OnsitePaymentService\appSettings.json");
 	readonly Process process;
 
@@ -42,15 +39,6 @@ public class RunningDirector : IDisposable
 	}
 
 	public static string Built(string part) => AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "NorrotixOnSitePayments.Net48.Tests"), part);
-
-	public static int FreePort()
-	{
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
-	}
 
 	public static void Copy(string from, string to) => Process.Start("cp", "-r " + from + " " + to).WaitForExit();
 
@@ -88,29 +76,14 @@ public class RunningDirector : IDisposable
 public class DirectorTests : IClassFixture<RunningDirector>, IDisposable
 {
 	readonly RunningDirector director;
-	readonly Server ops = new Server { Services = { OPS.GlobalPaymentSolution.BindService(new Ops()).Intercept(new Echo()) }, Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) } };
+	readonly Server ops = TestServers.StartOpsEcho();
 	readonly HttpListener site = new HttpListener();
-	readonly string siteUrl = "http://127.0.0.1:" + RunningDirector.FreePort() + "/";
+	readonly string siteUrl = "http://127.0.0.1:" + TestServers.FreePort() + "/";
 	readonly BlockingCollection<string> posted = new BlockingCollection<string>();
-
-	class Ops : OPS.GlobalPaymentSolution.GlobalPaymentSolutionBase { }
-
-	// Sets each string field of a response to "<method> <request as JSON>".
-	class Echo : Interceptor
-	{
-		public override Task<TResponse> UnaryServerHandler<TRequest, TResponse>(TRequest request, ServerCallContext context, UnaryServerMethod<TRequest, TResponse> continuation)
-		{
-			var response = (IMessage)Activator.CreateInstance(typeof(TResponse));
-			foreach (var field in response.Descriptor.Fields.InDeclarationOrder().Where(f => f.FieldType == FieldType.String && !f.IsRepeated))
-				field.Accessor.SetValue(response, context.Method + " " + request);
-			return Task.FromResult((TResponse)response);
-		}
-	}
 
 	public DirectorTests(RunningDirector director)
 	{
 		this.director = director;
-		ops.Start();
 		File.WriteAllText(Path.Combine(director.Folder, "v1.json"), ("{'paymentCommonConfig':{'Port':'" + ops.Ports.First().BoundPort + "','Gateway':'3CxPayment'},'3CxPayment':{'TID':'4','URL':'127.0.0.1:1234','MerchantId':'42'}}").Replace('\'', '"'));
 		// cp names the file as Director reads it, whether or not this runner maps backslashes (MONO_IOMAP)
 		Process.Start(new ProcessStartInfo("cp", "v1.json \"" + director.V1Settings.Substring(director.Folder.Length + 1) + "\"") { WorkingDirectory = director.Folder, UseShellExecute = false }).WaitForExit();

@@ -181,7 +181,7 @@ public class ValrirexLibraryTests
 	[Fact]
 	public void Cass_VerifiesAddressThroughMiniHttpServer()
 	{
-		int port = new Random().Next(20000, 40000);
+		int port = TestServers.FreePort();
 		new LocalIni().SetString("CASS", "Server", "http://127.0.0.1:" + port + "/");
 		var web = new MiniHTTPServer(r => "<Response><TransmissionResults></TransmissionResults><Records><ResponseRecord><Results>AS01</Results><AddressLine1>1 MAIN ST</AddressLine1></ResponseRecord></Records></Response>", "http://127.0.0.1:" + port + "/");
 		web.Run();

@@ -17,29 +17,28 @@ public sealed class AdyenService() : RunningService(Settings()), IDisposable
 {
     public static Terminal Terminal;
 
-    private static string Settings()
+    private static string Settings() => $$"""
+        { "UseSimulator": true, "Common": { "Currency": "EUR", "PosClientName": "POS", "PosClientVersion": "1.0", "Locale": "en-US" },
+          {{PaymentSection(out Terminal)}} }
+        """;
+
+    /// <summary>
+    /// Starts a terminal stand-in and gives the Payment section for Adyen against it, the credentials stored the way
+    /// 008's AdyenConfigurationExtensions.DecryptCredentials reads them back.
+    /// </summary>
+    internal static string PaymentSection(out Terminal terminal, string adyenSettings = "")
     {
-        int terminalPort = FreePort(), listenerPort = FreePort();
+        int terminalPort = RunningService.FreePort(), listenerPort = RunningService.FreePort();
         var key = new EncryptionCredentialDetails { KeyIdentifier = "StandInKey", Password = "stand-in passphrase", KeyVersion = 1, AdyenCryptoVersion = 1 };
-        Terminal = new Terminal(terminalPort, key, $"http://127.0.0.1:{listenerPort}/DisplayNotifications/TerminalNotification");
-        // Stored the way 008's AdyenConfigurationExtensions.DecryptCredentials reads it back.
+        terminal = new Terminal(terminalPort, key, $"http://127.0.0.1:{listenerPort}/DisplayNotifications/TerminalNotification");
         string Stored(string value) => EncryptionHelper.Encrypt(value, "OnSitePaymentsAdyenCredentialKey", useDeterministicEncryption: true);
         return $$"""
-            { "UseSimulator": true, "Common": { "Currency": "EUR", "PosClientName": "POS", "PosClientVersion": "1.0", "Locale": "en-US" },
-              "Payment": { "PaymentProvider": "Adyen", "TerminalId": "V400m-324688179", "Adyen": { "PedAddress": "127.0.0.1", "PedPort": {{terminalPort}},
-                "StatusListenerPort": {{listenerPort}}, "AdyenCredentials": { "KeyVersion": 1, "AdyenCryptoVersion": 1,
-                  "KeyIdentifier": "{{Stored(key.KeyIdentifier)}}", "Password": "{{Stored(key.Password)}}" } } } }
+            "Payment": { "PaymentProvider": "Adyen", "TerminalId": "V400m-324688179", "Adyen": { "PedAddress": "127.0.0.1", "PedPort": {{terminalPort}},
+                "StatusListenerPort": {{listenerPort}}, {{adyenSettings}}"AdyenCredentials": { "KeyVersion": 1, "AdyenCryptoVersion": 1,
+                  "KeyIdentifier": "{{Stored(key.KeyIdentifier)}}", "Password": "{{Stored(key.Password)}}" } } }
             """;
     }
 
-    private static int FreePort()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
 
     void IDisposable.Dispose()
     {

@@ -28,11 +28,7 @@ public sealed class GpsService() : RunningService(Settings()), IDisposable
 
     private static string Settings()
     {
-        int terminalPort = FreePort(), listenerPort = FreePort();
-        Gateway = Hosts.GpsGateway.Start(GatewayPort = FreePort());
-        var key = new EncryptionCredentialDetails { KeyIdentifier = "StandInKey", Password = "stand-in passphrase", KeyVersion = 1, AdyenCryptoVersion = 1 };
-        Terminal = new Terminal(terminalPort, key, $"http://127.0.0.1:{listenerPort}/DisplayNotifications/TerminalNotification");
-        string Adyen(string value) => EncryptionHelper.Encrypt(value, "OnSitePaymentsAdyenCredentialKey", useDeterministicEncryption: true);
+        Gateway = Hosts.GpsGateway.Start(GatewayPort = RunningService.FreePort());
         // Stored the way 010's GpsConfigurationExtensions.PrepareGpsCredentials writes them.
         string Stored(string value) => EncryptionHelper.Encrypt(value, "<ENCRYPTION_KEY>", true);
         return $$"""
@@ -40,20 +36,10 @@ public sealed class GpsService() : RunningService(Settings()), IDisposable
               "Gps": { "TokenServer": "http://127.0.0.1:{{GatewayPort}}", "ApiServer": "http://127.0.0.1:{{GatewayPort}}", "PassportClient": "POS",
                 "ClientId": "{{Stored("pos-client")}}", "ClientSecret": "{{Stored("pos-secret")}}", "GpsPaymentMerchantId": "42" },
               "GiftCard": { "GiftCardProvider": "Gps", "Gps": { "MerchantId": "43" } },
-              "Payment": { "PaymentProvider": "Adyen", "TerminalId": "V400m-324688179", "Adyen": { "PedAddress": "127.0.0.1", "PedPort": {{terminalPort}},
-                "StatusListenerPort": {{listenerPort}}, "IsTokenizationEnabled": true, "AdyenCredentials": { "KeyVersion": 1, "AdyenCryptoVersion": 1,
-                  "KeyIdentifier": "{{Adyen(key.KeyIdentifier)}}", "Password": "{{Adyen(key.Password)}}" } } } }
+              {{AdyenJobs.AdyenService.PaymentSection(out Terminal, "\"IsTokenizationEnabled\": true, ")}} }
             """;
     }
 
-    private static int FreePort()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
 
     void IDisposable.Dispose()
     {

@@ -1,5 +1,6 @@
 using Adyen.Security;
 using FreedomPayStandIn;
+using NorrotixOnSitePayments.Tests.Service;
 using OPS;
 using Xunit;
 using static NorrotixOnSitePayments.Tests.OldService.OldServiceTests;
@@ -18,7 +19,7 @@ public sealed class OldGatewaysFixture
     {
         string triPosConfig = Path.Combine(Path.GetTempPath(), $"triPOS-{Guid.NewGuid():N}.config");
         File.WriteAllText(triPosConfig, "<triPOS><developerKey>DK</developerKey><developerSecret>DS</developerSecret><accountId>1</accountId><accountToken>AT</accountToken><acceptorId>3</acceptorId></triPOS>");
-        int triPos = new Uri(Hosts.TriPosHost.Start(0, triPosConfig).Urls.First()).Port, pat = new Uri(Hosts.PatCheckMirror.Start(0).Urls.First()).Port, adyen = OldServiceFixture.FreePort();
+        int triPos = new Uri(Hosts.TriPosHost.Start(0, triPosConfig).Urls.First()).Port, pat = new Uri(Hosts.PatCheckMirror.Start(0).Urls.First()).Port, adyen = RunningService.FreePort();
         _ = new AdyenTerminal.Terminal(adyen, new EncryptionCredentialDetails { KeyIdentifier = "K1", Password = "secret", KeyVersion = 1, AdyenCryptoVersion = 1 }, "http://127.0.0.1:9/");
         string express = $"http://127.0.0.1:{triPos}/express", fcc = new FreedomPayController(0, TimeSpan.Zero).Port.ToString();
         foreach (string[] setting in ($"TriPos:Address=127.0.0.1;TriPos:Port={triPos};TriPos:ConfigFile={triPosConfig};TriPos:XmlXsds:Production:Transaction={express};TriPos:XmlXsds:Production:Reporting={express};"

@@ -4,6 +4,7 @@ using System.Text;
 using Grpc.Core;
 using Grpc.Net.Client;
 using Norrotix.OnSitePayments.Providers.Planet3CXml.Helpers;
+using NorrotixOnSitePayments.Tests.Service;
 using OPS;
 using Xunit;
 using OldProgram = norrotix.OnsitePaymentService.Program;
@@ -16,12 +17,12 @@ namespace NorrotixOnSitePayments.Tests.OldService;
 /// </summary>
 public class OldServiceFixture
 {
-    public readonly int PayAtTablePort = FreePort();
+    public readonly int PayAtTablePort = RunningService.FreePort();
     public readonly GlobalPaymentSolution.GlobalPaymentSolutionClient Client;
 
     public OldServiceFixture()
     {
-        int port = FreePort(), gps = FreePort(), terminal = FreePort(), windcave = FreePort();
+        int port = RunningService.FreePort(), gps = RunningService.FreePort(), terminal = RunningService.FreePort(), windcave = RunningService.FreePort();
         Hosts.GpsGateway.Start(gps);
         Hosts.ThreeCxTerminal.Start(terminal);
         Hosts.WindcaveHost.Start(windcave);
@@ -54,14 +55,6 @@ public class OldServiceFixture
         }
     }
 
-    internal static int FreePort()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
 }
 
 [Collection("OldService")]

@@ -51,12 +51,19 @@ public class RunningService : IDisposable
 
     public static string Credentials => Convert.ToBase64String(Encoding.UTF8.GetBytes($"{Environment.MachineName}:{DateTimeOffset.Now.ToUnixTimeSeconds()}"));
 
-    public void Start()
+    /// <summary>A loopback port that is free now.</summary>
+    public static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         var port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
+        return port;
+    }
+
+    public void Start()
+    {
+        var port = FreePort();
         var start = new ProcessStartInfo("dotnet", [Path.Combine(Folder, "Norrotix.OnSitePayments.Service.dll"), "--localhost=true", $"--Host:Port={port}"])
         {
             WorkingDirectory = Folder, RedirectStandardOutput = true, RedirectStandardError = true
