@@ -94,7 +94,7 @@ namespace norrotix.OnsitePaymentService
 
                 if (messageCount >= 3 && state.ThreeCXmlConent.Message[messageCount - 3] == (byte)3)
                 {
-                    bool crcCheck = Crc16.CheckCRC(state.ThreeCXmlConent.Message);
+                    bool crcCheck = CheckCRC(state.ThreeCXmlConent.Message);
                     byte[] response = new byte[2];
                     byte sequenceNumber = Convert.ToByte(255);
 
@@ -311,6 +311,28 @@ namespace norrotix.OnsitePaymentService
             return cxResponse;
         }
 
+        private bool CheckCRC(List<byte> request)
+        {
+            var count = request.Count();
+            if (count < 6)
+            {
+                return false;
+            }
+            byte[] actualMessage = request.Skip(4).Take(count - 6).ToArray();
+            var value = Crc16.ComputeChecksum(actualMessage).ToString("x4");
+
+            var arraycrc = StringToByteArray(value);
+
+            if (arraycrc.Length == 2)
+            {
+                if ((request[count - 2] == arraycrc[0]) && (request[count - 1] == arraycrc[1]))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         private void Send(Socket handler, String data, byte seqNumber)
         {
             var response = new List<byte>();
@@ -330,7 +352,7 @@ namespace norrotix.OnsitePaymentService
             response.Add(seqNumber);
             response.AddRange(Encoding.UTF8.GetBytes(data).ToList());
             response.Add(3); 
-            var arraycrc = Crc16.StringToByteArray(value);
+            var arraycrc = StringToByteArray(value);
             response.AddRange(arraycrc.ToList());
             actualMessage = response.ToArray();
 
@@ -350,6 +372,18 @@ namespace norrotix.OnsitePaymentService
             {
                 Program.logger.Information(e.ToString());
             }
+        }
+
+        public static byte[] StringToByteArray(string hex)
+        {
+            if (hex.Length == 3)
+            {
+                hex = "0" + hex;
+            }
+            return Enumerable.Range(0, hex.Length)
+                     .Where(x => x % 2 == 0)
+                     .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                     .ToArray();
         }
     }
 }

@@ -332,7 +332,7 @@ namespace norrotix.OnsitePaymentService
                 newTotalAmount = new decimal(request.NewTotalAmount),
                 newAmountDue = new decimal(request.NewAmountDue),
                 paymentIdKey = request.PaymentIdKey,
-                paymentAmount = new decimal(request.NewAmountDue),
+                paymentAmount = new decimal(request.PaymentAmount),
                 requestId = request.RequestId
             };
 

@@ -302,7 +302,7 @@ namespace norrotix.OnsitePaymentService
                 using HttpResponseMessage response = client.Send(new HttpRequestMessage(method, settings["baseUrl"] + path) { Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json") });
                 json = Read(response);
                 Program.logger.Information("GPS {0} {1}: {2}", method, path, (int)response.StatusCode);
-                JObject reply = JObject.Parse(json);
+                JObject reply = JsonConvert.DeserializeObject<JObject>(json, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
                 string status = (string)reply["status"];
                 if (!response.IsSuccessStatusCode || (status != null && status != "OK"))
                 {

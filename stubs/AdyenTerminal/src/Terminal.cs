@@ -21,7 +21,8 @@ public sealed class Terminal : IDisposable
     private readonly SaleToPoiMessageSecuredEncryptor _encryptor = new();
     private readonly SaleToPoiMessageSecuredSerializer _secured = new();
     private readonly ConcurrentDictionary<string, TaskCompletionSource> _waiting = new();
-    private readonly ConcurrentDictionary<string, PaymentResponse> _payments = new();
+    // Payments by POI transaction id, which a reversal names; the last payment of each ServiceID, which a status request names.
+    private readonly ConcurrentDictionary<string, PaymentResponse> _payments = new(), _lastByServiceId = new();
     private int _count;
 
     /// <summary>How long the customer takes at the terminal before a payment or card read is done.</summary>
@@ -114,7 +115,7 @@ public sealed class Terminal : IDisposable
         var payload = answer(aborted ? Failure(ErrorConditionType.Aborted, "Transaction aborted") : Success());
         if (payload is PaymentResponse payment)
         {
-            _payments[serviceId] = payment;
+            _payments[payment.POIData.POITransactionID.TransactionID] = _lastByServiceId[serviceId] = payment;
         }
 
         _waiting.TryRemove(serviceId, out _);
@@ -157,7 +158,7 @@ public sealed class Terminal : IDisposable
     private object Reverse(ReversalRequest request)
     {
         var original = request.OriginalPOITransaction.POITransactionID;
-        var found = _payments.Values.Any(p => p.POIData.POITransactionID.TransactionID == original.TransactionID && p.Response.Result == ResultType.Success);
+        var found = _payments.TryGetValue(original.TransactionID, out var payment) && payment.Response.Result == ResultType.Success;
         return new ReversalResponse
         {
             Response = found ? Success("Reversed") : Failure(ErrorConditionType.NotFound, "Original transaction not found"),
@@ -168,7 +169,7 @@ public sealed class Terminal : IDisposable
 
     private object Status(string serviceId)
     {
-        _payments.TryGetValue(serviceId, out var payment);
+        _lastByServiceId.TryGetValue(serviceId, out var payment);
         return new TransactionStatusResponse
         {
             Response = _waiting.ContainsKey(serviceId) ? Failure(ErrorConditionType.InProgress, "Transaction in progress")

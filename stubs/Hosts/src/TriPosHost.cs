@@ -6,7 +6,8 @@
 // - A request whose tp-authorization does not verify gets 401 and an error.
 // - The card read is 4111 1111 1111 1111; an amount over 1000.00 is declined.
 // - Void, reversal, completion and incremental need an approved transaction it gave (void and
-//   reversal once); a token must be one it gave; else an error (Express: code 103).
+//   reversal once); a token must be one it gave; else an error (Express: code 103). A completion
+//   is for the amount it asks for; an incremental adds its amount to the authorization.
 // - A lane sale with action=store is kept as a stored transaction (approved offline);
 //   action=forward sends the stored requestIdToForward; DELETE storedtransactions/{id} drops one.
 namespace Hosts
@@ -74,7 +75,7 @@ namespace Hosts
                                 return Error(400, $"No transaction {id} to {parts.Last()}");
                             }
                             original.Voided = parts[0] != "authorization";
-                            original.Amount += parts.Last() == "incremental" ? amount : 0;
+                            original.Amount = parts.Last() == "completion" ? amount + tip : original.Amount + (parts.Last() == "incremental" ? amount : 0);
                             return Results.Json(Reply(parts[0] + "Response", original, 0));
                         case ("refund", "POST") when id != "" && !tokens.Contains(id):
                             return Error(400, "No payment account " + id);
@@ -109,6 +110,10 @@ namespace Hosts
                     }
                     else if (type == "CreditCardAuthorizationCompletion")
                     {
+                        if (original?.Kind == "authorization")
+                        {
+                            original.Amount = amount + double.Parse(Value("TipAmount"), CultureInfo.InvariantCulture);
+                        }
                         response = original?.Kind != "authorization" ? Express("103", "No authorization " + id, null) : Express("0", "Approved", original);
                     }
                     else if (!tokens.Contains(token))

@@ -151,6 +151,7 @@ public class DirectorTests : IClassFixture<RunningDirector>, IDisposable
 	{
 		Assert.Equal("204 ", director.Call("printers/selectprinter", "{'printerName':'P1'}"));
 		Assert.Equal("200 P1", director.Call("printers/getprintername", "{}"));
+		Assert.Equal("200 " + Environment.UserName + " on " + Environment.MachineName, director.Call("printers/getuserandnetworkinformation", "{}"));
 		Assert.Equal("204 ", director.Call("printers/setcashdrawer", "{'sPort':'COM1','sOpenChar':'7'}"));
 		Assert.Equal("200 Cash drawer on COM1, open character 7", director.Call("printers/getcashdrawerstatusmsg"));
 		Assert.Equal("200 Print job added to queue.", director.Call("printers/webprint", "{'printJobName':'J1'}"));
@@ -167,7 +168,7 @@ public class DirectorTests : IClassFixture<RunningDirector>, IDisposable
 	}
 }
 
-// OpsVersion V2 against the built service (014) on localhost:5201, its certificate from a CA given to Director in
+// OpsVersion V2 against the built service (014) on localhost:5201 with the Planet3CXml terminal stand-in, its certificate from a CA given to Director in
 // GRPC_DEFAULT_SSL_ROOTS_FILE_PATH.
 public class DirectorV2Tests
 {
@@ -181,6 +182,10 @@ public class DirectorV2Tests
 		Process.Start(new ProcessStartInfo("bash", "-c 'o=\"openssl req -nodes -newkey rsa:2048\"; $o -x509 -keyout ca.key -out ca.pem -subj /CN=CA && $o -keyout k -out csr -subj /CN=localhost"
 			+ " && openssl x509 -req -in csr -CA ca.pem -CAkey ca.key -CAcreateserial -out crt -extfile <(echo subjectAltName=DNS:localhost) && openssl pkcs12 -export -out service/tls.pfx -inkey k -in crt -passout pass:x'")
 			{ WorkingDirectory = folder, UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
+		int pedPort = TestServers.FreePort(), feServerPort = TestServers.FreePort();
+		var terminal = Process.Start(new ProcessStartInfo("dotnet", "Planet3CXmlTerminal.dll " + pedPort + " " + feServerPort) { WorkingDirectory = RunningDirector.Built(Path.Combine("stubs", "Planet3CXmlTerminal")).Replace("net48", "net10.0"), UseShellExecute = false });
+		File.WriteAllText(Path.Combine(service, "appsettings.json"), ("{'Host':{'Port':5201},'Common':{'Currency':'USD','PosClientName':'POS','PosClientVersion':'1.0','Locale':'en-US'},"
+			+ "'Payment':{'PaymentProvider':'Planet3CXml','TerminalId':'T1','Planet3CXml':{'LocationId':'L1','PedAddress':'127.0.0.1','PedPort':" + pedPort + ",'FeServer':'http://127.0.0.1:" + feServerPort + "/'}}}").Replace('\'', '"'));
 		var start = new ProcessStartInfo("dotnet", "Norrotix.OnSitePayments.Service.dll --localhost=true --Kestrel:Certificates:Default:Path=tls.pfx --Kestrel:Certificates:Default:Password=x") { WorkingDirectory = service, UseShellExecute = false, RedirectStandardOutput = true };
 		start.EnvironmentVariables["DOTNET_ENVIRONMENT"] = "Development";
 		var ops = Process.Start(start);
@@ -195,12 +200,12 @@ public class DirectorV2Tests
 			using (var director = new RunningDirector("V2", Path.Combine(folder, "ca.pem")))
 			{
 				const string payment = "'referenceNumber':'1001','operatorName':'op','customerId':'100','invoice':'I-1','originalReference':'R-1'";
-				foreach (var route in new[] { "makeSaleRequest", "makeRefundRequest", "makeReversalRequest" })
-					Assert.Contains("Detail=\\'Provider not configured\\'", director.Call("ops/" + route, "{'transactionAmount':2," + payment + "}"));
+				foreach (var route in new[] { "makeSaleRequest", "makeRefundRequest", "makeAuthorizationRequest" })
+					Assert.Contains("'isApproved':true,", director.Call("ops/" + route, "{'transactionAmount':2," + payment + "}"));
+				Assert.Contains("'errors':'No Sale found for R-1'", director.Call("ops/makeReversalRequest", "{'transactionAmount':2," + payment + "}"));
 				Assert.Contains("TransactionAmount must be greater than zero.", director.Call("ops/makeSaleRequest", "{" + payment + "}"));
-				Assert.Contains("GpsStoreApprovalDetails missing or malformed.", director.Call("ops/makeAuthorizationRequest", "{'transactionAmount':2," + payment + "}"));
-				Assert.Contains("no payment provider is configured.','data':{'padAvailable':false", director.Call("ops/pinPadAvailable"));
-				Assert.Contains("'data':{'statusMessages':[]}", director.Call("ops/paymentStatus"));
+				Assert.Contains("'data':{'padAvailable':true", director.Call("ops/pinPadAvailable"));
+				Assert.Contains("'data':{'statusMessages':[", director.Call("ops/paymentStatus"));
 				Assert.Contains("'common':{'currency':'USD'", director.Call("ops/config"));
 				Assert.Contains("'data':{'isRestarting':true}", director.Call("ops/config", "{'common':{'currency':'EUR','posClientName':'POS','posClientVersion':'2','locale':'en-US'}}"));
 				Assert.Contains("\"Currency\": \"EUR\"", File.ReadAllText(Path.Combine(service, "appsettings.json")));
@@ -211,6 +216,8 @@ public class DirectorV2Tests
 			if (!ops.HasExited)
 				ops.Kill();
 			ops.WaitForExit(10000);
+			terminal.Kill();
+			terminal.WaitForExit(10000);
 			Directory.Delete(folder, true);
 		}
 	}

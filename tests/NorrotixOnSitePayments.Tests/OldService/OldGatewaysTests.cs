@@ -58,7 +58,7 @@ public class OldGatewaysTests(OldServiceFixture service) : IClassFixture<OldGate
     {
         var auth = client.MakeAuthorizationRequest(new AuthorizationRequest { TransactionAmount = 20 });
         Assert.True(auth.IsApproved);
-        Assert.Equal(20, client.MakeAuthorizationRequest(new AuthorizationRequest { TransactionId = auth.TransactionId, Capture = true }).ApprovedAmount);
+        Assert.Equal(15, client.MakeAuthorizationRequest(new AuthorizationRequest { TransactionId = auth.TransactionId, Capture = true, TransactionAmount = 15 }).ApprovedAmount);
         var token = client.MakeTokenRequest(new TokenRequest { LaneId = 1, PaymentAccountReferenceNumber = "R1" });
         Assert.Equal((true, "R1"), (token.IsApproved, token.PaymentAccountReferenceNumber));
         Assert.True(client.MakeTokenDeleteRequest(new() { PaymentAccountId = token.PaymentAccountId }).IsApproved);
@@ -132,6 +132,7 @@ public class OldGatewaysTests(OldServiceFixture service) : IClassFixture<OldGate
         var paid = client.MakePATGetPaymentsRequest(new() { PosId = "C8", TotalAmount = 30 });
         Assert.Equal((1, 30), (paid.NumPayments, paid.SaleResponses[0].ApprovedAmount));
         Assert.Equal("Payment Added", client.MakePATAddPaymentRequest(new() { PosId = "C8", PaymentIdKey = "CASH1", PaymentType = "CASH", PaymentAmount = 5, NewTotalAmount = 35 }).Response);
+        Assert.Equal(5, client.MakePATGetEscrowedPaymentsRequest(new() { PosId = "C8", IncludeAcked = true }).Payments.Single(p => p.PaymentIdKey == "CASH1").AmountPaid);
         Assert.Equal("Check Closed", client.MakePATCloseCheckRequest(new() { PosId = "C8" }).Response);
     });
 

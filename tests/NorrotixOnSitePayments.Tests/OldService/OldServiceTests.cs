@@ -170,6 +170,7 @@ public class OldServiceTests(OldServiceFixture service)
         var pin = new BalanceInquirySVCRequest { CardNumber = card.CardNumber, Pin = card.Pin };
         Assert.Equal(50, card.Balance);
         var reload = client.MakeSVCReloadRequest(new PreCheckSVCRequest { Amount = 10, CardNumber = card.CardNumber, Pin = card.Pin });
+        Assert.Matches(@"^\d{4}-\d\d-\d\dT\d\d:\d\d:\d\d$", reload.TransactionTime);
         var preAuth = client.MakeSVCPreAuthorizationRequest(new PreAuthSVCRequest { Amount = 20, CardNumber = card.CardNumber, Pin = card.Pin });
         Assert.Equal((60, 40), (reload.Balance, preAuth.Balance));
         Assert.Equal(45, client.MakeSVCCaptureRequest(new CaptureSVCRequest { PaymentReference = preAuth.PaymentReference, Amount = 15 }).Balance);

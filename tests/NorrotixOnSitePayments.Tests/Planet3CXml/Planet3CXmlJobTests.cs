@@ -59,6 +59,9 @@ public class Planet3CXmlJobTests(Planet3CXmlService service) : IClassFixture<Pla
 
         Assert.Equal((ApprovalResult.Approved, 12.5m, "476173******0119", "VS"), (sale.Result, (decimal)sale.ApprovedAmount, sale.CardNumber, sale.CardBrand));
         Assert.Equal(Terminal.Seen["S1"].Element("BankAuthCode").Value, sale.AuthCode);
+        var receipt = sale.CompactCustomerReceiptText.Split(Environment.NewLine);
+        Assert.Equal("APPROVED", receipt[0].Trim());
+        Assert.Contains("Amount..........: 12.50", receipt);
     }
 
     [Fact]

@@ -485,7 +485,7 @@ namespace Director.Modules
 				}
 				return Context.Response; 
 			};
-			Post["/getuserandnetworkinformation;"] = parameters =>
+			Post["/getuserandnetworkinformation"] = parameters =>
 			{
 				string info = "";
 				bool completed = Task.Run(() => info = Printing.getUserAndNetworkInformation).Wait(TimeSpan.FromSeconds(30));

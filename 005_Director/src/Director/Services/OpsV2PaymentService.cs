@@ -182,6 +182,11 @@ namespace Director.Services
                 if (!string.IsNullOrEmpty(v1Request.PaymentAccountId))
                     v2Request.PaymentToken = v1Request.PaymentAccountId;
 
+                v2Request.GpsStoreApprovalDetails = new GpsStoreApprovedTransactionDetails
+                {
+                    CustomerId = !string.IsNullOrEmpty(v1Request.CustomerId) ? v1Request.CustomerId : string.Empty
+                };
+
                 if (!string.IsNullOrEmpty(v1Request.BillingStreetOne) ||
                     !string.IsNullOrEmpty(v1Request.ZipCode))
                 {
