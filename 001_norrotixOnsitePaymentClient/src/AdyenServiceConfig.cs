@@ -35,9 +35,9 @@ public class AdyenServiceConfig
         if (configurationRoot != null)
         {
             var section = configurationRoot.GetSection("LogFileLocation");
-            // GetSection does not return null for a missing key, so a missing "LogFileLocation"
-            // sets this field to null rather than keeping the empty default.
-            if (section != null)
+            // GetSection does not return null for a missing key, so the section value is checked
+            // and a missing "LogFileLocation" keeps the empty default.
+            if (section.Value != null)
             {
                 this.LogFileLocation = section.Value;
             }
