@@ -152,7 +152,7 @@ namespace norrotix.OnsitePaymentClient
                 String sParam = "";
                 if (IsRef(param))
                 {
-                    sParam = "ref ";
+                    sParam = param.IsOut ? "out " : "ref ";
                 }
                 sParam += param.Name;
                 if (sParameters != "")
