@@ -614,13 +614,25 @@ namespace norrotix.OnsitePaymentClient
             // Rebuilding the menu drops the "Connected to" entry. Listening restarts on the same
             // port so a new client can connect.
             Program.logger.Information("OnDisconnect");
-            CreateContextMenu();
+            if (InvokeRequired)
+            {
+                Invoke(new Action(CreateContextMenu));
+            }
+            else
+            {
+                CreateContextMenu();
+            }
             Task.Factory.StartNew(() => lMyListener.StartListening(Program.myPort));
         }
 
         //gRPC CAPI
         private void OnRegister(string sSalesVersion, string sInternalVersion)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new Action<string, string>(OnRegister), sSalesVersion, sInternalVersion);
+                return;
+            }
             Program.logger.Information("OnRegister");
             // The menu is rebuilt first so an earlier "Connected to" entry never piles up with the
             // new one.
