@@ -24,7 +24,7 @@ namespace norrotix.OnsitePaymentClient {
 		}
 
 		/// <summary>
-		/// Appends each read to the pending text and handles at most one complete message per read
+		/// Appends each read to the pending text and handles every complete message it holds
 		/// before receiving again.
 		/// </summary>
 		public void ReceiveCallback(IAsyncResult ar) {
@@ -42,6 +42,9 @@ namespace norrotix.OnsitePaymentClient {
 							state.buffer, 0, iBytesRead));
 						// The prefix is everything before the first brace; with no brace yet,
 						// nothing is parsed and the text waits for more data.
+						bool bMore;
+						do {
+						bMore = false;
 						String sLengthPrefix = "";
 						for (int i = 0; i < state.sb.Length; i++) {
 							if (state.sb[i] == '{') {
@@ -73,9 +76,13 @@ namespace norrotix.OnsitePaymentClient {
 									String strResponse = "";
 									// Blocks this callback until the handler finishes, so the next
 									// read starts only after the reply is sent.
-									var task = OnMessageReceived?.Invoke(sMessage);
-									if (task.Result != null) {
-										strResponse = task.Result;
+									try {
+										var task = OnMessageReceived?.Invoke(sMessage);
+										if (task.Result != null) {
+											strResponse = task.Result;
+										}
+									} catch (Exception e) {
+										Program.logger.Error("Listener: ReceiveCallback handler failed " + e.ToString());
 									}
 
 									// Reply framing: the character count is written directly
@@ -85,14 +92,20 @@ namespace norrotix.OnsitePaymentClient {
 								}
 
 								// Only the consumed message is removed, so bytes of a following
-								// message stay for the next read.
+								// message stay for the next pass.
 								state.sb.Remove(0, sLengthPrefix.Length + iPayloadLength);
+								bMore = true;
 							}
 						}
+						} while (bMore);
 
 						// Start listening for more messages
 						handler.BeginReceive(state.buffer, 0, StateObject.BUFFER_SIZE, 0,
 							new AsyncCallback(ReceiveCallback), state);
+					} else {
+						// The client closed the connection; the accept loop keeps listening for the
+						// next one.
+						handler.Close();
 					}
 				}
 			} catch (System.Net.Sockets.SocketException se) {
