@@ -90,9 +90,9 @@ namespace norrotix.OnsitePaymentClient {
 					}
 				}
 
-				// Every synchronous function other than the unknown case needs an isFinalResponse
-				// boolean, or the cast throws.
-				var bFinalResponse = (bool)jObjectTillSettingsJSONObject["isFinalResponse"];
+				// Synchronous functions may pass an isFinalResponse boolean; when it is absent it
+				// counts as false.
+				var bFinalResponse = (bool?)jObjectTillSettingsJSONObject["isFinalResponse"] ?? false;
 
 				if (bFinalResponse) {
 					Program.displayWindow.SetVisible(false);

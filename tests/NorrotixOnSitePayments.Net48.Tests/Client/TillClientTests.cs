@@ -61,7 +61,7 @@ public class TillClientFixture : IDisposable
 		Till.Listen(2);
 	}
 
-	// The client opens a channel per call and never closes it; all must be shut for the test domain to unload.
+	// The client shuts each call's channel; any still open must be shut for the test domain to unload.
 	public void Dispose()
 	{
 		Till.Close();
@@ -143,6 +143,7 @@ public class TillClientTests
 	[InlineData("WindcaveReceiptRequest", "'referenceNumber':'R-29'", "MakeWindcaveReceiptRequest|R-29")]
 	[InlineData("WindcaveButtonRequest", "'buttonName':'B1'", "\"ReturnValue\":\"success\"")]
 	[InlineData("DeleteStoredTransaction", "'requestIDToDelete':'D-30','isFinalResponse':true", "MakeDeleteStoredTransactionRequest|D-30")]
+	[InlineData("DeleteStoredTransaction", "'requestIDToDelete':'D-31'", "MakeDeleteStoredTransactionRequest|D-31")]
 	[InlineData("RegisterSales", "'sSalesVersion':'5.1','sInternalVersion':'','isFinalResponse':false", "{\"ReturnValue\":\"\"}")]
 	[InlineData("NoSuchFunction", "", "Unknown function in PaymentClient : NoSuchFunction")]
 	public void SocketFunction_CallsTheServiceAndAnswers(string func, string fields, string expected)
