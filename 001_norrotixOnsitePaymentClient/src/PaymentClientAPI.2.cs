@@ -168,6 +168,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             if (returnResponse != null)
             {
@@ -221,6 +225,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "", "Error", "", "Delete Stored Transaction", true);
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
 
             if (returnResponse != null)
@@ -316,6 +324,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             if (returnResponse != null)
             {
@@ -359,6 +371,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             return returnResponse;
         }
@@ -388,6 +404,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "", "Error", "", "GPS Connecitvity Check Request", false);
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
 
             if (returnResponse == null)
@@ -445,6 +465,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             if (returnResponse != null)
             {
@@ -488,6 +512,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "", "Error", "", "StoreToGPSRequest", true);
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
 
             if (returnResponse == null)
@@ -577,6 +605,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             if (returnResponse != null)
             {
@@ -619,6 +651,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             if (returnResponse == null)
             {
@@ -654,6 +690,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "", "Error", "", "OPS Provisional Approval Polling Request", true);
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
             return returnResponse;
         }
@@ -728,6 +768,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(e.StackTrace);
                 return ConnectionError;
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
         }
 
         private String WindcaveReceiptRequest(
@@ -762,6 +806,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(e.StackTrace);
                 return ConnectionError;
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
         }
 
         private RegisterSVCResponse CreateRegisterSVCResponse(
@@ -791,6 +839,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "", "Error", "", "Register", true);
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
 
             if (returnResponse != null)
@@ -839,6 +891,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             if (returnResponse != null)
             {
@@ -886,6 +942,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "", "Error", "", "PreAuth", true);
                 Program.logger.Error(e.Message);
                 Program.logger.Error(e.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
 
             if (returnResponse != null)
