@@ -43,6 +43,7 @@ namespace norrotix.OnsitePaymentClient
         {
             // Properties
             private Color RoundedColor { get; set; }
+            private Color? enabledBackColor;
 
             public RoundedButton()
             {
@@ -64,7 +65,14 @@ namespace norrotix.OnsitePaymentClient
                 if (!Enabled)
                 {
                     borderColor = Color.DarkBlue;
+                    if (enabledBackColor == null)
+                        enabledBackColor = this.BackColor;
                     this.BackColor = borderColor; // Set the Button background color to dark blue when disabled
+                }
+                else if (enabledBackColor != null)
+                {
+                    this.BackColor = enabledBackColor.Value;
+                    enabledBackColor = null;
                 }
                 using (GraphicsPath GrPath =
                     RoundedBorders.GetRoundPath(new RectangleF(0, 0, Width, Height), 10))
