@@ -48,7 +48,7 @@ namespace norrotix.OnsitePaymentClient
       promptForSigComboBox.Text = serviceConfig.paymentServiceConfig.triPos.PromptForSignature;
       SupportGiftCheckBox.Checked = serviceConfig.paymentServiceConfig.triPos.SupportGiftCard;
       laneIDtextBox.Text = serviceConfig.paymentServiceConfig.triPos.LaneId.ToString();
-      sigThresholdTextBox.Text = serviceConfig.paymentServiceConfig.triPos.SignatureThreshold.ToString();
+      sigThresholdTextBox.Text = serviceConfig.paymentServiceConfig.triPos.SignatureThreshold.ToString(CultureInfo.InvariantCulture);
       marketCodeComboBox.Text = serviceConfig.paymentServiceConfig.triPos.MarketCode;
       certificationReporting.Text = serviceConfig.paymentServiceConfig.triPos.xmlXsds.cert.Reporting;
       certificationServices.Text = serviceConfig.paymentServiceConfig.triPos.xmlXsds.cert.Services;
@@ -209,9 +209,12 @@ namespace norrotix.OnsitePaymentClient
       // control with decimal places showing 2.5 stores 2.
       serviceConfig.paymentServiceConfig.logging.opsLogFileDays = Convert.ToInt32(opsLogFileDaysCtrl.Value, CultureInfo.InvariantCulture);
       // 3cx payment
-      serviceConfig.paymentServiceConfig.threeCxPayment.Channel = ChannelComboBox.SelectedItem.ToString();
-      serviceConfig.paymentServiceConfig.threeCxPayment.DataLink = DataLinkComboBox.SelectedItem.ToString();
-      serviceConfig.paymentServiceConfig.threeCxPayment.EMVTerminal = EmvTerminalComboBox.SelectedItem.ToString();
+      if(ChannelComboBox.SelectedItem != null)
+        serviceConfig.paymentServiceConfig.threeCxPayment.Channel = ChannelComboBox.SelectedItem.ToString();
+      if(DataLinkComboBox.SelectedItem != null)
+        serviceConfig.paymentServiceConfig.threeCxPayment.DataLink = DataLinkComboBox.SelectedItem.ToString();
+      if(EmvTerminalComboBox.SelectedItem != null)
+        serviceConfig.paymentServiceConfig.threeCxPayment.EMVTerminal = EmvTerminalComboBox.SelectedItem.ToString();
       serviceConfig.paymentServiceConfig.threeCxPayment.RequesterLocationID = RequesterLocationIDTextBox.Text;
       serviceConfig.paymentServiceConfig.threeCxPayment.TID = TIDtextBox.Text;
       serviceConfig.paymentServiceConfig.threeCxPayment.URL = URLtextBox.Text;
