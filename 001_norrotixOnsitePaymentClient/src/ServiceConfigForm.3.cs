@@ -101,7 +101,13 @@ namespace norrotix.OnsitePaymentClient
             opsPollingTimer = new System.Timers.Timer();
             opsPollingTimer.Elapsed += OPSPollingTimer_Elapsed;
             opsPollingTimer.AutoReset = true;
-            opsPollingTimer.Interval = double.Parse(OPSPollingIntervalTextBox.Text, System.Globalization.CultureInfo.InvariantCulture);
+            double opsInterval;
+            if (!double.TryParse(OPSPollingIntervalTextBox.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out opsInterval) || opsInterval <= 0)
+            {
+                Program.logger.Error("Invalid OPS polling interval - " + OPSPollingIntervalTextBox.Text);
+                return;
+            }
+            opsPollingTimer.Interval = opsInterval;
             opsPollingTimer.Enabled = true;
         }
 
@@ -282,8 +288,16 @@ namespace norrotix.OnsitePaymentClient
             }
             finally
             {
-                gpsConnectivityCheckTimer.Interval = double.Parse(GpsCheckIntervalTextBox.Text, System.Globalization.CultureInfo.InvariantCulture);
-                gpsConnectivityCheckTimer.Enabled = true;
+                double gpsInterval;
+                if (double.TryParse(GpsCheckIntervalTextBox.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out gpsInterval) && gpsInterval > 0)
+                {
+                    gpsConnectivityCheckTimer.Interval = gpsInterval;
+                    gpsConnectivityCheckTimer.Enabled = true;
+                }
+                else
+                {
+                    Program.logger.Error("Invalid GPS connectivity check interval - " + GpsCheckIntervalTextBox.Text);
+                }
             }
 
         }
