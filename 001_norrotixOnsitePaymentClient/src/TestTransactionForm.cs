@@ -105,7 +105,7 @@ namespace norrotix.OnsitePaymentClient
             // created.
             TransactionTypeComboBox.SelectedItem = "Ping";
 
-            // The item buffer has a fixed room of ten. SaleItemLength counts the filled slots and
+            // The item buffer starts with room for ten and grows when full. SaleItemLength counts the filled slots and
             // is also the index the next added item goes to. Callers should read only the first
             // SaleItemLength entries.
             Items = new OPS.SaleItem[10];
@@ -847,6 +847,10 @@ namespace norrotix.OnsitePaymentClient
 
             // The item is stored before the count is raised, so SaleItemLength always equals the
             // number of stored items.
+            if (SaleItemLength >= Items.Length)
+            {
+                Array.Resize(ref Items, Items.Length * 2);
+            }
             Items[SaleItemLength] = item;
 
             SaleItemLength++;
