@@ -102,9 +102,8 @@ namespace norrotix.OnsitePaymentService
             {
                 logger.Information("Token creation is enabled");
 
-                // A null CustomerId throws here when token creation is requested. That exception
-                // is not caught, so it leaves this method.
-                if (request.CustomerId.Length < 3)
+                // A missing CustomerId is rejected here together with one that is too short.
+                if (request.CustomerId == null || request.CustomerId.Length < 3)
                 {
                     logger.Error("CustomerId is less than 3 characters.");
                     PopulateErrorMessage(authorizationResponse, "CustomerId should contain minimum of 3 characters to create TOKEN");
