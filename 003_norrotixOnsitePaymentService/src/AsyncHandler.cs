@@ -38,6 +38,8 @@ namespace norrotix.OnsitePaymentService
 
         private bool connectSuccess = true;
 
+        private bool sendSuccess = true;
+
         // The response from the remote device.  
         private string response = string.Empty;
 
@@ -117,8 +119,7 @@ namespace norrotix.OnsitePaymentService
                 {
                     if (client != null)
                     {
-                        client.Shutdown(SocketShutdown.Both);
-                        client.Close();
+                        CloseSocket(client);
                     }
                     return;
                 }
@@ -131,10 +132,16 @@ namespace norrotix.OnsitePaymentService
                 {
                     Send(client, postBody);
                 }
-                // Set only by SendCallback; if EndSend throws, this wait runs until the timeout.
+                // Set only by SendCallback, also when EndSend throws; the error response is then
+                // already written.
                 if (!sendDone.WaitOne(timeout))
                 {
                     throw new ApplicationException("Send request not reached within timeout. Please check the connections.");
+                }
+                if (!sendSuccess)
+                {
+                    CloseSocket(client);
+                    return;
                 }
 
                 if (useHandshake)
@@ -151,8 +158,7 @@ namespace norrotix.OnsitePaymentService
                 if (receiveDone.WaitOne(timeout))
                 {
                     //Gracefully shutdown and closes Socket
-                    client.Shutdown(SocketShutdown.Both);
-                    client.Close();
+                    CloseSocket(client);
                 }
                 else
                 {
@@ -161,12 +167,11 @@ namespace norrotix.OnsitePaymentService
             }
             catch (Exception ex)
             {
-                // Shutdown on a socket that never connected can throw, and that would escape this
-                // catch.
+                // Shutdown on a socket that never connected can throw, so CloseSocket absorbs
+                // that.
                 if (client != null)
                 {
-                    client.Shutdown(SocketShutdown.Both);
-                    client.Close();
+                    CloseSocket(client);
                 }
                 BuildErrorMessage(ex.Message);
                 Program.logger.Error(ex.ToString());
@@ -353,6 +358,7 @@ namespace norrotix.OnsitePaymentService
                 BuildErrorMessage(ex.ToString());
                 Program.logger.Error(ex.ToString());
                 Console.WriteLine(ex.ToString());
+                receiveDone.Set();
             }
 
         }
@@ -390,15 +396,19 @@ namespace norrotix.OnsitePaymentService
                     {
                         // There might be more data, so store the data received so far. 
                         byte lastcharacter = 0;
-                        // A frame is treated as complete when the byte three from the end of this
-                        // read is ETX, leaving room for the two CRC bytes. Reads of two bytes or
-                        // fewer are dropped.
-                        if (bytesRead > 2)
+                        // A frame is treated as complete when the byte three from the end of the
+                        // bytes gathered so far is ETX, leaving room for the two CRC bytes. A read
+                        // of two bytes or fewer with nothing gathered yet (the terminal's ACK or
+                        // NAK) is dropped.
+                        if (bytesRead > 2 || state.ThreeCXmlConent.Message.Count > 0)
                         {
                             state.ThreeCXmlConent.Message.AddRange(state.buffer.Take(bytesRead));
-                            // Only the current read is looked at, so a frame split so that ETX
-                            // falls in an earlier read is never detected.
-                            lastcharacter = state.buffer[bytesRead - 3];
+                        }
+                        if (state.ThreeCXmlConent.Message.Count > 2)
+                        {
+                            // The whole gathered frame is looked at, so ETX may arrive in an
+                            // earlier read than the CRC bytes.
+                            lastcharacter = state.ThreeCXmlConent.Message[state.ThreeCXmlConent.Message.Count - 3];
                         }
 
                         if (lastcharacter == ETX)
@@ -476,13 +486,15 @@ namespace norrotix.OnsitePaymentService
                                 client.Send(arr);
                                 state.RetryCounter++;
                                 Program.logger.Information("Request rejected");
-                                // The socket is closed after the third NAK. receiveDone is not
-                                // set, so StartClient waits until its timeout.
+                                // The socket is closed after the third NAK and receiveDone is
+                                // set, so StartClient stops waiting.
                                 if (state.RetryCounter > 2)
                                 {
                                     Program.logger.Error("Reached retry counter");
+                                    BuildErrorMessage("Reached retry counter");
                                     client.Shutdown(SocketShutdown.Both);
                                     client.Close();
+                                    receiveDone.Set();
                                 }
                                 else
                                 {
@@ -502,6 +514,11 @@ namespace norrotix.OnsitePaymentService
                         }
 
                     }
+                    else
+                    {
+                        // Zero bytes means the peer closed the connection.
+                        receiveDone.Set();
+                    }
 
                 }
             }
@@ -510,6 +527,7 @@ namespace norrotix.OnsitePaymentService
                 BuildErrorMessage(ex.ToString());
                 Program.logger.Error(ex.ToString());
                 Console.WriteLine(ex.ToString());
+                receiveDone.Set();
             }
 
         }
@@ -551,9 +569,9 @@ namespace norrotix.OnsitePaymentService
                 byteResult.AddRange(asciiBytes.ToList());
                 byteResult.Add(0x03);
                 byte[] _byteData = byteResult.ToArray();
-                // "x2" sets only the minimum width, so the hex string takes whatever length the
-                // checksum value needs; its bytes come from StringToByteArray.
-                string crc16 = Crc16.ComputeChecksum(_byteData).ToString("x2");
+                // "x4" pads the hex string to four digits, one pair per CRC byte; its bytes come
+                // from StringToByteArray.
+                string crc16 = Crc16.ComputeChecksum(_byteData).ToString("x4");
 
                 byteResult = new List<byte>();
 
@@ -589,7 +607,7 @@ namespace norrotix.OnsitePaymentService
         }
 
         /// <summary>
-        /// Signals sendDone only on success.
+        /// Signals sendDone on success and on failure; sendSuccess records which.
         /// </summary>
         private void SendCallback(IAsyncResult ar)
         {
@@ -605,9 +623,11 @@ namespace norrotix.OnsitePaymentService
             }
             catch (Exception ex)
             {
+                sendSuccess = false;
                 BuildErrorMessage(ex.ToString());
                 Program.logger.Error(ex.ToString());
                 Console.WriteLine(ex.ToString());
+                sendDone.Set();
             }
         }
 
@@ -618,6 +638,21 @@ namespace norrotix.OnsitePaymentService
             msg = HttpUtility.JavaScriptStringEncode(msg);
             String str = string.Format("<?xml version=\"1.0\" encoding=\"UTF-8\" ?><Response Type=\"error\"><Message>{0}</Message></Response>", msg);
             response = str;
+        }
+
+        private void CloseSocket(Socket client)
+        {
+            try
+            {
+                client.Shutdown(SocketShutdown.Both);
+            }
+            catch (SocketException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            client.Close();
         }
     }
 
