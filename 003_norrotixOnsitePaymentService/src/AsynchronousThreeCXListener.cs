@@ -84,7 +84,17 @@ namespace norrotix.OnsitePaymentService
             ThreeCXStateObject state = (ThreeCXStateObject)ar.AsyncState;
             Socket handler = state.workSocket;
 
-            int bytesRead = handler.EndReceive(ar);
+            int bytesRead;
+            try
+            {
+                bytesRead = handler.EndReceive(ar);
+            }
+            catch (SocketException e)
+            {
+                Program.logger.Error(e.ToString());
+                handler.Close();
+                return;
+            }
             if (bytesRead > 0)
             {
                 state.sb.Append(Encoding.ASCII.GetString(
@@ -117,6 +127,7 @@ namespace norrotix.OnsitePaymentService
                         if (state.RetryCounter > 2)
                         {
                             Program.logger.Error("Pay@Table reached retry counter");
+                            handler.Close();
                         }
                         else
                         {
@@ -136,7 +147,17 @@ namespace norrotix.OnsitePaymentService
                         string threeCxData = Encoding.ASCII.GetString(data,0,data.Length);
                         Program.logger.Information("Read {0} bytes from socket. \n Data : {1}", data.Length, threeCxData);
 
-                        var finalResponse = ProcessRequest(threeCxData);
+                        string finalResponse;
+                        try
+                        {
+                            finalResponse = ProcessRequest(threeCxData);
+                        }
+                        catch (Exception e)
+                        {
+                            Program.logger.Error(e.ToString());
+                            handler.Close();
+                            return;
+                        }
 
                         Send(handler, finalResponse, sequenceNumber);
                     }
@@ -148,6 +169,10 @@ namespace norrotix.OnsitePaymentService
                     new AsyncCallback(ReadCallback), state);
 
                 }
+            }
+            else
+            {
+                handler.Close();
             }
         }
 
@@ -362,16 +387,18 @@ namespace norrotix.OnsitePaymentService
 
         private void SendCallback(IAsyncResult ar)
         {
+            Socket handler = (Socket)ar.AsyncState;
             try
             {
-                Socket handler = (Socket)ar.AsyncState;
                 int bytesSent = handler.EndSend(ar);
                 Program.logger.Information("Sent {0} bytes to client.", bytesSent);
+                handler.Shutdown(SocketShutdown.Both);
             }
             catch (Exception e)
             {
                 Program.logger.Information(e.ToString());
             }
+            handler.Close();
         }
 
         public static byte[] StringToByteArray(string hex)
