@@ -573,7 +573,7 @@ namespace norrotix.OnsitePaymentService
                 for (int i = 0; i < getEscrowedPaymentsResp.payments.Length; i++)
                 {
                     // Keys are joined with commas and no trailing comma. Zero payments produce a
-                    // null key list, which makes the acknowledge call throw.
+                    // null key list, so the acknowledge call is skipped.
                     acknowledgeEscrowedPaymentsRequest.PaymentIdKeys += getEscrowedPaymentsResp.payments[i].paymentIdKey;
                     if (i < getEscrowedPaymentsResp.payments.Length - 1)
                     {
@@ -585,7 +585,10 @@ namespace norrotix.OnsitePaymentService
 
                 // Acknowledgement goes through the public method, so the same enable check and key
                 // validation apply. Its result is not inspected.
-                var acknowledgeResp = MakePATAcknowledgeEscrowedPaymentsRequest(acknowledgeEscrowedPaymentsRequest);
+                if (getEscrowedPaymentsResp.payments.Length > 0)
+                {
+                    var acknowledgeResp = MakePATAcknowledgeEscrowedPaymentsRequest(acknowledgeEscrowedPaymentsRequest);
+                }
                 //passing on the payment information to the payments response
                 paymentsResponse.NumPayments = 0;
                 for (int i = 0; i < getEscrowedPaymentsResp.payments.Length; i++)
@@ -1568,8 +1571,8 @@ namespace norrotix.OnsitePaymentService
             OPS.AuthorizationResponse authorizationResponse = new OPS.AuthorizationResponse();
             CreateAuthorizationResponse(actualResponse, ref authorizationResponse);
 
-            // postBody is serialized only for its logging side effect, since CreatePostBody logs
-            // the XML. The value is not used.
+            // postBody is serialized only for the logging side effect of CreatePostBody. The
+            // value is not used.
             string postBody = CreatePostBody<OPS.AuthorizationResponse>(authorizationResponse, "", "0", "0");
 
             authorizationResponse.RawResponse = response;
@@ -2375,8 +2378,11 @@ namespace norrotix.OnsitePaymentService
                 try
                 {
                     // requestTimeout is in milliseconds and comes from FreedomPay:requestTimeout.
-                    // The field keeps 0 when that setting is absent.
-                    apiClient.Timeout = TimeSpan.FromMilliseconds(requestTimeout);
+                    // The field keeps 0 when that setting is absent, and the client default applies.
+                    if (requestTimeout > 0)
+                    {
+                        apiClient.Timeout = TimeSpan.FromMilliseconds(requestTimeout);
+                    }
                     var apiResponseTask = apiClient.SendAsync(apiMessage);
                     Program.logger.Information("Waiting for response");
                     // Wait wraps failures in AggregateException. An HttpClient timeout surfaces as
@@ -2386,28 +2392,30 @@ namespace norrotix.OnsitePaymentService
                     var apiResponseContentTask = apiResponse.Content.ReadAsStringAsync();
                     apiResponseContentTask.Wait();
                     var stringResponse = apiResponseContentTask.Result;
-                    Program.logger.Information(stringResponse);
+                    Program.logger.Information("Response received, length: " + (stringResponse?.Length ?? 0));
                     return stringResponse;
                 }
                 catch (System.AggregateException e)
                 {                    
                     // Only a cancelled task, meaning no reply before the timeout, leads to a
-                    // cancel being posted to the gateway. Any other failure is logged and nothing
-                    // more is sent.
+                    // cancel being posted to the gateway and the timeout reply being returned.
+                    // Any other failure is logged and rethrown, and nothing more is sent.
                     if (e.Message.Contains("A task was canceled"))
                     {
                         Program.logger.Error("Task cancelled:  " + e.ToString());
                         Program.logger.Error("No response received before timeout");
-                        SendCancelRequest(url, request);
+                        return SendCancelRequest(url, request);
                     }
+                    Program.logger.Error("exception: " + e.Message);
+                    throw new Exception(e.Message);
                 }
                 catch (Exception e)
                 {
                     Program.logger.Error("exception: " + e.Message);
+                    throw new Exception(e.Message);
                 }
             }
-            // Null is returned whenever no response text was read, whether the cause was a
-            // timeout, a transport error or any other exception.
+            // Every path above returns or throws, so null is not reached here.
             return null;
         }
 
@@ -2435,7 +2443,7 @@ namespace norrotix.OnsitePaymentService
                     var apiResponseContentTask = apiResponse.Content.ReadAsStringAsync();
                     apiResponseContentTask.Wait();
                     var stringResponse = apiResponseContentTask.Result;
-                    Program.logger.Information(stringResponse);
+                    Program.logger.Information("Cancel response received, length: " + (stringResponse?.Length ?? 0));
                 }
                 catch (Exception e)
                 {
@@ -2452,7 +2460,7 @@ namespace norrotix.OnsitePaymentService
             // str is built but never used, so the body does not depend on it.
             string str = $"LaneId|{"1"}";
             string xmlString = SerializeToXMLString<T>(requestString, "");
-            Program.logger.Information("Post Body: " + xmlString);
+            Program.logger.Information("Post Body built, length: " + xmlString.Length);
             return xmlString;
         }
         /// SerializeToXMLString
