@@ -427,7 +427,7 @@ namespace norrotix.OnsitePaymentService.Services
                 {
                     User = WindcavePayment.APIUser,
                     Key = WindcavePayment.APIKey,
-                    DeviceId = $"{request.PinPadId}" ?? WindcavePayment.DeviceId,
+                    DeviceId = request.PinPadId == 0 ? WindcavePayment.DeviceId : $"{request.PinPadId}",
                     TxnType = "Purchase",
                     Station = WindcavePayment.Station,
                     TxnRef = request.ReferenceNumber,
