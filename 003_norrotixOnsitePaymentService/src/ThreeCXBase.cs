@@ -716,7 +716,7 @@ namespace norrotix.OnsitePaymentService
 
             String actualResponse;
 
-            Request rRequest = new Request{Type = "Card-Terminal-Remove"};
+            Request rRequest = new Request{Type = "Card-Terminal-Remove", EmvScenarioId = emvSID, EmvTerminalId = terminalId, TimeStamp = timeStamp};
 
             String XmlRequest = CreatePostBody(rRequest, "CardCheckEmv", _request.CustomerId, _request.PaymentAccountReferenceNumber);
 
@@ -1697,7 +1697,7 @@ namespace norrotix.OnsitePaymentService
             {
                 // Total shown excludes the tip; a missing AmountExtra converts as 0, so 11.50 with
                 // no tip prints 11.5.
-                sb.Append(Convert.ToDouble(response.AmountUsed, CultureInfo.InvariantCulture) - Convert.ToDouble(response.AmountExtra, CultureInfo.InvariantCulture));
+                sb.Append(Convert.ToDouble(response.AmountUsed, CultureInfo.InvariantCulture) - (string.IsNullOrEmpty(response.AmountExtra) ? 0 : Convert.ToDouble(response.AmountExtra, CultureInfo.InvariantCulture)));
                 if (!string.IsNullOrEmpty(response.CurrencyUsed))
                 {
                     sb.Append(" " + response.CurrencyUsed);
