@@ -5,6 +5,7 @@ using System.Xml;
 using System.Text;
 using System.Net.Http;
 using System.Security;
+using System.Globalization;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 
@@ -487,6 +488,7 @@ namespace norrotix.OnsitePaymentService
                 }
 
                 exRequest.useSalesTax = true;
+                exRequest.SalesTaxAmount = _request.SalesTaxAmount;
                 exRequest.TransactionAmount = _request.TransactionAmount;
                 exRequest.MarketCode = _request.MarketCode;
                 exRequest.ReferenceNumber = _request.ReferenceNumber;
@@ -801,10 +803,11 @@ namespace norrotix.OnsitePaymentService
                 }
             }
 
-            // Queries use the Reporting routes instead of the Transaction routes. A configured
-            // Reporting cert URI replaces the Transaction URI chosen above.
+            // Queries use the Reporting routes instead of the Transaction routes, so the
+            // Transaction URI chosen above is cleared first.
             if (_request.transactionType == "TransactionQuery")
             {
+                requestUri = "";
                 transactionRoute = Program.Configuration.GetSection("TriPos:XmlXsds:Cert:Reporting");
                 if (transactionRoute.Value != null)
                 {
@@ -815,10 +818,8 @@ namespace norrotix.OnsitePaymentService
                 if (transactionRoute.Value != null)
                 {
                     productionUri = transactionRoute.Value;
-                    // Inside the query branch, requestUri still holds any Transaction URI found
-                    // above. So when only Production:Reporting is set, this fallback does not run
-                    // if a Transaction URI was already chosen, and the query then goes to that
-                    // URI.
+                    // The production Reporting URI is used only when no Reporting cert URI is
+                    // set.
                     if (requestUri == null || requestUri.Length == 0)
                     {
                         requestUri = transactionRoute.Value;
@@ -954,10 +955,9 @@ namespace norrotix.OnsitePaymentService
 
                     requestWriter.Write("<Transaction>");
                     requestWriter.Write("<TransactionAmount>");
-                    // Amounts always have two decimals: 12.5 is written as 12.50. String.Format
-                    // uses the current culture, so the decimal separator follows the machine's
-                    // culture settings.
-                    requestWriter.Write(String.Format("{0:0.00}", _request.TransactionAmount));
+                    // Amounts always have two decimals: 12.5 is written as 12.50. The invariant
+                    // culture is used, so the decimal separator is always a point.
+                    requestWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:0.00}", _request.TransactionAmount));
                     requestWriter.Write("</TransactionAmount>");
 
                     // "-1" means there is no transaction ID, and the element is then left out.
@@ -974,11 +974,11 @@ namespace norrotix.OnsitePaymentService
                     if (_request.useSalesTax)
                     {
                         requestWriter.Write("<SalesTaxAmount>");
-                        requestWriter.Write(String.Format("{0:0.00}", _request.SalesTaxAmount));
+                        requestWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:0.00}", _request.SalesTaxAmount));
                         requestWriter.Write("</SalesTaxAmount>");
                     }
                     requestWriter.Write("<TipAmount>");
-                    requestWriter.Write(String.Format("{0:0.00}", _request.TipAmount));
+                    requestWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:0.00}", _request.TipAmount));
                     requestWriter.Write("</TipAmount>");
                     requestWriter.Write("<MarketCode>");
                     // MarketCode arrives as an enum name, for example "Retail", and is sent as its
