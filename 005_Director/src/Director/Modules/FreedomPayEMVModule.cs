@@ -240,7 +240,7 @@ namespace Director.Modules
                 request.ReadWriteTimeout = 150000;
                 request.Timeout = 150000;
 
-                byte[] RequestDataArray = System.Text.Encoding.ASCII.GetBytes(requestXml);
+                byte[] RequestDataArray = System.Text.Encoding.UTF8.GetBytes(requestXml);
 
                 request.ContentType = "text/xml; encoding='utf-8'";
                 request.ContentLength = RequestDataArray.Length;
