@@ -1980,7 +1980,7 @@ namespace Director.Modules
                             // EMVTerminal incompatibility (DirectUnique/DirectList not supported in V2)
                             if (gateway == "3CxPayment" || gateway == "OPS-CS")
                             {
-                                var emvTerminal = v1["threeCxPayment"]?["EMVTerminal"]?.ToString();
+                                var emvTerminal = v1["3CxPayment"]?["EMVTerminal"]?.ToString();
                                 checks["emvTerminal"] = emvTerminal ?? "null";
                                 if (emvTerminal == "DirectUnique" || emvTerminal == "DirectList")
                                 {
@@ -1997,9 +1997,9 @@ namespace Director.Modules
                             if (gateway == "3CxPayment" || gateway == "OPS-CS")
                             {
                                 var unusedFields = new List<string>();
-                                if (v1["threeCxPayment"]?["Channel"] != null) unusedFields.Add("Channel");
-                                if (v1["threeCxPayment"]?["DataLink"] != null) unusedFields.Add("DataLink");
-                                if (v1["threeCxPayment"]?["EnablePayAtTable"] != null) unusedFields.Add("EnablePayAtTable");
+                                if (v1["3CxPayment"]?["Channel"] != null) unusedFields.Add("Channel");
+                                if (v1["3CxPayment"]?["DataLink"] != null) unusedFields.Add("DataLink");
+                                if (v1["3CxPayment"]?["EnablePayAtTable"] != null) unusedFields.Add("EnablePayAtTable");
 
                                 if (unusedFields.Count > 0)
                                 {
