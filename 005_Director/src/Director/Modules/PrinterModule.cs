@@ -764,6 +764,9 @@ namespace Director.Modules
 				{
 					form.Log("Printing Restarted.");
 					thread.Abort();
+					thread = new Thread(OnStart);
+					thread.IsBackground = true;
+					thread.Start();
 
 					try
 					{
