@@ -18,8 +18,12 @@ namespace Director.Services
             }
             catch (Exception ex)
             {
-                authorizationResponse.HasErrors = true;
-                authorizationResponse.Errors.Insert(authorizationResponse.Errors.Length - 1, ex.Message);
+                errorString = ex.Message;
+                if (authorizationResponse != null)
+                {
+                    authorizationResponse.HasErrors = true;
+                    authorizationResponse.Errors.Insert(authorizationResponse.Errors.Length - 1, ex.Message);
+                }
             }
 
             return authorizationResponse;
@@ -35,8 +39,12 @@ namespace Director.Services
             }
             catch (Exception ex)
             {
-                refundResponse.HasErrors = true;
-                refundResponse.Errors.Insert(refundResponse.Errors.Length - 1, ex.Message);
+                errorString = ex.Message;
+                if (refundResponse != null)
+                {
+                    refundResponse.HasErrors = true;
+                    refundResponse.Errors.Insert(refundResponse.Errors.Length - 1, ex.Message);
+                }
             }
 
             return refundResponse;
@@ -52,8 +60,12 @@ namespace Director.Services
             }
             catch (Exception ex)
             {
-                reversalResponse.HasErrors = true;
-                reversalResponse.Errors.Insert(reversalResponse.Errors.Length - 1, ex.Message);
+                errorString = ex.Message;
+                if (reversalResponse != null)
+                {
+                    reversalResponse.HasErrors = true;
+                    reversalResponse.Errors.Insert(reversalResponse.Errors.Length - 1, ex.Message);
+                }
             }
 
             return reversalResponse;
@@ -69,8 +81,12 @@ namespace Director.Services
             }
             catch (Exception ex)
             {
-                authorizationResponse.HasErrors = true;
-                authorizationResponse.Errors.Insert(authorizationResponse.Errors.Length - 1, ex.Message);
+                errorString = ex.Message;
+                if (authorizationResponse != null)
+                {
+                    authorizationResponse.HasErrors = true;
+                    authorizationResponse.Errors.Insert(authorizationResponse.Errors.Length - 1, ex.Message);
+                }
             }
 
             return authorizationResponse;
