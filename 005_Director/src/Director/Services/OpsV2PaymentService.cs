@@ -15,11 +15,12 @@ namespace Director.Services
         private const string OpsV2Port = "5201";
         private static readonly ConcurrentQueue<string> _statusMessages = new ConcurrentQueue<string>();
         private static CancellationTokenSource _monitorCts;
+        private static readonly Lazy<Channel> _channel =
+            new Lazy<Channel>(() => new Channel("localhost:" + OpsV2Port, new SslCredentials()));
 
         private PaymentContract.PaymentContractClient GetClient()
         {
-            var channel = new Channel("localhost:5201", new SslCredentials());
-            return new PaymentContract.PaymentContractClient(channel);
+            return new PaymentContract.PaymentContractClient(_channel.Value);
         }
 
         private static Metadata GetAuthMetadata()
