@@ -21,8 +21,11 @@ public class TimestampConverter : JsonConverter<Timestamp>
         if (reader.TokenType == JsonTokenType.StartObject)
         {
             // The reader is passed by value and read ahead on a copy, so the caller's reader is
-            // not moved to the closing brace.
-            return GetTimestampFromJsonObject(reader);
+            // then skipped to the closing brace.
+            var objectTimestamp = GetTimestampFromJsonObject(reader);
+            reader.Skip();
+
+            return objectTimestamp;
         }
 
         // String times are parsed and then cut to whole seconds by the UTC conversion, which keeps
