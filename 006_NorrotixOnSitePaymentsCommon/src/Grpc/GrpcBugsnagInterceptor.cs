@@ -125,6 +125,6 @@ public class GrpcBugsnagInterceptor : Interceptor
         // never reaches the report.
         return string.Equals(header.Key, "authorization", StringComparison.OrdinalIgnoreCase)
             ? "[REDACTED]"
-            : header.Value;
+            : header.IsBinary ? Convert.ToBase64String(header.ValueBytes) : header.Value;
     }
 }
