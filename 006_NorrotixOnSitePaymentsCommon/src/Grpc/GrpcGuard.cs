@@ -99,9 +99,8 @@ public static class GrpcGuard
 
     public static void AllItemsNullOrWhiteSpace(IEnumerable<string> value, string name)
     {
-        // This passes as soon as any one item is null or whitespace, not only when all of them
-        // are. An empty collection fails.
-        if (!value.Any(string.IsNullOrWhiteSpace))
+        // This passes only when every item is null or whitespace. An empty collection passes.
+        if (!value.All(string.IsNullOrWhiteSpace))
         {
             GrpcResponse.RpcException(StatusCode.InvalidArgument, CommonErrorMessages.InvalidArgumentValueItemsMustBeNullOrEmpty(name));
         }
