@@ -78,7 +78,7 @@ namespace Norrotix.OnSitePayments.Common.Grpc
                 {
                     "RequestHeaders", string.Join(", ",
                         context.RequestHeaders.Select(header =>
-                            header.Key + ": " + header.Value))
+                            header.Key + ": " + (header.IsBinary ? "<binary>" : header.Value)))
                 },
                 { "Request", request.ToString() ?? "No request data" }
             };
