@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Collections.Generic;
 using System.Text;
 
 using Google.Protobuf;
@@ -95,10 +97,27 @@ public static class GrpcLoggingHelper
             {
                 valueString = nested.LogString();
             }
+            else if (field.IsMap && fieldValue is IDictionary map)
+            {
+                var parts = new List<string>();
+                foreach (DictionaryEntry entry in map)
+                {
+                    parts.Add($"{entry.Key} : {ItemString(entry.Value)}");
+                }
+                valueString = "{ " + string.Join(", ", parts) + " }";
+            }
+            else if (field.IsRepeated && fieldValue is IEnumerable items)
+            {
+                var parts = new List<string>();
+                foreach (var item in items)
+                {
+                    parts.Add(ItemString(item));
+                }
+                valueString = "[ " + string.Join(", ", parts) + " ]";
+            }
             else
             {
-                // Repeated and map fields use their own ToString, so messages inside them are not
-                // masked by this method.
+                // Scalar fields use their own ToString.
                 valueString = fieldValue.ToString()!;
             }
 
@@ -119,6 +138,9 @@ public static class GrpcLoggingHelper
         logBuilder.Append(" }");
         return logBuilder.ToString();
     }
+
+    private static string ItemString(object? item) =>
+        item is IMessage message ? message.LogString() : item?.ToString() ?? "null";
 
     private static bool IsEmpty(object? value) => value switch
     {
