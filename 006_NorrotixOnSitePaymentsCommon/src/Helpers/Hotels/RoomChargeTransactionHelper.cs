@@ -110,7 +110,7 @@ namespace Norrotix.OnSitePayments.Common.Helpers.Hotels
         nonRefundItems
          .SelectMany(x => x.Modifiers)
          .ToList()
-         .GroupBy(x => x.TransactionCode)
+         .GroupBy(x => string.IsNullOrWhiteSpace(x.TransactionCode) ? hotelDefaultTransactionCode : x.TransactionCode)
          .Select(g => new TransactionCodeGroupingDetail(TransactionCode: g.Key, Amounts: g.Select(x => (decimal)x.TotalAmount).ToList()))
          .ToList();
 
@@ -130,7 +130,7 @@ namespace Norrotix.OnSitePayments.Common.Helpers.Hotels
         refundItems
          .SelectMany(x => x.Modifiers)
          .ToList()
-         .GroupBy(x => x.TransactionCode)
+         .GroupBy(x => string.IsNullOrWhiteSpace(x.TransactionCode) ? hotelDefaultTransactionCode : x.TransactionCode)
          .Select(g => new TransactionCodeGroupingDetail(TransactionCode: g.Key, 
                                                         Amounts: g.Select(x => (decimal)x.TotalAmount * -1).ToList()))
          .ToList();
