@@ -42,6 +42,13 @@ public class CommonRulesTests
     }
 
     [Fact]
+    public void Ops_sequence_ids_keep_increasing_within_one_second()
+    {
+        long first = long.Parse(SequenceIdHelper.GenerateOpsSequenceId());
+        Assert.True(long.Parse(SequenceIdHelper.GenerateOpsSequenceId()) > first);
+    }
+
+    [Fact]
     public void Payment_tokens_carry_the_sensitive_mask_option()
     {
         var token = SaleRequest.Descriptor.FindFieldByName("payment_token");
