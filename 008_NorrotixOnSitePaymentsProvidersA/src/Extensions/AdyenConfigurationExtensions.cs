@@ -110,7 +110,7 @@ public static class AdyenConfigurationExtensions
 
     private static string EncryptAdyenValue(string value, string encryptionKey, string currentValue)
     {
-        if (value == null)
+        if (value == null || value == currentValue)
         {
             return currentValue;
         }
