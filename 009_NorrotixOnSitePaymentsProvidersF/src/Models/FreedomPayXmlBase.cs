@@ -44,11 +44,15 @@ public class FreedomPayXmlBase : IXmlSerializable
             reader.MoveToElement();
         }
 
-        reader.ReadStartElement();
+        // This is checked before the start tag is consumed, so it looks at this element, not
+        // its first child.
+        if (reader.IsEmptyElement)
+        {
+            reader.Read();
+            return;
+        }
 
-        // This is checked after the start tag is consumed, so it looks at the first child, not
-        // this element.
-        if (reader.IsEmptyElement) return;
+        reader.ReadStartElement();
 
         // Comments, whitespace and text between children are stepped over; only element nodes are
         // mapped.
@@ -149,11 +153,15 @@ public class FreedomPayXmlBase : IXmlSerializable
             reader.MoveToElement();
         }
 
-        reader.ReadStartElement();
+        // As in ReadXml, this tests the item element itself before its start tag is consumed,
+        // not its first child.
+        if (reader.IsEmptyElement)
+        {
+            reader.Read();
+            return;
+        }
 
-        // As in ReadXml, this tests the first child after the start tag, not the item element
-        // itself.
-        if (reader.IsEmptyElement) return;
+        reader.ReadStartElement();
 
         while (reader.NodeType != XmlNodeType.EndElement)
         {
