@@ -229,15 +229,22 @@ namespace Norrotix.OnSitePayments.Providers.Maestro
                 await stream.WriteAsync(bytesToSend, writeCancellationTokenSource.Token);
 
                 using var readCancellationTokenSource = new CancellationTokenSource(TimeSpan.FromMilliseconds(ReadTimeoutMilliseconds));
-                var buffer = new byte[1024]; // Must be large enough to account for Maestro's response size
+                var buffer = new byte[1024]; // Chunk size; longer replies are read over several reads
                 _log.Info("Reading response.");
-                // A single ReadAsync call returns whatever bytes have arrived so far, at most
-                // 1024. A reply that is longer, or that arrives in several segments, comes back
-                // truncated here. Zero bytes gives an empty string.
-                var bytesRead = await stream.ReadAsync(buffer, readCancellationTokenSource.Token);
+                // Reads continue until the end-of-transmission byte arrives or the connection
+                // closes, so replies that are longer or split into segments are read whole.
+                // Zero bytes gives an empty string.
+                using var responseBytes = new MemoryStream();
+                int bytesRead;
+                do
+                {
+                    bytesRead = await stream.ReadAsync(buffer, readCancellationTokenSource.Token);
+                    responseBytes.Write(buffer, 0, bytesRead);
+                }
+                while (bytesRead > 0 && Array.IndexOf(buffer, (byte)0x04, 0, bytesRead) < 0);
                 // The reply is decoded as-is. The framing bytes and the checksum are not stripped
                 // or checked here, so ResponseHelper receives the whole frame.
-                var responseText = Encoding.UTF8.GetString(buffer, 0, bytesRead);
+                var responseText = Encoding.UTF8.GetString(responseBytes.ToArray());
 
                 _log.Info($"Server response: {responseText}");
 
