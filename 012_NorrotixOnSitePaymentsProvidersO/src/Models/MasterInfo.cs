@@ -28,7 +28,7 @@ public record MasterInfo
     /// <summary>
     /// Code type
     /// </summary>
-    [JsonPropertyName("code")]
+    [JsonPropertyName("codeType")]
     public string CodeType { get; init; }
 
     /// <summary>
