@@ -133,6 +133,7 @@ public static class Planet3CXmlClient
 			var rejectedResponseCounter = 0;
 
 			List<byte> message = new List<byte>();
+			var pendingXml = string.Empty;
 
 			// note: device does not need to be "told to send a response".
 			do
@@ -178,7 +179,7 @@ public static class Planet3CXmlClient
 
 					// Drops 5 header bytes and the last 3 bytes (ETX and the 2 CRC bytes). For
 					// example, a 108-byte block gives 100 bytes of XML.
-					var json = Encoding.ASCII.GetString(message.Skip(5).Take(message.Count - 8).ToArray());
+					var json = pendingXml + Encoding.ASCII.GetString(message.Skip(5).Take(message.Count - 8).ToArray());
 
 					// check for error
 					if (json.Contains(ErrorType, StringComparison.InvariantCultureIgnoreCase))
@@ -196,6 +197,12 @@ public static class Planet3CXmlClient
 					{
 						_log.Info("Received (non-final): " + XmlSanitizeHelper.SanitizeXmlStringForLogging(json));
 						await SendStatusUpdateEventAsync(json, statusEventBroadcaster);
+						message.Clear();
+						pendingXml = string.Empty;
+					}
+					else // only part of a response so far; keep it and wait for the next block
+					{
+						pendingXml = json;
 						message.Clear();
 					}
 				}
