@@ -195,7 +195,7 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml.Extensions
             var transactionData = planetResponse.TransactionInquiryList.FirstOrDefault();
             var response = new TransactionInquiryResponse
             {
-                Result = planetResponse.GetTransactionInquiryResult(0, transactionData),
+                Result = planetResponse.GetTransactionInquiryResult(planetResponse.GetTotalRequestAmount(false, transactionData), transactionData),
                 ApprovedAmount = transactionData?.AmountUsed,
             };
 
