@@ -108,7 +108,13 @@ namespace Norrotix.OnSitePayments.Providers.Planet3CXml.Models
 
             var collection = (IList?)property.GetValue(this) ?? (IList?)Activator.CreateInstance(propertyType);
 
+            var isEmptyElement = reader.IsEmptyElement;
             reader.ReadStartElement(); // Move to the content inside the collection
+            if (isEmptyElement)
+            {
+                property.SetValue(this, collection);
+                return;
+            }
 
             while (reader.NodeType != XmlNodeType.EndElement)
             {
