@@ -69,7 +69,7 @@ namespace Norrotix.OnSitePayments.Service.TransactionSync
 					throw new ArgumentException("Invalid type: " + type);
 				}
 
-				_log.Info($"Writing {type} record: {data}");
+				_log.Info($"Writing {type} record.");
 
 				var parameters = new[]
 				{
