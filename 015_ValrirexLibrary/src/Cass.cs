@@ -197,19 +197,19 @@ namespace Valrirex.Library
                 }
             }
 
-            HttpWebResponse webResponse = (HttpWebResponse)objRequest.GetResponse();
+            using (HttpWebResponse webResponse = (HttpWebResponse)objRequest.GetResponse())
+            using (Stream responseStream = webResponse.GetResponseStream())
+            {
+                XmlTextWriter writer = new XmlTextWriter(GetXmlResponseFileName(), null);
+                XmlDocument responseData = new XmlDocument();
+                // No resolver, so DTDs and external entities in the response are not fetched.
+                responseData.XmlResolver = null;
+                responseData.Load(responseStream);
+                responseData.Save(writer);
+                writer.Close();
 
-            Stream responseStream = webResponse.GetResponseStream();
-
-            XmlTextWriter writer = new XmlTextWriter(GetXmlResponseFileName(), null);
-            XmlDocument responseData = new XmlDocument();
-            // No resolver, so DTDs and external entities in the response are not fetched.
-            responseData.XmlResolver = null;
-            responseData.Load(responseStream);
-            responseData.Save(writer);
-            writer.Close();
-
-            return responseData;
+                return responseData;
+            }
         }
 
         /// <summary>
