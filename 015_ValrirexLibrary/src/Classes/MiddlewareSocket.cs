@@ -63,13 +63,14 @@ namespace Valrirex.Library.Classes
 		}
 
 		/// <summary>
-		/// iRecycleSeconds is taken but not applied in this overload.
+		/// iRecycleSeconds and iInactivityRecycleSeconds are both applied in this overload.
 		/// </summary>
 		public MiddlewareSocket(string sIpAddressAndPort, string sSalesPoint, int iTimeoutMs = DefaultTimeoutMs, int iConnectionTimeoutMs = DefaultConnectionTimeoutMs,
 				int iRecycleSeconds = DefaultRecycleSeconds, int iInactivityRecycleSeconds = DefaultInactivityRecycleSeconds)
 				: base(sIpAddressAndPort, false, iTimeoutMs, iConnectionTimeoutMs, DefaultReprocessFailedRevenueRecognition)
 		{
 			_SalesPoint = sSalesPoint;
+			RecycleSeconds = iRecycleSeconds;
 			InactivityRecycleSeconds = iInactivityRecycleSeconds;
 			Connect();
 		}
