@@ -633,7 +633,7 @@ namespace Valrirex.Library.GateService
         {
             // This is used for function arguments, so an argument may itself be one nested call.
             // That call is evaluated before the outer function uses the value.
-            if (ParseFunction(ref Input, sdr)) return true;
+            if (ParseFunction(ref Input, sdr)) { ParseLiteralOrField(ref Input, sdr); return true; }
             if (ParseLiteral(ref Input, sdr)) return true;
             return ParseField(ref Input, sdr);
         }
