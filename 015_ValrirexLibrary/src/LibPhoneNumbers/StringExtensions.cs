@@ -119,7 +119,7 @@ namespace Valrirex.Library.LibPhoneNumbers {
 
 			countryCode = doc.CountryCode.ToString();
 
-			string sNationalNumber = doc.NationalNumber.ToString();
+			string sNationalNumber = phoneUtil.GetNationalSignificantNumber(doc);
 
 			// This length is 0 for numbers without a geographic area code, so areaCode is then ""
 			// and phone holds the whole national number.
