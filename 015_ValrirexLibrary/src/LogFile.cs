@@ -300,9 +300,17 @@ namespace Valrirex.Library
                     // Write/queue all the backlogged entries.
                     if (bBacklogged)
                     {
-                        for (int i = 0; i < m_lBacklog.Count; i++)
-                            WriteLine(m_lBacklog[i]);
+                        List<string> lPending = new List<string>(m_lBacklog);
                         m_lBacklog.Clear();
+                        for (int i = 0; i < lPending.Count; i++)
+                        {
+                            WriteLine(lPending[i]);
+                            if (m_lBacklog.Count > 0)
+                            {
+                                m_lBacklog.AddRange(lPending.GetRange(i + 1, lPending.Count - i - 1));
+                                break;
+                            }
+                        }
                     }
 
                     // Write/queue the current entry.
