@@ -272,6 +272,8 @@ namespace Valrirex.Library
 
     public static void Log(string sAux, string sMessage, int iSeverity = 2)
     {
+      if (iniVars.CheckIni())
+        ResetLogs();
 
       if (iSeverity <= iniVars.Verbosity)
       {
