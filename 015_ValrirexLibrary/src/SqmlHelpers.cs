@@ -12,7 +12,8 @@ namespace Valrirex.Library
       string sBegin = string.Format("<{0}>", sTag);
       string sEnd = string.Format("</{0}>", sTag);
 
-      int iStart = sSqml.IndexOf(sBegin, StringComparison.OrdinalIgnoreCase) + sBegin.Length;
+      int iStart = sSqml.IndexOf(sBegin, StringComparison.OrdinalIgnoreCase);
+      if (iStart != -1) iStart += sBegin.Length;
       int iEnd = sSqml.IndexOf(sEnd, StringComparison.OrdinalIgnoreCase);
 
       if ((iEnd - iStart >= 0) && (iEnd != -1) && (iStart != -1))
