@@ -51,7 +51,8 @@ namespace Valrirex.Library.WindowsService
 							var ctx = c as HttpListenerContext;
 							try
 							{
-								Thread.CurrentThread.Name = "WebServer";
+								if (Thread.CurrentThread.Name == null)
+									Thread.CurrentThread.Name = "WebServer";
 								String rstr = _responderMethod(ctx.Request);
 								byte[] buf = Encoding.UTF8.GetBytes(rstr);
 								// The length is set from the encoded bytes rather than from the
