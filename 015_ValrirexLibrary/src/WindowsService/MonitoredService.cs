@@ -197,9 +197,8 @@ namespace Valrirex.Library.WindowsService
 				for (;;)
 				{
 					Match m = r.Match(sb.ToString());
-					// A failed match still reports two groups, so this check never ends the loop;
-					// the loop ends when Insert throws on an empty match and the catch stops it.
-					if (m.Groups.Count < 2)
+					// The loop ends once no placeholder is left to match.
+					if (!m.Success)
 					{
 						break;
 					}
