@@ -301,9 +301,9 @@ namespace Valrirex.Library
                     break;
                 string sCheck = csRec.Substring(iFldEnd + sFld.Length, iEndFld - iFldEnd - sFld.Length);
                 if (bLowercaseFieldNames) sCheck = sCheck.ToLower();
-                // A repeated field number cannot occur here because i only increases, but two
-                // fields with the same name (or the same after lowercasing) make Add throw, and
-                // that exception is not caught in this method.
+                // A repeated field number cannot occur here because i only increases; two
+                // fields with the same name (or the same after lowercasing) share one entry in
+                // each decoded row.
                 fieldsMap.Add(i, sCheck);
                 i++;
             }
@@ -354,7 +354,7 @@ namespace Valrirex.Library
                 #region Phase IIb - Setup map to this recordset
 
                 foreach (string sFieldName in fieldsMap.Values)
-                    detailRec.Add(sFieldName, "");
+                    detailRec[sFieldName] = "";
 
                 iPos += sRecStart.Length;
                 #endregion
@@ -389,9 +389,8 @@ namespace Valrirex.Library
                     if (peek == sRecEnd)
                         break; // We're at the end of this recordset already!
                     int fieldNumber = -1;
-                    // A tag whose name is not a number leaves fieldNumber at 0, and the lookup
-                    // below throws unless the header had a field 0, which the header scan never
-                    // adds.
+                    // A tag whose name is not a number leaves fieldNumber at 0, which the header
+                    // scan never adds, so the lookup below fails and the call returns false.
                     int.TryParse(peek, out fieldNumber);
 
                     peek = "</" + peek + ">";
@@ -416,7 +415,13 @@ namespace Valrirex.Library
                     string value = csRec.Substring(startpos, pos - startpos);
                     // Fields are stored by header name, so a later duplicate tag in the same row
                     // overwrites the earlier value.
-                    detailRec[fieldsMap[fieldNumber]] = value;
+                    string sMappedName;
+                    if (!fieldsMap.TryGetValue(fieldNumber, out sMappedName))
+                    {
+                        Logging.Log((int)Logging.LogLevel.Error, "DecodeXM2Recordset: Decoding Error, FieldNum\n");
+                        return false;
+                    }
+                    detailRec[sMappedName] = value;
                     startpos = pos + 1;
 
 
@@ -426,7 +431,7 @@ namespace Valrirex.Library
                 #region Phase IId - Add the record to the recordset
                 // The next row search starts where this row's parsing stopped, keeping rows in
                 // order: R2 is only looked for after R1.
-                iPos = pos;
+                iPos = (-1 == pos) ? startpos : pos;
                    caRecs.Add(detailRec);
                 #endregion
             }
