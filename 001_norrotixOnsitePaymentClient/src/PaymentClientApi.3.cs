@@ -58,6 +58,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
             // A response from the service counts as a completed call even when HasFailed is set.
             // Only a thrown RpcException leads to the else branch.
             if (returnResponse != null)
@@ -124,6 +128,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
             // Any response from the service, approved or declined, takes this branch.
             if (returnResponse != null)
             {
@@ -179,6 +187,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
             // A reversal the service declined still takes this branch.
             if (returnResponse != null)
             {
@@ -231,6 +243,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0.0, "", "Error", "", "Balance Inquiry SVC", true);
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
             // Any response from the service takes this branch.
             if (returnResponse != null)
@@ -287,6 +303,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
             // Any response from the service takes this branch.
             if (returnResponse != null)
             {
@@ -342,6 +362,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             // Any response from the service takes this branch.
             if (returnResponse != null)
@@ -394,6 +418,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0.0, "", "Error", "", "Cash Back SVC", true);
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
             // Any response from the service takes this branch.
             if (returnResponse != null)
@@ -454,6 +482,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0.0, "", "Error", "", "CardRead", true);
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
             // Any response from the service takes this branch.
             if (returnResponse != null)
@@ -648,6 +680,10 @@ namespace norrotix.OnsitePaymentClient
                 returnResponse.ErrorMessage = ex.Message;
                 returnResponse.HasFailed = true;
                 returnResponse.Status = "FAILED";
+            }
+            finally
+            {
+                grpcChannel.ShutdownAsync().Wait();
             }
             // Always true by this point, since the catch block replaces a null response.
             if (returnResponse != null)

@@ -210,6 +210,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(rpcException.Message);
                 Program.logger.Error(rpcException.StackTrace);
             }
+            finally
+            {
+                myChannel.ShutdownAsync().Wait();
+            }
 
 
             if (returnResponse != null)
@@ -255,6 +259,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0.00, "", "Error", "", "PAT Close Check", true);
                 Program.logger.Error(rpcException.Message);
                 Program.logger.Error(rpcException.StackTrace);
+            }
+            finally
+            {
+                myChannel.ShutdownAsync().Wait();
             }
 
             if (returnResponse != null)
@@ -307,6 +315,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(rpcException.Message);
                 Program.logger.Error(rpcException.StackTrace);
             }
+            finally
+            {
+                myChannel.ShutdownAsync().Wait();
+            }
 
             if (returnResponse != null)
             {
@@ -351,6 +363,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(rpcException.Message);
                 Program.logger.Error(rpcException.StackTrace);
             }
+            finally
+            {
+                myChannel.ShutdownAsync().Wait();
+            }
 
             if (returnResponse != null)
             {
@@ -393,6 +409,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0.00, "", "Error", "", "PAT Acknowledge Escrowed Payments", true);
                 Program.logger.Error(rpcException.Message);
                 Program.logger.Error(rpcException.StackTrace);
+            }
+            finally
+            {
+                myChannel.ShutdownAsync().Wait();
             }
 
             if (returnResponse != null)
@@ -439,6 +459,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0.00, "", "Error", "", "PAT Get And Acknowledge Escrowed Payments", true);
                 Program.logger.Error(rpcException.Message);
                 Program.logger.Error(rpcException.StackTrace);
+            }
+            finally
+            {
+                myChannel.ShutdownAsync().Wait();
             }
 
 

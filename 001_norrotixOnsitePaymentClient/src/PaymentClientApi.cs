@@ -84,7 +84,8 @@ namespace norrotix.OnsitePaymentClient
  
             // A new channel and client are built for each request, so no connection is kept open
             // between transactions.
-            var client = new GlobalPaymentSolutionClient(CreateChannel(serverAddress, serverPort));
+            var channel = CreateChannel(serverAddress, serverPort);
+            var client = new GlobalPaymentSolutionClient(channel);
 
             var r = new GlobalPaymentSubsequentPaymentRequest();
 
@@ -215,6 +216,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             if (ret != null)
             {
@@ -259,7 +264,8 @@ namespace norrotix.OnsitePaymentClient
              
             Program.displayWindow.UpdateDisplayWindow("RefundRequest", "RefundRequest", transactionAmount, referenceNumber, "Use PIN Pad to continue", connection, action);
             
-            var client = new GlobalPaymentSolutionClient(CreateChannel(serverAddress, serverPort));
+            var channel = CreateChannel(serverAddress, serverPort);
+            var client = new GlobalPaymentSolutionClient(channel);
 
             var r = new GlobalPaymentRefundPaymentRequest();
 
@@ -309,6 +315,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
             if (ret != null)
             {
                 //handle cancel message
@@ -345,7 +355,8 @@ namespace norrotix.OnsitePaymentClient
             Program.displayWindow.UpdateDisplayWindow("TransactionInquiry", "TransactionInquiry", 0, "", "Please Wait...", connection);
 
             AuthorizationResponse ret = null;
-            var client = new GlobalPaymentSolutionClient(CreateChannel(serverAddress, serverPort));
+            var channel = CreateChannel(serverAddress, serverPort);
+            var client = new GlobalPaymentSolutionClient(channel);
             try
             {
                 ret = client.MakeTransactionInquiry(new TransactionRequest()
@@ -369,6 +380,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "", "Error", "", "TransactionInquiry");
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
 
             if (ret != null)
@@ -398,7 +413,8 @@ namespace norrotix.OnsitePaymentClient
             Program.displayWindow.UpdateDisplayWindow("VoidRequest", "VoidRequest", 0, referenceNumber, "Please Wait...", connection );
             
             VoidResponse ret = null;
-            var client = new GlobalPaymentSolutionClient(CreateChannel(serverAddress, serverPort));
+            var channel = CreateChannel(serverAddress, serverPort);
+            var client = new GlobalPaymentSolutionClient(channel);
             try
             {
                 ret = client.MakeVoidRequest(new VoidRequest()
@@ -422,6 +438,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, referenceNumber, "Error", "", "Void");
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
             if (ret != null)
             {
@@ -448,7 +468,8 @@ namespace norrotix.OnsitePaymentClient
             Program.displayWindow.UpdateDisplayWindow("ReversalRequest", "ReversalRequest", 0, referenceNumber, "Please Wait...", connection);
             
             ReversalResponse ret = null;
-            var client = new GlobalPaymentSolutionClient(CreateChannel(serverAddress, serverPort));
+            var channel = CreateChannel(serverAddress, serverPort);
+            var client = new GlobalPaymentSolutionClient(channel);
             try
             {
                 ret = client.MakeReversalRequest(new ReversalRequest()
@@ -475,6 +496,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, transactionAmount, referenceNumber, "Error", "", "Reversal");
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
             if (ret != null)
             {
@@ -509,7 +534,8 @@ namespace norrotix.OnsitePaymentClient
             Program.logger.Information("TokenRequest: " + connection);
             Program.displayWindow.UpdateDisplayWindow("TokenRequest", "TokenRequest", 0, referenceNumber, "Use PIN Pad to continue", connection);
 
-            var client = new GlobalPaymentSolutionClient(CreateChannel(serverAddress, serverPort));
+            var channel = CreateChannel(serverAddress, serverPort);
+            var client = new GlobalPaymentSolutionClient(channel);
             try
             {
                 ret = client.MakeTokenRequest(new TokenRequest()
@@ -527,6 +553,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "", "Error", "", "Token Request");
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
             if (ret != null)
             {
@@ -554,7 +584,8 @@ namespace norrotix.OnsitePaymentClient
             
             Program.displayWindow.UpdateDisplayWindow("TokenDeleteRequest", "TokenDeleteRequest", 0, referenceNumber, "Please Wait...", connection);
 
-            var client = new GlobalPaymentSolutionClient(CreateChannel(serverAddress, serverPort));
+            var channel = CreateChannel(serverAddress, serverPort);
+            var client = new GlobalPaymentSolutionClient(channel);
             try
             {
                 ret = client.MakeTokenDeleteRequest(new TokenDeleteRequest()
@@ -578,6 +609,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "", "Error", "", "Token Delete");
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
 
             if (ret != null)
@@ -610,7 +645,8 @@ namespace norrotix.OnsitePaymentClient
             // reference.
             Program.displayWindow.UpdateDisplayWindow("AbortRequest", "AbortRequest", 0, "0", "Please Wait...", connection);
 
-            var client = new GlobalPaymentSolutionClient(CreateChannel(serverAddress, serverPort));
+            var channel = CreateChannel(serverAddress, serverPort);
+            var client = new GlobalPaymentSolutionClient(channel);
             try
             {
                 // Set before the abort call is made, so the flag is already true even when the
@@ -627,6 +663,10 @@ namespace norrotix.OnsitePaymentClient
                 Program.displayWindow.UpdateDisplayWindow("idle", errorString, 0, "0", "Error", "", "Abort");
                 Program.logger.Error(ex.Message);
                 Program.logger.Error(ex.StackTrace);
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
             if (ret != null)
             {
