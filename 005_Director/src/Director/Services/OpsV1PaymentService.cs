@@ -10,9 +10,9 @@ namespace Director.Services
         public OPS.AuthorizationResponse MakeSaleRequest(string serverAddress, string serverPort, OPS.SaleRequest saleRequest, ref string errorString)
         {
             OPS.AuthorizationResponse authorizationResponse = null;
+            var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
             try
             {
-                var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
                 var client = new OPS.GlobalPaymentSolution.GlobalPaymentSolutionClient(channel);
                 authorizationResponse = client.MakeSaleRequest(saleRequest);
             }
@@ -25,15 +25,19 @@ namespace Director.Services
                     authorizationResponse.Errors.Insert(authorizationResponse.Errors.Length - 1, ex.Message);
                 }
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             return authorizationResponse;
         }
         public OPS.RefundResponse MakeRefundRequest(string serverAddress, string serverPort, OPS.RefundRequest refundRequest, ref string errorString)
         {
             OPS.RefundResponse refundResponse = null;
+            var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
             try
             {
-                var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
                 var client = new OPS.GlobalPaymentSolution.GlobalPaymentSolutionClient(channel);
                 refundResponse = client.MakeRefundRequest(refundRequest);
             }
@@ -46,15 +50,19 @@ namespace Director.Services
                     refundResponse.Errors.Insert(refundResponse.Errors.Length - 1, ex.Message);
                 }
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             return refundResponse;
         }
         public OPS.ReversalResponse MakeReversalRequest(string serverAddress, string serverPort, OPS.ReversalRequest reversalRequest, ref string errorString)
         {
             OPS.ReversalResponse reversalResponse = null;
+            var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
             try
             {
-                var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
                 var client = new OPS.GlobalPaymentSolution.GlobalPaymentSolutionClient(channel);
                 reversalResponse = client.MakeReversalRequest(reversalRequest);
             }
@@ -67,15 +75,19 @@ namespace Director.Services
                     reversalResponse.Errors.Insert(reversalResponse.Errors.Length - 1, ex.Message);
                 }
             }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
 
             return reversalResponse;
         }
         public OPS.AuthorizationResponse MakeAuthorizationRequest(string serverAddress, string serverPort, OPS.AuthorizationRequest authRequest, ref string errorString)
         {
             OPS.AuthorizationResponse authorizationResponse = null;
+            var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
             try
             {
-                var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
                 var client = new OPS.GlobalPaymentSolution.GlobalPaymentSolutionClient(channel);
                 authorizationResponse = client.MakeAuthorizationRequest(authRequest);
             }
@@ -87,6 +99,10 @@ namespace Director.Services
                     authorizationResponse.HasErrors = true;
                     authorizationResponse.Errors.Insert(authorizationResponse.Errors.Length - 1, ex.Message);
                 }
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
             }
 
             return authorizationResponse;

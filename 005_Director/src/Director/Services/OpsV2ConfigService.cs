@@ -24,16 +24,17 @@ namespace Director.Services
         public const string MsgRunningNoProvider  = "OPS V2 is running but no payment provider is configured.";
         public const string MsgRunningBadConfig   = "OPS V2 is running but could not contact the payment terminal.";
 
+        private static readonly Lazy<Channel> _channel =
+            new Lazy<Channel>(() => new Channel("localhost:" + OpsV2Port, new SslCredentials()));
+
         private ConfigurationContract.ConfigurationContractClient GetConfigClient()
         {
-            var channel = new Channel("localhost:" + OpsV2Port, new SslCredentials());
-            return new ConfigurationContract.ConfigurationContractClient(channel);
+            return new ConfigurationContract.ConfigurationContractClient(_channel.Value);
         }
 
         private StatusContract.StatusContractClient GetStatusClient()
         {
-            var channel = new Channel("localhost:" + OpsV2Port, new SslCredentials());
-            return new StatusContract.StatusContractClient(channel);
+            return new StatusContract.StatusContractClient(_channel.Value);
         }
 
         private static CallOptions GetCallOptions()
