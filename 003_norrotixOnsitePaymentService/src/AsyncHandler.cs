@@ -400,36 +400,36 @@ namespace norrotix.OnsitePaymentService
                         // bytes gathered so far is ETX, leaving room for the two CRC bytes. A read
                         // of two bytes or fewer with nothing gathered yet (the terminal's ACK or
                         // NAK) is dropped.
-                        if (bytesRead > 2 || state.ThreeCXmlConent.Message.Count > 0)
+                        if (bytesRead > 2 || state.ThreeCXmlContent.Message.Count > 0)
                         {
-                            state.ThreeCXmlConent.Message.AddRange(state.buffer.Take(bytesRead));
+                            state.ThreeCXmlContent.Message.AddRange(state.buffer.Take(bytesRead));
                         }
-                        if (state.ThreeCXmlConent.Message.Count > 2)
+                        if (state.ThreeCXmlContent.Message.Count > 2)
                         {
                             // The whole gathered frame is looked at, so ETX may arrive in an
                             // earlier read than the CRC bytes.
-                            lastcharacter = state.ThreeCXmlConent.Message[state.ThreeCXmlConent.Message.Count - 3];
+                            lastcharacter = state.ThreeCXmlContent.Message[state.ThreeCXmlContent.Message.Count - 3];
                         }
 
                         if (lastcharacter == ETX)
                         {
-                            bool result = Crc16.CheckCRC(state.ThreeCXmlConent.Message);
+                            bool result = Crc16.CheckCRC(state.ThreeCXmlContent.Message);
                             byte[] arr = new byte[2];
                             byte bSequenceNumber = Convert.ToByte(255);
 
                             if (result == true)
                             {
-                                state.ThreeCXmlConent.ByteSequenceNumber = state.ThreeCXmlConent.Message[4];
-                                bSequenceNumber = state.ThreeCXmlConent.ByteSequenceNumber;
+                                state.ThreeCXmlContent.ByteSequenceNumber = state.ThreeCXmlContent.Message[4];
+                                bSequenceNumber = state.ThreeCXmlContent.ByteSequenceNumber;
                                 arr[0] = ACK;
                                 arr[1] = bSequenceNumber;
 
                                 client.Send(arr);
                                 Program.logger.Information("Request acknowledged, Sequence Number: " + bSequenceNumber.ToString());
-                                int msgCount = state.ThreeCXmlConent.Message.Count;
+                                int msgCount = state.ThreeCXmlContent.Message.Count;
                                 // Removes the five header bytes and three trailer bytes; for
                                 // example a 108-byte frame yields 100 bytes of XML.
-                                byte[] bMsg = state.ThreeCXmlConent.Message.Skip(5).Take(msgCount - 8).ToArray();
+                                byte[] bMsg = state.ThreeCXmlContent.Message.Skip(5).Take(msgCount - 8).ToArray();
                                 string stringxmlMsg = Encoding.ASCII.GetString(bMsg, 0, bMsg.Length);
 
                                 response += stringxmlMsg;
@@ -468,7 +468,7 @@ namespace norrotix.OnsitePaymentService
                                 }
                                 // The frame buffer is cleared so the next frame starts at offset
                                 // zero.
-                                state.ThreeCXmlConent.Message.Clear();
+                                state.ThreeCXmlContent.Message.Clear();
                                 if (client.Poll(1000, SelectMode.SelectRead) || !transComplete)
                                 {
                                     // Get the rest of the data.  
@@ -501,7 +501,7 @@ namespace norrotix.OnsitePaymentService
                                     Program.logger.Information("Request retry");
                                     // The partial frame is thrown away so the resent frame is read
                                     // from scratch.
-                                    state.ThreeCXmlConent = new ThreeCXConent();
+                                    state.ThreeCXmlContent = new ThreeCXContent();
 
                                     client.BeginReceive(state.buffer, 0, 2048, SocketFlags.None, new AsyncCallback(ReceiveCallbackWithHandshake), state);
                                 }
@@ -672,10 +672,10 @@ namespace norrotix.OnsitePaymentService
         /// <summary>
         /// Gathers the bytes of one frame across reads; it is replaced after each NAK.
         /// </summary>
-        public ThreeCXConent ThreeCXmlConent = new ThreeCXConent();
+        public ThreeCXContent ThreeCXmlContent = new ThreeCXContent();
     }
 
-    public class ThreeCXConent
+    public class ThreeCXContent
     {
         public const byte ACK = 0x06;
         public const byte NAK = 0x0F;

@@ -99,19 +99,19 @@ namespace norrotix.OnsitePaymentService
             {
                 state.sb.Append(Encoding.ASCII.GetString(
                 state.buffer, 0, bytesRead));
-                state.ThreeCXmlConent.Message.AddRange(state.buffer.Take(bytesRead));
-                var messageCount = state.ThreeCXmlConent.Message.Count;
+                state.ThreeCXmlContent.Message.AddRange(state.buffer.Take(bytesRead));
+                var messageCount = state.ThreeCXmlContent.Message.Count;
 
-                if (messageCount >= 3 && state.ThreeCXmlConent.Message[messageCount - 3] == (byte)3)
+                if (messageCount >= 3 && state.ThreeCXmlContent.Message[messageCount - 3] == (byte)3)
                 {
-                    bool crcCheck = CheckCRC(state.ThreeCXmlConent.Message);
+                    bool crcCheck = CheckCRC(state.ThreeCXmlContent.Message);
                     byte[] response = new byte[2];
                     byte sequenceNumber = Convert.ToByte(255);
 
                     if (crcCheck)
                     {
-                        state.ThreeCXmlConent.ByteSequenceNumber = state.ThreeCXmlConent.Message[4];
-                        sequenceNumber = state.ThreeCXmlConent.ByteSequenceNumber;
+                        state.ThreeCXmlContent.ByteSequenceNumber = state.ThreeCXmlContent.Message[4];
+                        sequenceNumber = state.ThreeCXmlContent.ByteSequenceNumber;
                         response[0] = 6; //ACK
                         response[1] = sequenceNumber;
                         handler.Send(response);
@@ -132,7 +132,7 @@ namespace norrotix.OnsitePaymentService
                         else
                         {
                             Program.logger.Information("Pay@Table request retry");
-                            state.ThreeCXmlConent = new ThreeCXConent();
+                            state.ThreeCXmlContent = new ThreeCXContent();
                             handler.BeginReceive(state.buffer, 0, 2048, 0,
                                 new AsyncCallback(ReadCallback), state);
                         }
@@ -142,8 +142,8 @@ namespace norrotix.OnsitePaymentService
                     // client. Process it and send the response.
                     if (crcCheck)
                     {
-                        var count = state.ThreeCXmlConent.Message.Count;
-                        var data = state.ThreeCXmlConent.Message.Skip(5).Take(count -8).ToArray();
+                        var count = state.ThreeCXmlContent.Message.Count;
+                        var data = state.ThreeCXmlContent.Message.Skip(5).Take(count -8).ToArray();
                         string threeCxData = Encoding.ASCII.GetString(data,0,data.Length);
                         Program.logger.Information("Read {0} bytes from socket. \n Data : {1}", data.Length, threeCxData);
 
