@@ -179,30 +179,30 @@ public static class Planet3CXmlClient
 
 					// Drops 5 header bytes and the last 3 bytes (ETX and the 2 CRC bytes). For
 					// example, a 108-byte block gives 100 bytes of XML.
-					var json = pendingXml + Encoding.ASCII.GetString(message.Skip(5).Take(message.Count - 8).ToArray());
+					var xml = pendingXml + Encoding.ASCII.GetString(message.Skip(5).Take(message.Count - 8).ToArray());
 
 					// check for error
-					if (json.Contains(ErrorType, StringComparison.InvariantCultureIgnoreCase))
+					if (xml.Contains(ErrorType, StringComparison.InvariantCultureIgnoreCase))
 					{
-						_log.Info("Error received: " + XmlSanitizeHelper.SanitizeXmlStringForLogging(json));
+						_log.Info("Error received: " + XmlSanitizeHelper.SanitizeXmlStringForLogging(xml));
 						errorReceived = true;
 						message.Clear();
 					}
-					else if (IsFinalResponse(json)) // got the final response
+					else if (IsFinalResponse(xml)) // got the final response
 					{
-						responseString = json;
+						responseString = xml;
 						responseReceived = true;
 					}
-					else if (IsCompleteResponse(json)) // got a complete response but not the final response
+					else if (IsCompleteResponse(xml)) // got a complete response but not the final response
 					{
-						_log.Info("Received (non-final): " + XmlSanitizeHelper.SanitizeXmlStringForLogging(json));
-						await SendStatusUpdateEventAsync(json, statusEventBroadcaster);
+						_log.Info("Received (non-final): " + XmlSanitizeHelper.SanitizeXmlStringForLogging(xml));
+						await SendStatusUpdateEventAsync(xml, statusEventBroadcaster);
 						message.Clear();
 						pendingXml = string.Empty;
 					}
 					else // only part of a response so far; keep it and wait for the next block
 					{
-						pendingXml = json;
+						pendingXml = xml;
 						message.Clear();
 					}
 				}
