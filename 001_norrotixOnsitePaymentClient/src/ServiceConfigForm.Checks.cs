@@ -102,7 +102,7 @@ namespace norrotix.OnsitePaymentClient
             opsPollingTimer.Elapsed += OPSPollingTimer_Elapsed;
             opsPollingTimer.AutoReset = true;
             double opsInterval;
-            if (!double.TryParse(OPSPollingIntervalTextBox.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out opsInterval) || opsInterval <= 0)
+            if (!TryParseInterval(OPSPollingIntervalTextBox.Text, out opsInterval))
             {
                 Program.logger.Error("Invalid OPS polling interval - " + OPSPollingIntervalTextBox.Text);
                 return;
@@ -289,7 +289,7 @@ namespace norrotix.OnsitePaymentClient
             finally
             {
                 double gpsInterval;
-                if (double.TryParse(GpsCheckIntervalTextBox.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out gpsInterval) && gpsInterval > 0)
+                if (TryParseInterval(GpsCheckIntervalTextBox.Text, out gpsInterval))
                 {
                     gpsConnectivityCheckTimer.Interval = gpsInterval;
                     gpsConnectivityCheckTimer.Enabled = true;
@@ -355,6 +355,12 @@ namespace norrotix.OnsitePaymentClient
 
             }
         }
+
+        /// <summary>
+        /// Reads a timer interval in milliseconds as double.Parse would; a timer takes only a positive one.
+        /// </summary>
+        private static bool TryParseInterval(string text, out double interval) =>
+            double.TryParse(text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out interval) && interval > 0;
 
         private static void GetErrorStringAndReturnValue(string serviceResult, out string errorString, out JObject returnValue)
         {
