@@ -128,6 +128,7 @@ public class DirectorTests : IClassFixture<RunningDirector>, IDisposable
 		Assert.Contains("MakeRefundRequest {", director.Call("ops/makeRefundRequest", "{'transactionAmount':3}"));
 		Assert.Contains("MakeReversalRequest {", director.Call("ops/makeReversalRequest", "{'transactionAmount':3}"));
 		Assert.Contains("MakeAuthorizationRequest { \\'referenceNumber\\': \\'R-4\\'", director.Call("ops/makeAuthorizationRequest", "{'referenceNumber':'R-4'}"));
+		Assert.Contains("'opsInquiryResponse':{'errors':'/OPS.GlobalPaymentSolution/MakeTransactionInquiry { \\'queryParameters\\': \\'TransactionID;7\\'", director.Call("ops/makeTransactionInquiry", "{'queryParameters':'TransactionID;7'}"));
 		Assert.Contains("'data':{'padAvailable':", director.Call("ops/pinPadAvailable"));
 		Assert.Contains("'data':{'statusMessages':[]}", director.Call("ops/paymentStatus"));
 		Assert.Contains("'isSuccessful':true", director.Call("ops/config", "{'3CxPayment':{'TID':'5'}}"));
@@ -203,6 +204,7 @@ public class DirectorV2Tests
 				foreach (var route in new[] { "makeSaleRequest", "makeRefundRequest", "makeAuthorizationRequest" })
 					Assert.Contains("'isApproved':true,", director.Call("ops/" + route, "{'transactionAmount':2," + payment + "}"));
 				Assert.Contains("'errors':'No Sale found for R-1'", director.Call("ops/makeReversalRequest", "{'transactionAmount':2," + payment + "}"));
+				Assert.Contains("'approvedAmount':2.0,", director.Call("ops/makeTransactionInquiry", "{'ticketNumber':'Q-1'," + payment + "}"));
 				Assert.Contains("TransactionAmount must be greater than zero.", director.Call("ops/makeSaleRequest", "{" + payment + "}"));
 				Assert.Contains("'data':{'padAvailable':true", director.Call("ops/pinPadAvailable"));
 				Assert.Contains("'data':{'statusMessages':[", director.Call("ops/paymentStatus"));

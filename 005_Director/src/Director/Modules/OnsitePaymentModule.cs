@@ -583,24 +583,18 @@ namespace Director.Modules
             {
                 try
                 {
-                    // ModelBinding checking Refund JSON from Vuejs
-                    OPS.RefundRequest opsInquiryRequest     = this.Bind<OPS.RefundRequest>();
+                    // ModelBinding checking Inquiry JSON from Vuejs
+                    OPS.TransactionRequest opsInquiryRequest = this.Bind<OPS.TransactionRequest>();
 
                     // Map attributes as needed by OPS
                     if ((opsGateway ?? "").ToLower() == "adyen")
                     {
-                        // TicketNumber => ShiftId
-                        opsInquiryRequest.ShiftId           = opsInquiryRequest.TicketNumber;
-
                         // ReferenceNumber => TicketNumber
                         opsInquiryRequest.TicketNumber      = opsInquiryRequest.ReferenceNumber;
                     }
 
-                    // Set attributes, not coming from Vuejs, to have a valid OPS RefundRequest
-                    opsInquiryRequest.PinPadId              = pinPadId;
-
                     // Call OPS  > INQUIRY
-                    var opsInquiryResponse                  = opsService.MakeRefundRequest(opsIp, opsPort, opsInquiryRequest, ref ErrorString);
+                    var opsInquiryResponse                  = opsService.MakeTransactionInquiry(opsIp, opsPort, opsInquiryRequest, ref ErrorString);
 
                     return new DirectorResponse
                     {

@@ -7,6 +7,7 @@ namespace Director.Services
         OPS.RefundResponse MakeRefundRequest(string serverAddress, string serverPort, OPS.RefundRequest refundRequest, ref string errorString);
         OPS.ReversalResponse MakeReversalRequest(string serverAddress, string serverPort, OPS.ReversalRequest reversalRequest, ref string errorString);
         OPS.AuthorizationResponse MakeAuthorizationRequest(string serverAddress, string serverPort, OPS.AuthorizationRequest authRequest, ref string errorString);
+        OPS.AuthorizationResponse MakeTransactionInquiry(string serverAddress, string serverPort, OPS.TransactionRequest inquiryRequest, ref string errorString);
         bool IsPinPadAvailable(string pinPadIp);
         string[] GetAndClearStatusMessages();
     }

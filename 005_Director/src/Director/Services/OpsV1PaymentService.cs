@@ -107,6 +107,26 @@ namespace Director.Services
 
             return authorizationResponse;
         }
+        public OPS.AuthorizationResponse MakeTransactionInquiry(string serverAddress, string serverPort, OPS.TransactionRequest inquiryRequest, ref string errorString)
+        {
+            OPS.AuthorizationResponse authorizationResponse = null;
+            var channel = new Channel($"{serverAddress}:{serverPort}", ChannelCredentials.Insecure);
+            try
+            {
+                var client = new OPS.GlobalPaymentSolution.GlobalPaymentSolutionClient(channel);
+                authorizationResponse = client.MakeTransactionInquiry(inquiryRequest);
+            }
+            catch (Exception ex)
+            {
+                errorString = ex.Message;
+            }
+            finally
+            {
+                channel.ShutdownAsync().Wait();
+            }
+
+            return authorizationResponse;
+        }
 
         public bool IsPinPadAvailable(string pinPadIp)
         {

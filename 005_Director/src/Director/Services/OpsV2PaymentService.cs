@@ -210,6 +210,47 @@ namespace Director.Services
             return response;
         }
 
+        public OPS.AuthorizationResponse MakeTransactionInquiry(
+            string serverAddress, string serverPort,
+            OPS.TransactionRequest v1Request, ref string errorString)
+        {
+            var response = new OPS.AuthorizationResponse();
+
+            try
+            {
+                var client = GetClient();
+
+                var v2Request = new TransactionInquiryRequest
+                {
+                    Reference = v1Request.TicketNumber ?? "",
+                    OriginalReference = v1Request.ReferenceNumber ?? "",
+                    OperatorName = v1Request.OperatorName ?? "",
+                };
+
+                var v2Response = client.TransactionInquiryAsync(v2Request, GetCallOptions()).GetAwaiter().GetResult();
+                response.IsApproved = v2Response.Result == TransactionInquiryResponse.Types.TransactionInquiryResult.Approved;
+                response.StatusCode = v2Response.Result.ToString();
+                response.ApprovalNumber = v2Response.AuthCode ?? "";
+                response.Invoice = v2Response.Invoice ?? "";
+                response.PaymentAccountId = v2Response.PaymentToken ?? "";
+                response.TransactionId = v2Response.SequenceId ?? "";
+                response.ApprovedAmount = v2Response.ApprovedAmount != null ? (double)(decimal)v2Response.ApprovedAmount : 0;
+                response.CompactReceipt = v2Response.CompactCustomerReceiptText ?? "";
+                if (v2Response.Errors.Count > 0)
+                {
+                    response.HasErrors = true;
+                    response.Errors = string.Join("; ", v2Response.Errors);
+                }
+            }
+            catch (Exception ex)
+            {
+                response.HasErrors = true;
+                errorString = ex.Message;
+            }
+
+            return response;
+        }
+
         public bool IsPinPadAvailable(string pinPadIp)
         {
             var ping = new System.Net.NetworkInformation.Ping();
