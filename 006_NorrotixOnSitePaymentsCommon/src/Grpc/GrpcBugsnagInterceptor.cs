@@ -1,3 +1,5 @@
+using Google.Protobuf;
+using Norrotix.OnSitePayments.Common.Helpers;
 using Norrotix.OnSitePayments.Common.Interfaces;
 using Grpc.Core;
 using Grpc.Core.Interceptors;
@@ -110,7 +112,7 @@ public class GrpcBugsnagInterceptor : Interceptor
             { "Method", context.Method },
             { "Host", context.Host },
             { "RequestHeaders", string.Join(", ", context.RequestHeaders.Select(header => $"{header.Key}: {FormatHeaderValue(header)}")) },
-            { "Request", request.ToString() ?? "No request data" },
+            { "Request", (request as IMessage)?.LogString() ?? "No request data" },
         };
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Google.Protobuf;
 using Norrotix.OnSitePayments.Common.Helpers;
 using Norrotix.OnSitePayments.Common.Interfaces;
 using Grpc.Core;
@@ -69,8 +70,8 @@ namespace Norrotix.OnSitePayments.Common.Grpc
 
         private static Dictionary<string, string> CreateGrpcMetadata(ServerCallContext context, object request)
         {
-            // Header values and the full request text go into the report as they are, so anything
-            // they contain becomes visible in the tracker.
+            // The authorization header is masked, and the request is written with its sensitive
+            // fields masked, as the request log writes it.
             return new Dictionary<string, string>
             {
                 { "Method", context.Method },
@@ -78,9 +79,9 @@ namespace Norrotix.OnSitePayments.Common.Grpc
                 {
                     "RequestHeaders", string.Join(", ",
                         context.RequestHeaders.Select(header =>
-                            header.Key + ": " + (header.IsBinary ? "<binary>" : header.Value)))
+                            header.Key + ": " + (string.Equals(header.Key, "authorization", StringComparison.OrdinalIgnoreCase) ? "[REDACTED]" : header.IsBinary ? "<binary>" : header.Value)))
                 },
-                { "Request", request.ToString() ?? "No request data" }
+                { "Request", (request as IMessage)?.LogString() ?? "No request data" }
             };
         }
     }

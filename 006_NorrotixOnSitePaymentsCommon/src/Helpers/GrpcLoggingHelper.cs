@@ -68,7 +68,7 @@ public static class GrpcLoggingHelper
         }
     }
 
-    private static string LogString(this IMessage message)
+    internal static string LogString(this IMessage message)
     {
         // Fields are listed in field-number order, so the output order stays stable between calls.
         var fields = message.Descriptor.Fields.InFieldNumberOrder();

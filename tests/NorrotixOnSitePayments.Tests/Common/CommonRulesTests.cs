@@ -1,7 +1,9 @@
 using System.Text.Json;
 using Grpc.Core;
 using Norrotix.OnSitePayments.Common.Converters.SystemText;
+using Norrotix.OnSitePayments.Common.Grpc;
 using Norrotix.OnSitePayments.Common.Helpers;
+using Norrotix.OnSitePayments.Common.Interfaces;
 using Norrotix.OnSitePayments.Contracts.CustomTypes;
 using Norrotix.OnSitePayments.Contracts.Payment;
 using Xunit;
@@ -54,6 +56,41 @@ public class CommonRulesTests
         var token = SaleRequest.Descriptor.FindFieldByName("payment_token");
         Assert.True(token.GetOptions().GetExtension(MaskExtensions.IsSensitive));
         Assert.False(SaleRequest.Descriptor.Fields.InDeclarationOrder()[0].GetOptions()?.GetExtension(MaskExtensions.IsSensitive) ?? false);
+    }
+
+    [Fact]
+    public async Task A_failed_call_reaches_the_error_tracker_without_its_credentials_or_payment_token()
+    {
+        var reporter = new Reports();
+        var context = new CallContext { Headers = { { "Authorization", "Basic c2VjcmV0" } } };
+        await Assert.ThrowsAsync<InvalidOperationException>(() => new GrpcInterceptor(reporter).UnaryServerHandler<SaleRequest, SaleResponse>(
+            new SaleRequest { Reference = "R1", PaymentToken = "tok-123" }, context, (_, _) => throw new InvalidOperationException()));
+        Assert.Equal("authorization: [REDACTED]", reporter.Metadata["RequestHeaders"]);
+        Assert.Contains("reference : R1", reporter.Metadata["Request"]);
+        Assert.DoesNotContain("tok-123", reporter.Metadata["Request"]);
+    }
+
+    private sealed class Reports : IBugsnagErrorReporter
+    {
+        public Dictionary<string, string> Metadata;
+        public void Notify(Exception exception, string context, Dictionary<string, string> metadata, bool unhandled) => Metadata = metadata;
+    }
+
+    private sealed class CallContext : ServerCallContext
+    {
+        public Metadata Headers { get; } = new();
+        protected override string MethodCore => "/Payment/Sale";
+        protected override string HostCore => "localhost";
+        protected override string PeerCore => "ipv4:127.0.0.1:1";
+        protected override DateTime DeadlineCore => DateTime.MaxValue;
+        protected override Metadata RequestHeadersCore => Headers;
+        protected override CancellationToken CancellationTokenCore => CancellationToken.None;
+        protected override Metadata ResponseTrailersCore { get; } = new();
+        protected override Status StatusCore { get; set; }
+        protected override WriteOptions WriteOptionsCore { get; set; }
+        protected override AuthContext AuthContextCore => new(null, new());
+        protected override ContextPropagationToken CreatePropagationTokenCore(ContextPropagationOptions options) => throw new NotSupportedException();
+        protected override Task WriteResponseHeadersAsyncCore(Metadata responseHeaders) => Task.CompletedTask;
     }
 
     [Fact]
