@@ -308,9 +308,9 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Extensions
                 ? GpsTransactionResponse.Types.GpsApprovalResult.Failed
                 : gpsResponse.Status.Equals("OK", StringComparison.OrdinalIgnoreCase)
                     ? GpsTransactionResponse.Types.GpsApprovalResult.Approved
-                    : gpsResponse.ErrorName.Equals("RESOURCE_STATE_INVALID", StringComparison.OrdinalIgnoreCase)
+                    : (gpsResponse.ErrorName?.Equals("RESOURCE_STATE_INVALID", StringComparison.OrdinalIgnoreCase) ?? false)
                     ? GpsTransactionResponse.Types.GpsApprovalResult.ResourceStateInvalid
-                        : gpsResponse.ErrorName.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase)
+                        : (gpsResponse.ErrorName?.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase) ?? false)
                             ? GpsTransactionResponse.Types.GpsApprovalResult.ReferenceNotFound
                             : GpsTransactionResponse.Types.GpsApprovalResult.Declined;
         }
@@ -410,7 +410,7 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Extensions
                 ? GpsTransactionResponse.Types.GpsApprovalResult.Failed
                 : gpsResponse.Status.Equals("OK", StringComparison.OrdinalIgnoreCase)
                     ? GpsTransactionResponse.Types.GpsApprovalResult.Approved
-                    : gpsResponse.ErrorName.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase)
+                    : (gpsResponse.ErrorName?.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase) ?? false)
                         ? GpsTransactionResponse.Types.GpsApprovalResult.ReferenceNotFound
                         : GpsTransactionResponse.Types.GpsApprovalResult.Declined;
         }
@@ -495,9 +495,9 @@ namespace Norrotix.OnSitePayments.Providers.Gps.Extensions
                 ? GpsTransactionResponse.Types.GpsApprovalResult.Failed
                 : gpsResponse.Status.Equals("OK", StringComparison.OrdinalIgnoreCase)
                     ? GpsTransactionResponse.Types.GpsApprovalResult.Approved
-                    : gpsResponse.ErrorName.Equals("SYSTEM_INVALID_REVERSAL", StringComparison.OrdinalIgnoreCase)
+                    : (gpsResponse.ErrorName?.Equals("SYSTEM_INVALID_REVERSAL", StringComparison.OrdinalIgnoreCase) ?? false)
                         ? GpsTransactionResponse.Types.GpsApprovalResult.ResourceStateInvalid
-                        : gpsResponse.ErrorName.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase)
+                        : (gpsResponse.ErrorName?.Equals("RESOURCE_NOT_FOUND", StringComparison.OrdinalIgnoreCase) ?? false)
                             ? GpsTransactionResponse.Types.GpsApprovalResult.ReferenceNotFound
                             : GpsTransactionResponse.Types.GpsApprovalResult.Declined;
         }

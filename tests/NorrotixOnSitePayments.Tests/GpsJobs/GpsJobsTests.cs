@@ -14,6 +14,8 @@ using Norrotix.OnSitePayments.Common.Helpers;
 using Norrotix.OnSitePayments.Common.Interfaces;
 using Norrotix.OnSitePayments.Contracts.Payment;
 using Norrotix.OnSitePayments.Contracts.Status;
+using Norrotix.OnSitePayments.Providers.Gps.Extensions;
+using Norrotix.OnSitePayments.Providers.Gps.Models;
 using NorrotixOnSitePayments.Tests.Service;
 using Xunit;
 using G = Norrotix.OnSitePayments.Contracts.GiftCard;
@@ -134,6 +136,13 @@ public class GpsJobsTests(GpsService service) : IClassFixture<GpsService>
         Assert.All([reAuth, captured, tokenAuth], response => Assert.Equal(ApprovalResult.Approved, response.Result));
         Assert.All([captureReversal, reversed], response => Assert.Equal(ApprovalResult.Approved, response.Result));
         Assert.Equal((ApprovalResult.Declined, GpsTransactionResponse.Types.GpsApprovalResult.ResourceStateInvalid), (twice.Result, twice.GpsTransactionResponse.Result));
+    }
+
+    [Fact]
+    public void A_capture_refused_without_an_error_name_is_declined()
+    {
+        var refused = new GpsCaptureResponse("ERROR", "E1", "Refused", null, null).ToAuthorizationResponse(new AuthorizationCaptureRequest { TransactionAmount = 5m, Reference = "C1" }, "1");
+        Assert.Equal((ApprovalResult.Declined, GpsTransactionResponse.Types.GpsApprovalResult.Declined), (refused.Result, refused.GpsTransactionResponse.Result));
     }
 
     [Fact]
