@@ -210,9 +210,9 @@ namespace Valrirex.Library
 
         public T GetValue<T>(string sSection, string sKey, T defaultValue = default(T), bool bWriteDefaultIfNotPresent = false)
         {
-            // defaultValue.ToString() throws for a null reference-type default. The text is
-            // converted to T by Convert.ChangeType.
-            string sVal = GetString(sSection, sKey, defaultValue.ToString(), false);
+            // A null reference-type default is passed on as null. The text is converted to T by
+            // Convert.ChangeType.
+            string sVal = GetString(sSection, sKey, defaultValue?.ToString(), false);
             return (T)Convert.ChangeType(sVal, typeof(T));
         }
 
@@ -354,7 +354,7 @@ namespace Valrirex.Library
                 tBrtRetVal = new byte[iSize];
                 // GetPrivateProfileSection returns 0 when section is not found, or file doesn't exist.
                 iRead = GetPrivateProfileSection(sSection, tBrtRetVal, iSize, m_sName);
-                if (iRead < iSize - 1) // nSize returned is length of string or another value, if buffer is too small
+                if (iRead < iSize - 2) // nSize returned is length of string, or size-2 if buffer is too small
                     break;
                 // strRetVal was/is too small; Quadruple it and try again
                 iSize *= 4;
@@ -455,9 +455,9 @@ namespace Valrirex.Library
                     char[] tChars = Encoding.GetEncoding(1252).GetChars(tBuff, i, 1);
                     if (tChars[0] == 0)//Next Item
                     {
-                        // Split on every '=', so a value that itself contains '=' keeps only the
-                        // text before its first '='.
-                        var results = tSb.ToString().Split('=');
+                        // Split on the first '=' only, so a value that itself contains '=' is kept
+                        // whole.
+                        var results = tSb.ToString().Split(new[] { '=' }, 2);
                         // The duplicate check uses the untrimmed key while the dictionary is
                         // filled with the trimmed one. "a =1" followed by "a=2" therefore makes
                         // Add throw, and that entry is dropped by the catch.
@@ -606,7 +606,7 @@ namespace Valrirex.Library
 
         /// <summary>
         /// Replaces the whole file. The tmp-then-move order means readers see the old file or the
-        /// new one, never a half-written one. It always returns true, even when the write failed.
+        /// new one, never a half-written one. It returns false when the write failed.
         /// </summary>
         public bool Write(string sNew)
         {
@@ -630,7 +630,7 @@ namespace Valrirex.Library
                     File.Move(m_sName + ".tmp", m_sName);
                 } // Lock
             }
-            catch { }//File not found, etc                
+            catch { return false; }//File not found, etc                
             return true;
         }
 

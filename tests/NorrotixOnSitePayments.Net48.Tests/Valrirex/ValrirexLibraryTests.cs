@@ -34,6 +34,19 @@ public class ValrirexLibraryTests
 		Assert.True(ini.GetLogical("S", "On"));
 		Assert.Equal("x", ini.GetString("S", "Missing", "x"));
 		Assert.Equal("yes", ini.GetSectionStringDictionary("S")["On"]);
+		ini.SetString("S", "Key", "a=b==");
+		Assert.Equal("a=b==", ini.GetSectionStringDictionary("S")["Key"]);
+		Assert.Equal("yes", ini.GetValue<string>("S", "On"));
+	}
+
+	[Fact]
+	public void IniFile_WriteReportsAFileItCannotReplace()
+	{
+		string path = Temp("w.ini");
+		Assert.True(new IniFile(path).Write("[S]"));
+		File.Delete(path);
+		Directory.CreateDirectory(path);
+		Assert.False(new IniFile(path).Write("[S]"));
 	}
 
 	[Fact]
