@@ -59,7 +59,7 @@ public static class ServicesHelper
         }
         catch (Exception ex)
         {
-            _log.Error(ex, $"Error starting {service.DisplayName} service.");
+            _log.Error(ex, $"Error starting {serviceName} service.");
             return false;
         }
     }
@@ -102,7 +102,7 @@ public static class ServicesHelper
         }
         catch (Exception ex)
         {
-            _log.Error(ex, $"Error stopping {service.DisplayName} service.");
+            _log.Error(ex, $"Error stopping {serviceName} service.");
             return false;
         }
     }
