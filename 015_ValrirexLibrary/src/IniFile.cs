@@ -91,8 +91,7 @@ namespace Valrirex.Library
         }
 
         /// <summary>
-        /// Returns true only when the native write reports 1. The managed writer always returns 0,
-        /// so after a fallback this returns false even when the write succeeded.
+        /// Returns true only when the native write, or after a fallback the managed writer, reports 1.
         /// </summary>
         public bool SetString(string sSection, string sKey, string sVal)
         {
@@ -740,11 +739,12 @@ namespace Valrirex.Library
                     //3. Move temp to active
                     File.Move(filePath + ".tmp", filePath);
                 } // Locker
+                return 1;
             }
             catch (Exception ex) {
                 Logging.Log(1, "Error writing profile string: " + ex.Message);
             }
-            // Always returns 0, which SetString and SetPassword read as failure.
+            // A failed write returns 0, which SetString and SetPassword read as failure.
             return 0;
         }
 

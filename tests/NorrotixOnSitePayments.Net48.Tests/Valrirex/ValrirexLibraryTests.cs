@@ -28,7 +28,7 @@ public class ValrirexLibraryTests
 	public void IniFile_ReadsAndWritesKeys()
 	{
 		var ini = new IniFile(Temp("a.ini"));
-		ini.SetString("S", "Port", "52415");
+		Assert.True(ini.SetString("S", "Port", "52415"));
 		ini.SetString("S", "On", "yes");
 		Assert.Equal(52415, ini.GetInt("S", "Port"));
 		Assert.True(ini.GetLogical("S", "On"));
