@@ -228,19 +228,7 @@ namespace Director.Services
                 };
 
                 var v2Response = client.TransactionInquiryAsync(v2Request, GetCallOptions()).GetAwaiter().GetResult();
-                response.IsApproved = v2Response.Result == TransactionInquiryResponse.Types.TransactionInquiryResult.Approved;
-                response.StatusCode = v2Response.Result.ToString();
-                response.ApprovalNumber = v2Response.AuthCode ?? "";
-                response.Invoice = v2Response.Invoice ?? "";
-                response.PaymentAccountId = v2Response.PaymentToken ?? "";
-                response.TransactionId = v2Response.SequenceId ?? "";
-                response.ApprovedAmount = v2Response.ApprovedAmount != null ? (double)(decimal)v2Response.ApprovedAmount : 0;
-                response.CompactReceipt = v2Response.CompactCustomerReceiptText ?? "";
-                if (v2Response.Errors.Count > 0)
-                {
-                    response.HasErrors = true;
-                    response.Errors = string.Join("; ", v2Response.Errors);
-                }
+                MapTransactionInquiryResponseToV1(v2Response, response);
             }
             catch (Exception ex)
             {
@@ -356,6 +344,26 @@ namespace Director.Services
             v1.Invoice = v2.Invoice ?? "";
             v1.PaymentAccountId = !string.IsNullOrEmpty(v2.PaymentToken) ? v2.PaymentToken
                 : ExtractPspRefFromInvoice(v1.Invoice);
+            v1.TransactionId = v2.SequenceId ?? "";
+            v1.ApprovedAmount = v2.ApprovedAmount != null ? (double)(decimal)v2.ApprovedAmount : 0;
+            v1.CompactReceipt = v2.CompactCustomerReceiptText ?? "";
+
+            if (v2.Errors?.Count > 0)
+            {
+                v1.HasErrors = true;
+                v1.Errors = string.Join("; ", v2.Errors);
+            }
+        }
+
+        private static void MapTransactionInquiryResponseToV1(
+            TransactionInquiryResponse v2,
+            OPS.AuthorizationResponse v1)
+        {
+            v1.IsApproved = v2.Result == TransactionInquiryResponse.Types.TransactionInquiryResult.Approved;
+            v1.StatusCode = v2.Result.ToString();
+            v1.ApprovalNumber = v2.AuthCode ?? "";
+            v1.Invoice = v2.Invoice ?? "";
+            v1.PaymentAccountId = v2.PaymentToken ?? "";
             v1.TransactionId = v2.SequenceId ?? "";
             v1.ApprovedAmount = v2.ApprovedAmount != null ? (double)(decimal)v2.ApprovedAmount : 0;
             v1.CompactReceipt = v2.CompactCustomerReceiptText ?? "";
